@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace IntercomProgramSoft
 {
-    public partial class Form1 : Form
+    public partial class FrmMain : Form
     {
         public static bool PCJudgeCallNumberEn(byte calltype, string Callid)
         {

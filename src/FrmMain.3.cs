@@ -1,5 +1,3 @@
-using MOTOTRBO.CodePlug;
-using ProjConfig;
 using System;
 using System.ComponentModel;
 using System.Diagnostics;

@@ -5,7 +5,6 @@ using System.Security.Cryptography;
 using System.Runtime.InteropServices;
 using System.Linq;
 using System;
-using IntercomProgramSoft.Properties;
 using System.Text;
 
 namespace IntercomProgramSoft

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Threading;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using Intercom;
 
 namespace IntercomProgramSoft
 {

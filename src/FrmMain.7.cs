@@ -1217,7 +1217,7 @@ namespace IntercomProgramSoft
         /// <summary>
         /// 写入数据
         /// </summary>
-        public void writeDataToDevice(byte[] data, int offset, int len)
+        public void sendPackData(byte[] data, int offset, int len)
         {
             if (1 == WriteData.protocolUseTcp)
             {

@@ -3,16 +3,9 @@ namespace IntercomProgramSoft
     using log4net;
     using System;
     using System.Windows.Forms;
-    using org.xiph.speex;
-    using IntercomProgramSoft.Forms;
-    using IntercomProgramSoft.Properties;
-    using IntercomProgramSoft.UITool;
-    using IntercomProgramSoft.DMR_Cpsc.ViewModels;
     using System.Runtime.CompilerServices;
-    using IntercomProgramSoft.DMR_Cpsc.Tool;
     using System.Management;
     using System.Windows.Forms.VisualStyles;
-    using DMR_Api;
     public partial class FrmMain : Form
     {
         public static bool BRILAREL_ARC_SUPPORT = true;
@@ -78,7 +71,6 @@ namespace IntercomProgramSoft
             CHANNLE_MODULE = 11,
             TEXT_MODULE = 12
         }
-        public static useless uselessf = new useless();
         private static int seq = 0;
     }
 }

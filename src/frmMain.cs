@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using LongConnection;
 using log4net;
-using Cpsc;
 using System.IO;
 namespace IntercomProgramSoft
 {
@@ -21,22 +19,205 @@ namespace IntercomProgramSoft
         frmDigvocShow frm9 = new frmDigvocShow();
         frmContactsOne frm10 = new frmContactsOne();
         frmContactlist frm11 = new frmContactlist();
-        frmTone frm12 = new frmTone();
+        Form12 frm12 = new Form12();
         frmEmg frm8_emg = new frmEmg();
-        frmAesKey frm12_aeskey = new frmAesKey();
+        Form12_AesKey frm12_aeskey = new Form12_AesKey();
         Usefuless uselessf = new Usefuless();
         MenuSetForm menusetform = new MenuSetForm();
         Text textform = new Text();     
         WorkChannelInfo channelInfoForm = new WorkChannelInfo();
-        DigShow DigChannelInfo = new DigShow();
-        AnaShow AnaChannelInfo = new AnaShow();
+        DMRDigChannelInfo DigChannelInfo = new DMRDigChannelInfo();
+        DMRAnaChannelInfo AnaChannelInfo = new DMRAnaChannelInfo();
         ZoneListShow zonelistForm = new ZoneListShow();
-        MixChannelShow MixChannel = new MixChannelShow();
+        MixedChannelEdit MixChannel = new MixedChannelEdit();
         ZaxianShowchoose zaxian = new ZaxianShowchoose();
         frmSetgg_jmj frm14 = new frmSetgg_jmj();
         LoneWork lonework = new LoneWork();
         string NodeStr = "";
         XmlFile file = new XmlFile();
+        // Dialogs and helper objects FrmMain uses (class names fixed in /tmp/spec.md). They are
+        // built here, before the constructor runs, like the editor forms above.
+        ProgessbarForm notifyForm = new ProgessbarForm();
+        ProgessbarFormbywrite notifyFormbywrite = new ProgessbarFormbywrite();
+        MessageBox_RW MessageBox_RW = new MessageBox_RW();
+        InputPassWord inputPW = new InputPassWord();
+        ChoosePort chooseform = new ChoosePort();
+        ModelChoose t2 = new ModelChoose();
+        TestMode testMode = new TestMode();
+        ChangePassWord changePassWord = new ChangePassWord();
+        SetMicSpkForm setmicspkform = new SetMicSpkForm();
+        SetMicSpkGain2 setmicspkgain2 = new SetMicSpkGain2();
+        SetMicSpkGainOk setmicspkgain_ok = new SetMicSpkGainOk();
+        SetupForm setup = new SetupForm();
+        /// <summary>
+        /// Texts for the write checks (missChannel, zoneNoChannel, error) in the current language.
+        /// </summary>
+        ResourceText rm = new ResourceText();
+
+        /// <summary>
+        /// Serializes the receive path (serial DataReceived or the TCP thread) with the workers
+        /// that read serialFlag.
+        /// </summary>
+        System.Threading.Mutex conMutex = new System.Threading.Mutex();
+        /// <summary>
+        /// Read/write timeout. Started and stopped from the worker and receive threads, so it is a
+        /// System.Timers.Timer; Elapsed runs timer1_Tick.
+        /// </summary>
+        System.Timers.Timer timer;
+        /// <summary>
+        /// 1 once a connect request has gone out; received bytes are parsed only then.
+        /// </summary>
+        int haveSendConnect = 0;
+        /// <summary>
+        /// Receive-frequency offset in Hz that WriteDataAnaFreqReq subtracts and ReadDataAnaFreqReq
+        /// adds back for analog channels (500 for D780, otherwise 0).
+        /// </summary>
+        uint FreqOffset = 0;
+        /// <summary>
+        /// Number of CR LF pairs CheckArrBf_0x0d removed.
+        /// </summary>
+        int AddNums = 0;
+        /// <summary>
+        /// When true, the read and write sessions sleep delaytime ms before each write block.
+        /// </summary>
+        bool RWdelaytime = false;
+        int delaytime = 0;
+        /// <summary>
+        /// Channel slots used by the tree, the counters and the .dat reader (saveData always
+        /// writes 1024).
+        /// </summary>
+        public static int maxChannelNum = 1024;
+        /// <summary>
+        /// Display name -> model code reported by the radio (sSYSInfo.Protype). Reads and opened
+        /// files map the code back to the display name.
+        /// </summary>
+        Dictionary<string, string> modelDict = new Dictionary<string, string>()
+        {
+            { "HDM36S", "DM280H" },
+            { "HDM36SLA", "DM280LA" },
+            { "HDM36SLB", "DM280LB" },
+            { "HDM33S", "DM281" },
+            { "Welromex D30", "D720" },
+            { "HDM33N", "DM181" },
+            { "HDM33NV", "DM181V" },
+            { "IRCDMR001", "DM186" },
+            { "IRCDMR001V", "DM186V" },
+            { "P3688", "D431" },
+            { "SDP310", "D321M" },
+            { "SDM380", "DM280A" },
+            { "C1200", "D430" },
+            { "TT481", "DM326" },
+            { "DM1260PLUS", "D752" },
+            { "Welromex D30V", "D720V" },
+            { "XJ-V9D", "D320M" },
+            { "PD660", "D702SM" },
+            { "PD660V", "D702V" },
+            { "D8288", "D660" },
+            { "DM900", "D750" },
+            { "TA250M UHF", "D550" },
+            { "TA250M VHF", "D550V" }
+        };
+        /// <summary>
+        /// Model -> default sSYSInfo.FreqScope code, used by getDefaultFreqScope. The only pair the
+        /// code gives is D702SM (PD660) with band 4; every other model falls back to 4 there.
+        /// </summary>
+        Dictionary<string, byte> modelfreq = new Dictionary<string, byte>()
+        {
+            { "D702SM", 4 }
+        };
+        string FileName = AppDomain.CurrentDomain.BaseDirectory + "data.ini";
+        StringBuilder temp = new StringBuilder(255);
+
+        [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "WritePrivateProfileString")]
+        private static extern long WritePrivateProfileString(string section, string key, string val, string filePath);
+        [System.Runtime.InteropServices.DllImport("kernel32", EntryPoint = "GetPrivateProfileString")]
+        private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
+
+        // Raised by the tree's context menu, by Save/Open, by closing and after a write. They use
+        // the nested no-argument EventHandler (FrmMain.8.cs).
+        public event EventHandler AddDigChannelData;
+        public event EventHandler AddAnaChannelData;
+        public event EventHandler AddPriChannelData;
+        public event EventHandler AddGroupData;
+        public event EventHandler AddScanData;
+        public event EventHandler AddZoneData;
+        public event EventHandler close;
+        public event EventHandler pswadd;
+        public event EventHandler displayPSW;
+        public event EventHandler addid;
+
+        public FrmMain()
+        {
+            InitializeComponent();
+
+            // data.ini beside the .exe; a missing key keeps the current WriteData value.
+            GetPrivateProfileString("Setup", "Language", WriteData.language, temp, 255, FileName);
+            WriteData.language = temp.ToString();
+            GetPrivateProfileString("Protocol", "PortName", WriteData.portname, temp, 255, FileName);
+            WriteData.portname = temp.ToString();
+            int value;
+            GetPrivateProfileString("Protocol", "UseTcp", WriteData.protocolUseTcp.ToString(), temp, 255, FileName);
+            if (int.TryParse(temp.ToString(), out value))
+            {
+                WriteData.protocolUseTcp = value;
+            }
+            GetPrivateProfileString("Protocol", "TcpUrl", WriteData.protocolTcpUrl, temp, 255, FileName);
+            WriteData.protocolTcpUrl = temp.ToString();
+            GetPrivateProfileString("Protocol", "TcpPort", WriteData.protocolTcpPort.ToString(), temp, 255, FileName);
+            if (int.TryParse(temp.ToString(), out value))
+            {
+                WriteData.protocolTcpPort = value;
+            }
+
+            timer = new System.Timers.Timer();
+            // Elapsed is marshalled to the UI thread, as a designer-placed Timers.Timer would be.
+            timer.SynchronizingObject = this;
+            timer.Elapsed += timer1_Tick;
+
+            AddDigChannelData += DigChannelInfo.AddChannelButton_DIG;
+            AddAnaChannelData += AnaChannelInfo.AddChannelButton_ANA;
+            AddPriChannelData += MixChannel.AddChannelButton_DIG;
+            DigChannelInfo.addDIGChannelBtnClick += addChannel;
+            DigChannelInfo.delDIGChannelBtnClick += delChannel;
+            AnaChannelInfo.addANAChannelBtnClick += addAnaChannel;
+            AnaChannelInfo.delANAChannelBtnClick += delChannel;
+            DigChannelInfo.modifyfreqevent += ChannelNodesFlush;
+            AnaChannelInfo.modifyfreqevent += ChannelNodesFlush;
+            MixChannel.modifyfreqevent += ChannelNodesFlush;
+            frm12.pswplay += psw12;
+        }
+
+        /// <summary>
+        /// A channel editor added, deleted or renamed a channel: rebuild the channel nodes and the
+        /// zone nodes (a delete renumbers zone members).
+        /// </summary>
+        private void ChannelNodesFlush()
+        {
+            Channel_flush();
+            FlushZoneNodes();
+        }
+
+        /// <summary>
+        /// After a read or an opened file: rebuild the tree from WriteData and reload the key
+        /// editors that are on screen.
+        /// </summary>
+        private void readCnf()
+        {
+            Channel_flush();
+            FlushZoneNodes();
+            FlushGroupNodes();
+            FlushScanlistNodes();
+            if (frm12.Visible)
+            {
+                frm12.ActivatedForm();
+                frm12.readCnf2();
+            }
+            if (frm12_aeskey.Visible)
+            {
+                frm12_aeskey.ActivatedForm();
+                frm12_aeskey.readCnf2();
+            }
+        }
         #region /*机台动作函数*/
         #region jizai
         private void Form1_Load(object sender, EventArgs e)

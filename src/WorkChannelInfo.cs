@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace IntercomProgramSoft
+{
+    // Created by FrmMain (channelInfoForm); only shown and hidden at load.
+    public class WorkChannelInfo : Form
+    {
+    }
+}

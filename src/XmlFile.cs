@@ -1,0 +1,7 @@
+namespace IntercomProgramSoft
+{
+    // Created by FrmMain (file); nothing uses it.
+    public class XmlFile
+    {
+    }
+}

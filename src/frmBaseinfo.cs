@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace IntercomProgramSoft
+{
+    public class frmBaseinfo : Form
+    {
+        public void TextBox3_Leave()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace IntercomProgramSoft
+{
+    public class frmContactlist : Form
+    {
+        public void TextBox1_Leave()
+        {
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace IntercomProgramSoft
+{
+    public class frmContactsOne : Form
+    {
+    }
+}

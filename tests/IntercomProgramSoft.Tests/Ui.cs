@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace IntercomProgramSoft.Tests
+{
+    /// <summary>
+    /// Runs test code on an STA thread as the program's own UI thread would, reaches FrmMain's
+    /// private members, and answers the program's modal messages.
+    /// </summary>
+    static class Ui
+    {
+        public static void Run(Action action)
+        {
+            Exception failure = null;
+            var thread = new Thread(() =>
+            {
+                try { action(); }
+                catch (Exception ex) { failure = ex; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+                throw new Exception("UI thread failed", failure);
+        }
+
+        /// <summary>A main window created and loaded as Program.Main does.</summary>
+        public static FrmMain StartMain()
+        {
+            var main = new FrmMain();
+            main.Show();
+            Application.DoEvents();
+            return main;
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            try { return m.Invoke(target, args); }
+            catch (TargetInvocationException ex) { throw ex.InnerException; }
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        /// <summary>
+        /// While it runs, every modal window that opens on this thread (MSG_Show, MessageBox_RW …) is
+        /// handed to answer, which closes it; the caption and text of each MSG_Show are kept in Shown.
+        /// </summary>
+        public sealed class Dialogs : IDisposable
+        {
+            readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            public readonly List<string> Shown = new List<string>();
+
+            public Dialogs(Action<Form> answer = null)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        if (!f.Modal || !f.Visible)
+                            continue;
+                        if (f is MSG_Show)
+                            Shown.Add(WriteData.maintext + ": " + WriteData.promes);
+                        if (answer != null)
+                            answer(f);
+                        else
+                            f.Close();
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
+        }
+    }
+}
