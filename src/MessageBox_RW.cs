@@ -4,5 +4,7 @@ namespace IntercomProgramSoft
 {
     public class MessageBox_RW : Form
     {
+        public delegate void EventHandler();
+        public event EventHandler RWEvent;
     }
 }

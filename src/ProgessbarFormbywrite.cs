@@ -4,6 +4,8 @@ namespace IntercomProgramSoft
 {
     public class ProgessbarFormbywrite : Form
     {
+        public delegate void EventHandler();
+        public static event EventHandler userClose;
         public bool isClickClose;
         public void SetNotifyInfo(int percent, string text)
         {

@@ -4,5 +4,8 @@ namespace IntercomProgramSoft
 {
     public class frmDigvocShow : Form
     {
+        public void AddID()
+        {
+        }
     }
 }

@@ -185,6 +185,23 @@ namespace IntercomProgramSoft
             AnaChannelInfo.modifyfreqevent += ChannelNodesFlush;
             MixChannel.modifyfreqevent += ChannelNodesFlush;
             frm12.pswplay += psw12;
+            frm3.pswplay += psw3;
+            pswadd += frm3.addindata_psw;
+            displayPSW += frm3.ShowPassWord;
+            addid += frm9.AddID;
+            close += exitRW;
+            AddZoneData += zonelistForm.AddZone;
+            zonelistForm.addZoneEvent += addZone;
+            zonelistForm.delZoneEvent += delZone;
+            AddGroupData += frm11.AddGroup;
+            frm11.addGroupEvent += addGroup;
+            frm11.delGroupEvent += delGroup;
+            AddScanData += frm7.AddScan;
+            frm7.addScanEvent += addScan;
+            frm7.delScanEvent += delScan;
+            MessageBox_RW.RWEvent += RWEnvt;
+            ProgessbarForm.userClose += notifyFormClose;
+            ProgessbarFormbywrite.userClose += notifyFormClose;
         }
 
         /// <summary>

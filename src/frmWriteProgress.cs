@@ -4,7 +4,12 @@ namespace IntercomProgramSoft
 {
     public class frmWriteProgress : Form
     {
+        public delegate void EventHandler();
+        public event EventHandler pswplay;
         public void addindata_psw()
+        {
+        }
+        public void ShowPassWord()
         {
         }
     }
