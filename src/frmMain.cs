@@ -202,6 +202,10 @@ namespace IntercomProgramSoft
             MessageBox_RW.RWEvent += RWEnvt;
             ProgessbarForm.userClose += notifyFormClose;
             ProgessbarFormbywrite.userClose += notifyFormClose;
+            // Zone, Rx group list and scan list editors: a committed name renames the tree node
+            zonelistForm.renameZoneEvent += FlushZoneNodes;
+            frm11.renameGroupEvent += FlushGroupNodes;
+            frm7.renameScanEvent += FlushScanlistNodes;
         }
 
         /// <summary>
