@@ -84,6 +84,7 @@ namespace IntercomProgramSoft
                 BeginInvoke(new Action(() => {
                     treeView1.CollapseAll();//折叠所有支点
                     treeView1.Nodes[0].Expand();
+                    displayPSW();   // the Settings boxes take the password just read, as after an open
                 }));
             }
             else if (bkWorkerbywrite.IsBusy)
@@ -469,7 +470,7 @@ namespace IntercomProgramSoft
         /// <summary>
         /// 频段显示
         /// </summary>
-        private void flushFreqscope()
+        internal string flushFreqscope()
         {
 
             // Maps the FreqScope code to its band label. Codes 3 and 4 depend on the model as
@@ -510,6 +511,7 @@ namespace IntercomProgramSoft
                 toolStripStatusLabel4.Text = "[200-260MHz]";
             else
                 toolStripStatusLabel4.Text = "[400-470MHz]";
+            return toolStripStatusLabel4.Text;
         }
 
 
