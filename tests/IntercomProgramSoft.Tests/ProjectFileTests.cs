@@ -35,6 +35,7 @@ namespace IntercomProgramSoft.Tests
             {
                 FrmMain main = Ui.StartMain();
                 MakeData();
+                Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 byte[] saved = Snapshot();
                 string path = Path.Combine(dir, "radio.dat");
                 Answer(main, "Savedata_Open", path);
@@ -63,6 +64,7 @@ namespace IntercomProgramSoft.Tests
             {
                 FrmMain main = Ui.StartMain();
                 MakeData();
+                Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 byte[] saved = Snapshot();
                 string path = Path.Combine(dir, "old.dat");
                 File.WriteAllBytes(path, Enumerable.Repeat((byte)0xA5, 200000).ToArray());
@@ -85,6 +87,7 @@ namespace IntercomProgramSoft.Tests
             {
                 FrmMain main = Ui.StartMain();
                 MakeData();
+                Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 string path = Path.Combine(dir, "other.dat");
                 Answer(main, "Savedata_Open", path);
                 byte[] file = File.ReadAllBytes(path);
@@ -110,6 +113,7 @@ namespace IntercomProgramSoft.Tests
             {
                 FrmMain main = Ui.StartMain();
                 MakeData();
+                Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 byte[] channels = Channels();
                 string path = Path.Combine(dir, "channels.ch");
                 Answer(main, "信道导出ToolStripMenuItem_Click", path);
@@ -141,6 +145,7 @@ namespace IntercomProgramSoft.Tests
             {
                 FrmMain main = Ui.StartMain();
                 MakeData();
+                Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 string path = Path.Combine(dir, "contacts.cts");
                 Answer(main, "联系人导出ToolStripMenuItem_Click", path);
                 byte[] before = Snapshot();
@@ -160,6 +165,7 @@ namespace IntercomProgramSoft.Tests
             {
                 FrmMain main = Ui.StartMain();
                 MakeData();
+                Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 string path = Path.Combine(dir, "contacts.cts");
                 Answer(main, "联系人导出ToolStripMenuItem_Click", path);
                 Assert.Equal(50 + 200 * 22, new FileInfo(path).Length);
@@ -239,6 +245,7 @@ namespace IntercomProgramSoft.Tests
             ClearData();
             WriteData.sysSet.CPKey = 1;
             WriteData.sysSet.CPWriteKey = 123456;
+            WriteData.sysSet.VoxLevel = 1;
             WriteData.channels[0] = Channel(1, "Dig One", 1, 438500000);
             WriteData.channels[0].ChTxContact = 1;
             WriteData.channels[0].ChRxGroupList = 1;
