@@ -515,7 +515,10 @@ namespace IntercomProgramSoft
 			// Closing is never cancelled. The close delegate runs first, then the whole
 			// application exits.
 			e.Cancel = false;
-			Application.Exit();  //关闭整个帘进程
+			// Mono's Application.Exit raises FormClosing here again, with reason ApplicationExitCall:
+			// that call does not exit again, or the two would recurse until the stack overflows.
+			if (e.CloseReason != CloseReason.ApplicationExitCall)
+				Application.Exit();  //关闭整个帘进程
 		}
 
 

@@ -520,6 +520,8 @@ namespace IntercomProgramSoft
         private void 机型选择ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             t2.ShowDialog();
+            // Mono raises no Activated here when a modal dialog closes: the title follows the choice now.
+            Form1_Activated(this, EventArgs.Empty);
         }
 
         private void 关于ToolStripMenuItem1_Click(object sender, EventArgs e)
