@@ -575,7 +575,7 @@ namespace IntercomProgramSoft
         /// which navigation and add buttons are usable. Several combo boxes are indexed straight
         /// from stored bytes, so a stored value beyond a list's item count throws here.
         /// </summary>
-        private void reloadData2Form()
+        public void reloadData2Form()
         {
             int curZoneChannelIndex = WriteData.actchn;
 

@@ -552,7 +552,7 @@ namespace IntercomProgramSoft
 		/// lists, contacts, keys) are refilled each time because other editors may have changed
 		/// them.
 		/// </summary>
-		private void reloadData2Form()
+		public void reloadData2Form()
 		{
 			int index = WriteData.actchn;
 			if (WriteData.actchn >= 1023)
@@ -1781,7 +1781,7 @@ namespace IntercomProgramSoft
 			WriteData.channels[curZoneChannelIndex].ChTalkaround = 0;
 			WriteData.channels[curZoneChannelIndex].ChMode = 0;
 			WriteData.channels[curZoneChannelIndex].ChTxPower = 1;
-			WriteData.channels[curZoneChannelIndex].ChTOTTime = 180;
+			WriteData.channels[curZoneChannelIndex].ChTOTTime = 18;
 			WriteData.channels[curZoneChannelIndex].ChTOTRekeyDelay = 0;
 			WriteData.channels[curZoneChannelIndex].ChPreTOTtime = 0;
 			WriteData.channels[curZoneChannelIndex].ChResettime = 0;

@@ -770,7 +770,7 @@ namespace IntercomProgramSoft
 				}
 				if (l == 0)
 				{
-					WriteData.vockeys_aes[i].Voicekeyname = Encoding.Unicode.GetBytes(("Key " + k.ToString().PadRight(8, '\0')));
+					WriteData.vockeys_aes[i].Voicekeyname = Encoding.Unicode.GetBytes(("Key " + k.ToString()).PadRight(8, '\0'));
 					k = -1;
 				}
 			}

@@ -167,6 +167,9 @@ namespace IntercomProgramSoft
 				}
 
 				AddDigChannelData.Invoke();
+				// The new channel sits in the last used slot, so it is the last node of its list;
+				// its editor opens as a click on that node opens it.
+				treeView1_NodeMouseClick(treeView1, new TreeNodeMouseClickEventArgs(treeView1.Nodes[0].Nodes[chNode].Nodes[0].LastNode, MouseButtons.Left, 1, 0, 0));
 			}
 			else if (WriteData.AddNodeType == 2)
 			{
@@ -188,6 +191,7 @@ namespace IntercomProgramSoft
 				}
 
 				AddAnaChannelData.Invoke();
+				treeView1_NodeMouseClick(treeView1, new TreeNodeMouseClickEventArgs(treeView1.Nodes[0].Nodes[chNode].Nodes[1].LastNode, MouseButtons.Left, 1, 0, 0));
 			}
 			else if (WriteData.AddNodeType == 5)
 			{
@@ -340,6 +344,10 @@ namespace IntercomProgramSoft
 					MixChannel.Hide();
 					frm12_aeskey.Hide();
 					AnaChannelInfo.Location = new Point(260, 10);
+					// Loaded here, not only on Activated: under Mono an MDI child that is already
+					// active gets no Activated, and its name box's Leave, raised on activation,
+					// would check the old name against the new actchn.
+					AnaChannelInfo.reloadData2Form();
 					AnaChannelInfo.Show();
 					AnaChannelInfo.Activate();
 					this.treeView1.SelectedNode = (this.treeView1.Nodes[0].Nodes[chNode].Nodes[1].Nodes[tempChanIndex]);
@@ -393,7 +401,9 @@ namespace IntercomProgramSoft
 					MixChannel.Hide();
 					frm8_emg.Hide();
 					DigChannelInfo.Location = new Point(260, 10);
+					DigChannelInfo.reloadData2Form();	// loaded before it is shown, as AnaChannelInfo above
 					DigChannelInfo.Show();
+					DigChannelInfo.Activate();
 
 					this.treeView1.SelectedNode = (this.treeView1.Nodes[0].Nodes[chNode].Nodes[0].Nodes[tempIndex]);
 				}

@@ -1,0 +1,421 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IntercomProgramSoft.Tests
+{
+    /// <summary>
+    /// The digital and analog channel editors and the voice-encryption key list, driven from the
+    /// main window's tree as a user drives them (data.ini: English, band from sysInfo.FreqScope).
+    /// </summary>
+    public class ChannelEditorTests
+    {
+        /// <summary>A main window with no channels and no zone members, on band 3 (400-470 MHz).</summary>
+        static FrmMain Start()
+        {
+            WriteData.sysInfo.FreqScope = 3;
+            for (int i = 0; i < WriteData.zones.Length; i++)
+                WriteData.zones[i] = new sZone(1);
+            return Ui.StartMain();
+        }
+
+        static TreeView Tree(FrmMain main)
+        {
+            return Ui.Get<TreeView>(main, "treeView1");
+        }
+
+        /// <summary>"Digital channel" (0) or "Analog channel" (1) under Channel Information.</summary>
+        static TreeNode Kind(FrmMain main, int kind)
+        {
+            return Tree(main).Nodes[0].Nodes[2].Nodes[kind];
+        }
+
+        static string[] Texts(TreeNode node)
+        {
+            return node.Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+        }
+
+        /// <summary>Right-click on the Digital/Analog channel node (the tree takes the focus), then its menu's Add.</summary>
+        static void AddFromTree(FrmMain main, int kind)
+        {
+            TreeNode node = Kind(main, kind);
+            Tree(main).Focus();
+            Application.DoEvents();
+            Ui.Call(main, "treeView1_MouseDown", Tree(main), new MouseEventArgs(MouseButtons.Right, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0));
+            Ui.Call(main, "添加ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        /// <summary>A left click on a tree node: the tree takes the focus, then the node opens.</summary>
+        static void Click(FrmMain main, TreeNode node)
+        {
+            Tree(main).Focus();
+            Application.DoEvents();
+            Ui.Call(main, "treeView1_NodeMouseClick", Tree(main), new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Application.DoEvents();
+        }
+
+        static string Name(int slot)
+        {
+            return Encoding.Unicode.GetString(WriteData.channels[slot].ChName).TrimEnd('\0');
+        }
+
+        /// <summary>Gives a text box new text and leaves it, as typing and tabbing away do.</summary>
+        static void Type(Form editor, string box, string text)
+        {
+            Ui.Get<TextBox>(editor, box).Text = text;
+            Ui.Call(editor, box + "_Leave", null, EventArgs.Empty);
+        }
+
+        /// <summary>Picks an item of a combo box and commits it, as choosing it with the mouse does.</summary>
+        static void Pick(Form editor, string combo, int index)
+        {
+            Ui.Get<ComboBox>(editor, combo).SelectedIndex = index;
+            Ui.Call(editor, combo + "_SelectionChangeCommitted", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void AddFromTheTreeListsTheChannelAndOpensItsEditor()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+
+                    AddFromTree(main, 0);
+                    Assert.Equal(new[] { "[1]Dig1" }, Texts(Kind(main, 0)));
+                    Assert.True(dig.Visible);
+                    Assert.Equal("Dig1", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+                    Assert.Equal(1, WriteData.channels[0].ChType);
+                    Assert.Equal(18, WriteData.channels[0].ChTOTTime);
+
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 1);
+                    Assert.Equal(new[] { "[1]Dig1", "[2]Dig2" }, Texts(Kind(main, 0)));
+                    Assert.Equal(new[] { "[3]Ana1" }, Texts(Kind(main, 1)));
+                    Assert.Equal(2, WriteData.actchn);
+                    Assert.True(ana.Visible);
+                    Assert.False(dig.Visible);
+                    Assert.Equal("Ana1", Ui.Get<TextBox>(ana, "ChnameTextBox").Text);
+                    Assert.Same(Kind(main, 1).Nodes[0], Tree(main).SelectedNode);
+                    Assert.Empty(d.Shown);
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void ClickingAChannelNodeEditsThatChannel()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 1);
+
+                    Click(main, Kind(main, 0).Nodes[0]);
+                    Assert.Equal(0, WriteData.actchn);
+                    Assert.True(dig.Visible);
+                    Assert.False(ana.Visible);
+                    Assert.Equal("Dig1", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+                    Assert.Equal("[1]Dig1", dig.Text);
+
+                    Click(main, Kind(main, 0).Nodes[1]);
+                    Assert.Equal(1, WriteData.actchn);
+                    Assert.Equal("Dig2", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+                    Type(dig, "RxFreqTextBox", "430.5");
+                    Type(dig, "TxFreqTextBox", "431.5");
+                    Pick(dig, "PowerlevelComboBox", 0);
+                    Pick(dig, "PoliteComboBox", 2);
+                    Pick(dig, "DigSlotComboBox", 1);
+                    Pick(dig, "DigCCIndexComboBox", 7);
+                    Ui.Get<NumericUpDown>(dig, "TOTTimeNumericUpDown").Value = 60;
+                    Ui.Get<NumericUpDown>(dig, "PreTOTTimeNumericUpDown").Value = 5;
+                    Ui.Get<NumericUpDown>(dig, "TOTRekeyDelayNumericUpDown").Value = 3;
+                    Ui.Get<NumericUpDown>(dig, "TOTResetNumericUpDown").Value = 2;
+                    Ui.Get<CheckBox>(dig, "TxAuthortyCheckBox").Checked = true;
+                    sChannel c = WriteData.channels[1];
+                    Assert.Equal(430500000u, c.ChRxFreq);
+                    Assert.Equal(431500000u, c.ChTxFreq);
+                    Assert.Equal(new byte[] { 0, 2, 2, 7, 6, 5, 3, 2, 0 },
+                        new[] { c.ChTxPower, c.ChPolite, c.ChSlot, c.ChCC, c.ChTOTTime, c.ChPreTOTtime, c.ChTOTRekeyDelay, c.ChResettime, c.ChTxAuthorty });
+                    Assert.Equal(400125000u, WriteData.channels[0].ChRxFreq);
+                    Assert.Equal(1, WriteData.channels[0].ChTxPower);
+
+                    Click(main, Kind(main, 1).Nodes[0]);
+                    Assert.Equal(2, WriteData.actchn);
+                    Assert.True(ana.Visible);
+                    Assert.False(dig.Visible);
+                    Pick(ana, "TxAnaSignalTypeComboBox", 1);
+                    Pick(ana, "TxAnaSignalNumComboBox", 4);
+                    Pick(ana, "IntervalComboBox", 0);
+                    Assert.Equal(new byte[] { 1, 5, 1 },
+                        new[] { WriteData.channels[2].ChTxSignalType, WriteData.channels[2].ChTxSignal, WriteData.channels[2].ChInterval });
+
+                    Click(main, Kind(main, 0).Nodes[0]);
+                    Assert.Equal("Dig1", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+                    Assert.Equal("400.125000", Ui.Get<TextBox>(dig, "RxFreqTextBox").Text);
+                    Assert.Equal("Dig2", Name(1));
+                    Assert.Empty(d.Shown);
+                    main.Dispose();
+                }
+            });
+        }
+    
+        [Fact]
+        public void AnEmptyOrDuplicateNameIsRefusedAndTheOldNameComesBack()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 0);
+
+                    Type(dig, "ChnameTextBox", "");
+                    Type(dig, "ChnameTextBox", "Dig1");
+                    Assert.Equal(new[] { "Warning: The channel name is unreasonable", "Prompt: The channel alias already exists, please modify it again" }, d.Shown);
+                    Assert.Equal("Dig2", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+                    Assert.Equal(new[] { "Dig1", "Dig2" }, new[] { Name(0), Name(1) });
+
+                    Type(dig, "ChnameTextBox", "Base");
+                    Assert.Equal(2, d.Shown.Count);
+                    Assert.Equal("Base", Name(1));
+                    Assert.Equal(new[] { "[1]Dig1", "[2]Base" }, Texts(Kind(main, 0)));
+                    Assert.Equal("[2]Base", dig.Text);
+
+                    AddFromTree(main, 1);
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    Type(ana, "ChnameTextBox", "Base");
+                    Assert.Equal("warning: Chname already exists,please re-edit", d.Shown.Last());
+                    Assert.Equal("Ana1", Name(2));
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void AFrequencyOutsideTheBandResetsToTheBandDefault()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 1);
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    try
+                    {
+                        WriteData.sysInfo.FreqScope = 1;   // 136-174 MHz
+                        Type(ana, "RxFreqTextBox", "450");
+                        Assert.Equal("136.125000", Ui.Get<TextBox>(ana, "RxFreqTextBox").Text);
+                        Assert.Equal(136125000u, WriteData.channels[1].ChRxFreq);
+
+                        Click(main, Kind(main, 0).Nodes[0]);
+                        Type(dig, "TxFreqTextBox", "175");
+                        Assert.Equal("136.125000", Ui.Get<TextBox>(dig, "TxFreqTextBox").Text);
+                        Assert.Equal(136125000u, WriteData.channels[0].ChTxFreq);
+                        Type(dig, "RxFreqTextBox", "174");
+                        Assert.Equal(174000000u, WriteData.channels[0].ChRxFreq);
+                        Type(dig, "RxFreqTextBox", "x");
+                        Assert.Equal("136.125000", Ui.Get<TextBox>(dig, "RxFreqTextBox").Text);
+                    }
+                    finally
+                    {
+                        WriteData.sysInfo.FreqScope = 3;
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void NavigationButtonsMoveBetweenChannelsOfTheSameKind()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    foreach (int kind in new[] { 0, 1, 0, 0 })
+                        AddFromTree(main, kind);
+                    Click(main, Kind(main, 0).Nodes[0]);
+                    Func<string> shown = () => Ui.Get<TextBox>(dig, "ChnameTextBox").Text;
+                    Func<bool[]> enabled = () => new[] { "button3", "button4", "button5", "button6" }.Select(b => Ui.Get<Button>(dig, b).Enabled).ToArray();
+                    Assert.Equal(new[] { false, false, true, true }, enabled());
+
+                    Ui.Call(dig, "button5_Click", null, EventArgs.Empty);   // ->>
+                    Assert.Equal(2, WriteData.actchn);
+                    Assert.Equal("Dig2", shown());
+                    Assert.Equal(new[] { true, true, true, true }, enabled());
+                    Ui.Call(dig, "button6_Click", null, EventArgs.Empty);   // ->|
+                    Assert.Equal("Dig3", shown());
+                    Assert.Equal(new[] { true, true, false, false }, enabled());
+                    Ui.Call(dig, "button4_Click", null, EventArgs.Empty);   // <<-
+                    Assert.Equal("Dig2", shown());
+                    Ui.Call(dig, "button4_Click", null, EventArgs.Empty);
+                    Assert.Equal(0, WriteData.actchn);
+                    Ui.Call(dig, "button6_Click", null, EventArgs.Empty);
+                    Ui.Call(dig, "button3_Click", null, EventArgs.Empty);   // |<-
+                    Assert.Equal("Dig1", shown());
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void EditorAddAndDeleteKeepTheTreeAndZonesInStep()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 1);
+                    Click(main, Kind(main, 0).Nodes[0]);
+                    Ui.Call(dig, "AddChannelButton_Click", null, EventArgs.Empty);
+                    Ui.Call(dig, "AddChannelButton_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "[1]Dig1", "[3]Dig2", "[4]Dig3" }, Texts(Kind(main, 0)));
+                    Assert.Equal("Dig3", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+                    WriteData.zones[0].ZoneNum = 1;
+                    WriteData.zones[0].ZoneChannelNum[0] = 2;
+                    WriteData.zones[0].ZoneChannelNum[1] = 3;
+                    WriteData.zones[0].ZoneChannelNum[2] = 4;
+
+                    Click(main, Kind(main, 0).Nodes[1]);
+                    Ui.Call(dig, "delChannelButton_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "[1]Dig1", "[3]Dig3" }, Texts(Kind(main, 0)));
+                    Assert.Equal(new[] { "[2]Ana1" }, Texts(Kind(main, 1)));
+                    Assert.Equal(new ushort[] { 2, 3, 0 }, WriteData.zones[0].ZoneChannelNum.Take(3).ToArray());
+                    Assert.Equal(2, WriteData.actchn);
+                    Assert.Equal("Dig3", Ui.Get<TextBox>(dig, "ChnameTextBox").Text);
+
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    Click(main, Kind(main, 1).Nodes[0]);
+                    Ui.Call(ana, "delChannelButton_Click", null, EventArgs.Empty);
+                    Assert.Empty(Texts(Kind(main, 1)));
+                    Assert.Equal(new[] { "[1]Dig1", "[2]Dig3" }, Texts(Kind(main, 0)));
+                    Assert.Equal(new ushort[] { 2, 0 }, WriteData.zones[0].ZoneChannelNum.Take(2).ToArray());
+                    Assert.False(ana.Visible);
+                    main.Dispose();
+                }
+            });
+        }
+    
+        [Fact]
+        public void VoiceEncryptKeysAreEditedAndOfferedToDigitalChannels()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    AddFromTree(main, 0);
+                    var keys = Ui.Get<Form12_AesKey>(main, "frm12_aeskey");
+                    var grid = Ui.Get<DataGridView>(keys, "dataGridView1");
+                    Click(main, Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Voice Encrypt"));
+                    Assert.True(keys.Visible);
+                    Assert.Equal(0, grid.RowCount);
+
+                    for (int i = 0; i < 3; i++)
+                        Ui.Call(keys, "button1_Click", null, EventArgs.Empty);
+                    Func<int, string[]> row = r => grid.Rows[r].Cells.Cast<DataGridViewCell>().Select(c => c.Value.ToString()).ToArray();
+                    Assert.Equal(new[] { "Key 2", "ARC", "40 bit", "1122334455" }, row(1));
+                    Assert.Equal(Encoding.Unicode.GetBytes("Key 2\0\0\0"), WriteData.vockeys_aes[1].Voicekeyname);
+
+                    Action<int, int, string> edit = (col, r, value) =>
+                    {
+                        Ui.Call(keys, "dataGridView1_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(col, r));
+                        grid[col, r].Value = value;
+                        Ui.Call(keys, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(col, r));
+                    };
+                    edit(0, 1, "Alpha");
+                    edit(1, 1, "AES128");
+                    Assert.Equal(new[] { "Alpha", "AES128", "128 bit", "0000000000000000000000" + "1122334455" }, row(1));
+                    Assert.Equal(4, WriteData.vockeys_aes[1].Type);
+                    edit(3, 1, "ABC");
+                    Assert.Equal("00000000000000000000000000000ABC", row(1)[3]);
+                    Assert.Equal(new byte[] { 0x0A, 0xBC }, WriteData.vockeys_aes[1].Voicekeykey.Skip(14).Take(2).ToArray());
+                    edit(0, 1, null);
+                    Assert.Equal("Error: Unreasonable value", d.Shown.Last());
+                    Assert.Equal("Alpha", row(1)[0]);
+
+                    Ui.Get<TextBox>(keys, "paddingVtext").Text = "20";
+                    Assert.Equal("Warning: The value can not greater than 15", d.Shown.Last());
+                    Ui.Get<TextBox>(keys, "paddingVtext").Text = "0";
+
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    Ui.Call(keys, "button3_Click", null, EventArgs.Empty);
+                    Assert.Equal(new[] { "Alpha", "Key 3" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()).ToArray());
+
+                    Click(main, Kind(main, 0).Nodes[0]);
+                    Assert.False(keys.Visible);
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    ComboBox list = Ui.Get<ComboBox>(dig, "VoiceEncComboBox");
+                    Assert.Equal(new[] { "None", "Alpha", "Key 3" }, list.Items.Cast<string>().Select(k => k.TrimEnd('\0')).ToArray());
+                    list.SelectedIndex = 2;
+                    Assert.Equal(2, WriteData.channels[0].ChVoiceEncryption);
+                    Click(main, Kind(main, 0).Nodes[0]);
+                    Assert.Equal(2, list.SelectedIndex);
+                    main.Dispose();
+                }
+            });
+        }
+    
+        [Fact]
+        public void TheOtherKeyListAndTheMixedChannelEditorLoad()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    AddFromTree(main, 0);
+                    var keys = Ui.Get<Form12>(main, "frm12");
+                    keys.Show();
+                    Application.DoEvents();
+                    Ui.Call(keys, "ActivatedForm");
+                    DataGridView grid = Ui.Get<DataGridView>(keys, "dataGridView1");
+                    Assert.Equal("Key 1", grid[0, 0].Value.ToString().TrimEnd('\0'));
+                    keys.Hide();
+                    // Its reload falls back to contact 1 and throws when there is none.
+                    WriteData.contacts[0].ContactNum = 1;
+                    WriteData.contacts[0].ContactName = Encoding.Unicode.GetBytes("Base".PadRight(8, '\0'));
+                    try
+                    {
+                        var mix = Ui.Get<MixedChannelEdit>(main, "MixChannel");
+                        mix.Show();
+                        Application.DoEvents();
+                        Ui.Call(mix, "MixedChannelEdit_Activated", null, EventArgs.Empty);
+                        Assert.Equal("Dig1", Ui.Get<TextBox>(mix, "ChnameTextBox").Text);
+                        mix.Hide();
+                    }
+                    finally
+                    {
+                        WriteData.contacts[0] = new sContact(1);
+                    }
+                    Assert.Empty(d.Shown);
+                    main.Dispose();
+                }
+            });
+        }
+    }
+}
