@@ -1193,7 +1193,17 @@ namespace IntercomProgramSoft
                 {
                     // A read of 0 bytes, meaning the peer closed the connection, is not handled as
                     // an end. The loop keeps reading until the thread is aborted.
-                    int len = tcpStream.Read(recvbuffer, 0, 18000);
+                    int len;
+                    try
+                    {
+                        len = tcpStream.Read(recvbuffer, WriteData.bufferOffset, 18000 - WriteData.bufferOffset);
+                    }
+                    catch (IOException)
+                    {
+                        // disconnectDevice aborts this thread inside Read; Mono reports that as an
+                        // IOException, which would end the program.
+                        return;
+                    }
                     if (len > 0)
                     {
                         try

@@ -82,5 +82,36 @@ namespace IntercomProgramSoft.Tests
                 timer.Dispose();
             }
         }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts every callback to one control made on the
+        /// first thread of the process that created a control. With a thread per test, the
+        /// BackgroundWorker events of a later test would go to a finished thread; set on the test's
+        /// thread before the program starts a worker, this context posts them to control's thread.
+        /// </summary>
+        public sealed class PostTo : SynchronizationContext
+        {
+            readonly Control control;
+
+            public PostTo(Control control)
+            {
+                this.control = control;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                control.BeginInvoke(d, state);
+            }
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                control.Invoke(d, state);
+            }
+
+            public override SynchronizationContext CreateCopy()
+            {
+                return this;
+            }
+        }
     }
 }

@@ -1,0 +1,247 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace IntercomProgramSoft.Tests
+{
+    /// <summary>
+    /// Reads and writes through FrmMain's own code against the radio stand-in on TCP.
+    /// </summary>
+    public class ReadWriteTests
+    {
+        [Fact]
+        public void WriteSendsChannelsAndZoneToTheRadio()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                var radio = StartRadio();
+                try
+                {
+                    MakeChannelsAndZone();
+                    var d = new Ui.Dialogs(Answer);
+                    using (d)
+                    {
+                        Ui.Call(main, "PCStart_WriteData");
+                    }
+                    Assert.Equal(new[] { "prompt: Write Data Successful" }, d.Shown);
+                    Assert.Equal(Records(WriteData.channels, 16), radio.Stored(11, 0));
+                    Assert.Equal(Records(WriteData.zones, 64), radio.Stored(10, 0));
+                    Assert.Equal("Dig 2", Encoding.Unicode.GetString(radio.Stored(11, 0), 64 + 2, 16).TrimEnd('\0'));
+                }
+                finally
+                {
+                    radio.Stop();
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void ReadBringsTheRadiosChannelsAndZoneIntoTheTree()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                var radio = StartRadio();
+                try
+                {
+                    MakeChannelsAndZone();
+                    WriteData.sysInfo.ChannelGroupNum = 1;
+                    radio.Seed(1, 0, FrmMain.StructureToByteArray(WriteData.sysInfo));
+                    radio.Seed(10, 0, Records(WriteData.zones, 64));
+                    radio.Seed(11, 0, Records(WriteData.channels, 16));
+                    for (int i = 0; i < 3; i++)
+                        WriteData.channels[i].ChName = Name16("old");
+                    WriteData.zones[0] = new sZone(1);
+                    var d = new Ui.Dialogs(Answer);
+                    using (d)
+                    {
+                        Ui.Call(main, "PCStart_ReadData");
+                    }
+                    Assert.Equal(new[] { "prompt: Read data successful" }, d.Shown);
+                    TreeNode channels = Ui.Get<TreeView>(main, "treeView1").Nodes[0].Nodes[2];
+                    Assert.Equal(new[] { "[1]Dig 1", "[2]Dig 2" }, channels.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                    Assert.Equal(new[] { "[3]Ana 1" }, channels.Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                    Assert.Equal(new[] { "Zone A" }, channels.Nodes[2].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray());
+                    Assert.Equal(new ushort[] { 1, 2, 3, 0 }, WriteData.zones[0].ZoneChannelNum.Take(4).ToArray());
+                }
+                finally
+                {
+                    radio.Stop();
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void PasswordProtectedRadioAsksForThePasswordAndConnectsWithIt()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                var radio = StartRadio();
+                try
+                {
+                    var radioSet = new sSYSSet(1);
+                    radioSet.CPKey = 1;
+                    radioSet.CPWriteKey = 123456;
+                    radio.Seed(2, 0, FrmMain.StructureToByteArray(radioSet));
+                    WriteData.sysSet.CPKey = 0;
+                    bool asked = false;
+                    var d = new Ui.Dialogs(f =>
+                    {
+                        if (f is InputPassWord)
+                        {
+                            asked = true;
+                            // the prompt runs on the receive thread; typed and confirmed there
+                            f.BeginInvoke((Action)(() =>
+                            {
+                                Ui.Get<TextBox>(f, "textBox1").Text = "123456";
+                                ((Button)f.AcceptButton).PerformClick();
+                            }));
+                        }
+                        else
+                            Answer(f);
+                    });
+                    using (d)
+                    {
+                        Ui.Call(main, "databyread");
+                    }
+                    Assert.True(asked);
+                    Assert.Equal(new[] { "prompt: Read data successful" }, d.Shown);
+                    Assert.Equal(123456u, WriteData.sysSet.CPWriteKey);
+                }
+                finally
+                {
+                    radio.Stop();
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void ReadFromASilentRadioEndsInTheTimeoutMessage()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                var silent = new TcpListener(IPAddress.Loopback, 0);
+                silent.Start();
+                try
+                {
+                    UseRadioAt(((IPEndPoint)silent.LocalEndpoint).Port);
+                    WriteData.sysSet.CPKey = 0;
+                    var d = new Ui.Dialogs(Answer);
+                    using (d)
+                    {
+                        Ui.Call(main, "databyread");
+                    }
+                    Assert.Equal(new[] { "prompt: Connection times out！" }, d.Shown);
+                }
+                finally
+                {
+                    silent.Stop();
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void ReadWithTheRadioStoppedEndsInThePortMessage()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                var radio = StartRadio();
+                radio.Stop();
+                try
+                {
+                    var d = new Ui.Dialogs(Answer);
+                    using (d)
+                    {
+                        Ui.Call(main, "databyread");
+                    }
+                    Assert.Equal(new[] { "error: please check port" }, d.Shown);
+                }
+                finally
+                {
+                    main.Dispose();
+                }
+            });
+        }
+
+        // The progress dialogs stay until the job closes them; the confirmation is answered OK
+        // outside the Dialogs tick, since the job runs inside it; every other window is closed.
+        static void Answer(Form f)
+        {
+            if (f is ProgessbarForm || f is ProgessbarFormbywrite)
+                return;
+            if (f is MessageBox_RW)
+                f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()));
+            else
+                f.Close();
+        }
+
+        static FrmMain StartMain()
+        {
+            FrmMain main = Ui.StartMain();
+            SynchronizationContext.SetSynchronizationContext(new Ui.PostTo(main));
+            return main;
+        }
+
+        static RadioStandIn.RadioStandIn StartRadio()
+        {
+            var radio = new RadioStandIn.RadioStandIn("127.0.0.1", 0);
+            radio.Start();
+            UseRadioAt(radio.Port);
+            return radio;
+        }
+
+        static void UseRadioAt(int port)
+        {
+            WriteData.protocolUseTcp = 1;
+            WriteData.protocolTcpUrl = "127.0.0.1";
+            WriteData.protocolTcpPort = port;
+            WriteData.portname = "TCP";
+        }
+
+        // Two digital channels and an analog one, all three in zone 1.
+        static void MakeChannelsAndZone()
+        {
+            for (int i = 0; i < WriteData.channels.Length; i++)
+                WriteData.channels[i] = new sChannel(1);
+            for (int i = 0; i < WriteData.zones.Length; i++)
+                WriteData.zones[i] = new sZone(1);
+            string[] names = { "Dig 1", "Dig 2", "Ana 1" };
+            for (int i = 0; i < 3; i++)
+            {
+                WriteData.channels[i].ChNum = (ushort)(i + 1);
+                WriteData.channels[i].ChType = (byte)(i < 2 ? 1 : 2);
+                WriteData.channels[i].ChName = Name16(names[i]);
+                WriteData.channels[i].ChRxFreq = 400000000;
+                WriteData.channels[i].ChTxFreq = 400000000;
+            }
+            WriteData.zones[0].ZoneNum = 1;
+            WriteData.zones[0].ZoneName = Name16("Zone A");
+            for (int i = 0; i < 3; i++)
+                WriteData.zones[0].ZoneChannelNum[i] = (ushort)(i + 1);
+            WriteData.sysSet.CPKey = 0;
+        }
+
+        static byte[] Records<T>(T[] records, int count)
+        {
+            return records.Take(count).SelectMany(r => FrmMain.StructureToByteArray(r)).ToArray();
+        }
+
+        static byte[] Name16(string name)
+        {
+            return Encoding.Unicode.GetBytes(name.PadRight(8, '\0'));
+        }
+    }
+}
