@@ -252,7 +252,15 @@ namespace IntercomProgramSoft
             bytesReq = StructureToByteArray(WriteData.pcEffectReq);
             if (isDeviceConnect())
             {
-                sendPackData(bytesReq, 0, 24);//说明参数的含义
+                try
+                {
+                    sendPackData(bytesReq, 0, 24);//说明参数的含义
+                }
+                catch (IOException)
+                {
+                    // The radio has closed the connection: the cancel can't go out, the timeout
+                    // message still ends the job.
+                }
                 WriteData.panduan = 0;//读取标志
                 // Short pause so the cancel packet goes out before the modal message blocks the UI
                 // thread.

@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -126,27 +124,33 @@ namespace IntercomProgramSoft.Tests
         }
 
         [Fact]
-        public void ReadFromASilentRadioEndsInTheTimeoutMessage()
+        public void RadioStoppedDuringAReadEndsInTheTimeoutMessage()
         {
             Ui.Run(() =>
             {
                 FrmMain main = StartMain();
-                var silent = new TcpListener(IPAddress.Loopback, 0);
-                silent.Start();
+                var radio = StartRadio();
                 try
                 {
-                    UseRadioAt(((IPEndPoint)silent.LocalEndpoint).Port);
                     WriteData.sysSet.CPKey = 0;
+                    WriteData.readModel = 0;
+                    var stopper = new Thread(() =>
+                    {
+                        while (WriteData.readModel < 3)
+                            Thread.Sleep(10);
+                        radio.Stop();
+                    });
+                    stopper.Start();
                     var d = new Ui.Dialogs(Answer);
                     using (d)
                     {
                         Ui.Call(main, "databyread");
                     }
+                    stopper.Join();
                     Assert.Equal(new[] { "prompt: Connection times out！" }, d.Shown);
                 }
                 finally
                 {
-                    silent.Stop();
                     main.Dispose();
                 }
             });
@@ -199,16 +203,11 @@ namespace IntercomProgramSoft.Tests
         {
             var radio = new RadioStandIn.RadioStandIn("127.0.0.1", 0);
             radio.Start();
-            UseRadioAt(radio.Port);
-            return radio;
-        }
-
-        static void UseRadioAt(int port)
-        {
             WriteData.protocolUseTcp = 1;
             WriteData.protocolTcpUrl = "127.0.0.1";
-            WriteData.protocolTcpPort = port;
+            WriteData.protocolTcpPort = radio.Port;
             WriteData.portname = "TCP";
+            return radio;
         }
 
         // Two digital channels and an analog one, all three in zone 1.
