@@ -252,7 +252,15 @@ namespace IntercomProgramSoft
             bytesReq = StructureToByteArray(WriteData.pcEffectReq);
             if (isDeviceConnect())
             {
-                sendPackData(bytesReq, 0, 24);//说明参数的含义
+                try
+                {
+                    sendPackData(bytesReq, 0, 24);//说明参数的含义
+                }
+                catch (IOException)
+                {
+                    // The radio has closed the connection: the cancel can't go out, the timeout
+                    // message still ends the job.
+                }
                 WriteData.panduan = 0;//读取标志
                 // Short pause so the cancel packet goes out before the modal message blocks the UI
                 // thread.
@@ -1193,7 +1201,17 @@ namespace IntercomProgramSoft
                 {
                     // A read of 0 bytes, meaning the peer closed the connection, is not handled as
                     // an end. The loop keeps reading until the thread is aborted.
-                    int len = tcpStream.Read(recvbuffer, 0, 18000);
+                    int len;
+                    try
+                    {
+                        len = tcpStream.Read(recvbuffer, WriteData.bufferOffset, 18000 - WriteData.bufferOffset);
+                    }
+                    catch (IOException)
+                    {
+                        // disconnectDevice aborts this thread inside Read; Mono reports that as an
+                        // IOException, which would end the program.
+                        return;
+                    }
                     if (len > 0)
                     {
                         try
