@@ -1,6 +1,7 @@
 // Command line of the radio stand-in: a stand-in for the radio (a device), used because no radio
 // can be had. It speaks the program's protocol over TCP on this machine.
 //   RadioStandIn.exe [--ini path/to/data.ini] [--address 127.0.0.1] [--port 6000] [--store FILE]
+// With --ini, the radio is of the model the program is set for ([IntercomInfo] IntercomModel).
 using System;
 using System.IO;
 using System.Threading;
@@ -11,7 +12,7 @@ namespace RadioStandIn
     {
         public static int Main(string[] args)
         {
-            string address = null, port = null, ini = null, store = null;
+            string address = null, port = null, ini = null, store = null, model = null;
             for (int i = 0; i < args.Length; i += 2)
             {
                 string value = i + 1 < args.Length ? args[i + 1] : null;
@@ -32,6 +33,7 @@ namespace RadioStandIn
             {
                 address = address ?? IniValue(ini, "Protocol", "TcpUrl");
                 port = port ?? IniValue(ini, "Protocol", "TcpPort");
+                model = IniValue(ini, "IntercomInfo", "IntercomModel");
             }
             int portNumber;
             if (!int.TryParse(port ?? "6000", out portNumber))
@@ -41,6 +43,7 @@ namespace RadioStandIn
 
             RadioStandIn radio = new RadioStandIn(address ?? "127.0.0.1", portNumber);
             radio.StoreFile = store;
+            radio.Model = model;
             radio.Start();
             Console.WriteLine("radio stand-in listening on " + (address ?? "127.0.0.1") + ":" + radio.Port
                 + (Console.IsInputRedirected ? "; stop it by killing the process" : "; Enter or Ctrl+C stops it"));

@@ -39,6 +39,9 @@ namespace RadioStandIn
         /// <summary>If set before Start: committed blocks are loaded from it and saved to it on each commit.</summary>
         public string StoreFile { get; set; }
 
+        // The radio's own model code, reported on connect while no written SYSINFO names one.
+        public string Model { get; set; }
+
         /// <summary>The port listened on (the one chosen by the system after Start when 0 was given).</summary>
         public int Port { get { return port; } }
 
@@ -267,6 +270,11 @@ namespace RadioStandIn
             payload[0] = 0x00;
             payload[1] = 0xFF;
             Array.Copy(f, 19, payload, 2, 8);
+            if (!string.IsNullOrEmpty(Model))
+            {
+                Array.Clear(payload, 2, 8);
+                Encoding.ASCII.GetBytes(Model, 0, Math.Min(8, Model.Length), payload, 2);
+            }
             lock (sync)
             {
                 byte[] sysSet;
