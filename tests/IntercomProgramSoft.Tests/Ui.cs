@@ -22,8 +22,11 @@ namespace IntercomProgramSoft.Tests
                 catch (Exception ex) { failure = ex; }
             });
             thread.SetApartmentState(ApartmentState.STA);
+            // A test stuck in a modal window fails after two minutes instead of holding up the run.
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("UI thread still running after two minutes");
             if (failure != null)
                 throw new Exception("UI thread failed", failure);
         }
