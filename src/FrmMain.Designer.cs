@@ -515,6 +515,8 @@ namespace IntercomProgramSoft
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Dorledex";
             this.Activated += new System.EventHandler(this.Form1_Activated);
+            // Mono raises no Activated for the main window without a window manager: its work runs once shown.
+            this.Shown += new System.EventHandler(this.Form1_Activated);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);

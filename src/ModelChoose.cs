@@ -17,10 +17,13 @@ namespace IntercomProgramSoft
 
         /// <summary>
         /// FrmMain builds this dialog before it reads the language, so the texts are set when it
-        /// is first shown.
+        /// is shown. Load runs at each ShowDialog: the list is built anew, and the kept series is
+        /// read first, as clearing the list changes the selection.
         /// </summary>
         private void ModelChoose_Load(object sender, EventArgs e)
         {
+            int index = (WriteData.chooseModel == "DMR有屏有键盘") ? 1 : 0;
+            this.comboBox1.Items.Clear();
             if (WriteData.language == "English")
             {
                 this.Text = "Model Choose";
@@ -42,14 +45,7 @@ namespace IntercomProgramSoft
                 this.comboBox1.Items.AddRange(new object[] { "无屏无键盘系列", "DMR有屏有键盘" });
                 this.button1.Text = "确定";
             }
-            if (WriteData.chooseModel == "DMR有屏有键盘")
-            {
-                this.comboBox1.SelectedIndex = 1;
-            }
-            else
-            {
-                this.comboBox1.SelectedIndex = 0;
-            }
+            this.comboBox1.SelectedIndex = index;
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)

@@ -417,6 +417,16 @@ namespace IntercomProgramSoft
             lonework.MdiParent = this;
             frm8_emg.MdiParent = this;
             frm12_aeskey.MdiParent = this;
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                // Mono puts a shown MDI child in front before its window is mapped, so the Activate
+                // that follows finds it there and leaves it behind on screen: lower and raise it.
+                MdiChildActivate += (s, e) => { Form child = ActiveMdiChild; if (child != null) { child.SendToBack(); child.BringToFront(); } };
+                // Mono never raises a Form's own Leave. It still validates an editor that the focus
+                // leaves, after the Leave of its controls: the editor's Leave runs there, as on Windows.
+                foreach (Form child in MdiChildren)
+                    child.Validating += (s, e) => typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(s, new object[] { EventArgs.Empty });
+            }
 
             #endregion
 

@@ -10,6 +10,8 @@ namespace IntercomProgramSoft
     {
         public delegate void EventHandler();
         public event EventHandler pswplay;
+        /// <summary>The password last shown or accepted; a refused entry brings it back.</summary>
+        uint acceptedKey;
 
         public frmWriteProgress()
         {
@@ -48,7 +50,8 @@ namespace IntercomProgramSoft
         public void ShowPassWord()
         {
             PswCheckBox.Checked = (WriteData.sysSet.CPKey == 1);
-            PswTextBox.Text = WriteData.sysSet.CPWriteKey.ToString();
+            acceptedKey = WriteData.sysSet.CPWriteKey;
+            PswTextBox.Text = acceptedKey.ToString();
             // A level outside 1..9 shows as the nearer end; FrmMain likewise stores a 0 read as 1.
             VoxNumericUpDown.Value = Math.Max((int)VoxNumericUpDown.Minimum, Math.Min((int)VoxNumericUpDown.Maximum, (int)WriteData.sysSet.VoxLevel));
         }
@@ -73,11 +76,12 @@ namespace IntercomProgramSoft
                 {
                     FrmMain.MessageBox_show("密码必须是数字", "错误");
                 }
-                PswTextBox.Text = WriteData.sysSet.CPWriteKey.ToString();
+                // TextChanged puts the password shown back into sysSet.
+                PswTextBox.Text = acceptedKey.ToString();
                 return;
             }
             WriteData.sysSet.CPKey = (byte)(PswCheckBox.Checked ? 1 : 0);
-            WriteData.sysSet.CPWriteKey = key;
+            WriteData.sysSet.CPWriteKey = acceptedKey = key;
             WriteData.sysSet.VoxLevel = (byte)VoxNumericUpDown.Value;
         }
 

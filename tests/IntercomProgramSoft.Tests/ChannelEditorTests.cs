@@ -173,6 +173,31 @@ namespace IntercomProgramSoft.Tests
         }
     
         [Fact]
+        public void DifferentRxAndTxMakeARepeaterChannelWhenTheFocusLeavesTheEditor()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    // Typed into the boxes with the focus in them, then a click on another node.
+                    foreach (var box in new[] { Tuple.Create("RxFreqTextBox", "410.000"), Tuple.Create("TxFreqTextBox", "415.000") })
+                    {
+                        Ui.Get<TextBox>(dig, box.Item1).Focus();
+                        Application.DoEvents();
+                        Ui.Get<TextBox>(dig, box.Item1).Text = box.Item2;
+                    }
+                    Click(main, Tree(main).Nodes[0].Nodes[3].Nodes[1]);
+                    Assert.Equal(415000000u, WriteData.channels[0].ChTxFreq);
+                    Assert.Equal(1, WriteData.channels[0].ChMode);
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
         public void AnEmptyOrDuplicateNameIsRefusedAndTheOldNameComesBack()
         {
             Ui.Run(() =>

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -30,16 +31,24 @@ namespace IntercomProgramSoft.Tests
                     FrmMain main = Ui.StartMain();
                     WriteData.language = "English";
                     WriteData.chooseModel = "DMR有屏有键盘";
+                    int choice = 0;
+                    var lists = new List<string>();
                     using (new Ui.Dialogs(f =>
                     {
-                        Ui.Get<ComboBox>(f, "comboBox1").SelectedIndex = 0;
+                        ComboBox box = Ui.Get<ComboBox>(f, "comboBox1");
+                        lists.Add(string.Join("|", box.Items.Cast<string>()));
+                        box.SelectedIndex = choice;
                         Ui.Get<Button>(f, "button1").PerformClick();
                     }))
                     {
                         Click(main, "机型选择ToolStripMenuItem1");
+                        Assert.Equal("No Screen No Keypad Series", WriteData.chooseModel);
+                        Assert.Equal("JalveLin Ultimate Series Radio Programming Software V1.0", main.Text);
+                        choice = 1;
+                        Click(main, "机型选择ToolStripMenuItem1");
                     }
-                    Assert.Equal("No Screen No Keypad Series", WriteData.chooseModel);
-                    Assert.Equal("JalveLin Ultimate Series Radio Programming Software V1.0", main.Text);
+                    Assert.Equal("DMR有屏有键盘", WriteData.chooseModel);
+                    Assert.Equal(new[] { "No Screen No Keypad Series|DMR With Screen And Keypad", "No Screen No Keypad Series|DMR With Screen And Keypad" }, lists);
                     main.Dispose();
                 });
             }

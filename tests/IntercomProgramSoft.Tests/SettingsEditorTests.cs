@@ -108,14 +108,19 @@ namespace IntercomProgramSoft.Tests
                 WriteData.sysSet = new sSYSSet(1);
                 WriteData.sysSet.CPWriteKey = 77;
                 ShowNode(frm3);
-                Ui.Get<TextBox>(frm3, "PswTextBox").Text = "12a4";
+                TextBox box = Ui.Get<TextBox>(frm3, "PswTextBox");
+                box.Text = "4321";
+                frm3.addindata_psw();
+                box.Text = "";
+                foreach (char c in "12a4")   // typed a key at a time
+                    box.AppendText(c.ToString());
                 using (var d = new Ui.Dialogs())
                 {
                     frm3.addindata_psw();
                     Assert.Equal(new[] { "Error: The password must be a number" }, d.Shown);
                 }
-                Assert.Equal(77u, WriteData.sysSet.CPWriteKey);
-                Assert.Equal("77", Ui.Get<TextBox>(frm3, "PswTextBox").Text);
+                Assert.Equal(4321u, WriteData.sysSet.CPWriteKey);
+                Assert.Equal("4321", box.Text);
                 main.Dispose();
             });
         }

@@ -40,6 +40,27 @@ namespace IntercomProgramSoft.Tests
             return main;
         }
 
+        /// <summary>
+        /// The visible MDI child that is on top on the screen: the last of them in the X server's
+        /// stacking order of their windows (Mono's X11 driver), whatever the MdiClient's list says.
+        /// </summary>
+        public static Form OnTop(Form main)
+        {
+            const BindingFlags any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+            Type hwnd = typeof(Form).Assembly.GetType("System.Windows.Forms.Hwnd");
+            Type x11 = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11");
+            Func<Form, IntPtr> window = f => (IntPtr)hwnd.GetField("whole_window", any).GetValue(hwnd.GetMethod("ObjectFromHandle", any).Invoke(null, new object[] { f.Handle }));
+            object display = x11.GetField("DisplayHandle", any).GetValue(null);
+            Form[] shown = main.MdiChildren.Where(f => f.Visible).ToArray();
+            object[] args = { display, window(shown[0]), IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, 0 };
+            x11.GetMethod("XQueryTree", any).Invoke(null, args);   // args[3]: the windows' parent
+            args = new object[] { display, args[3], IntPtr.Zero, IntPtr.Zero, IntPtr.Zero, 0 };
+            x11.GetMethod("XQueryTree", any).Invoke(null, args);   // args[4]: its children, lowest first
+            IntPtr[] order = new IntPtr[(int)args[5]];
+            System.Runtime.InteropServices.Marshal.Copy((IntPtr)args[4], order, 0, order.Length);
+            return shown.OrderBy(f => Array.IndexOf(order, window(f))).Last();
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
