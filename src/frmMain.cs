@@ -423,9 +423,10 @@ namespace IntercomProgramSoft
                 // that follows finds it there and leaves it behind on screen: lower and raise it.
                 MdiChildActivate += (s, e) => { Form child = ActiveMdiChild; if (child != null) { child.SendToBack(); child.BringToFront(); } };
                 // Mono never raises a Form's own Leave. It still validates an editor that the focus
-                // leaves, after the Leave of its controls: the editor's Leave runs there, as on Windows.
+                // leaves, after the Leave of its controls: the Leave of a shown editor runs there, as on
+                // Windows (closing the main window validates the editors never shown as well).
                 foreach (Form child in MdiChildren)
-                    child.Validating += (s, e) => typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(s, new object[] { EventArgs.Empty });
+                    child.Validating += (s, e) => { if (((Control)s).Visible) typeof(Control).GetMethod("OnLeave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(s, new object[] { EventArgs.Empty }); };
             }
 
             #endregion

@@ -12,6 +12,11 @@ namespace IntercomProgramSoft.Tests
         {
             Ui.Run(() =>
             {
+                for (int i = 0; i < 32; i++)   // other tests may have left lists in WriteData
+                {
+                    WriteData.groupLists[i] = new sGrouplist(1);
+                    WriteData.scanlist2_210[i] = new sScanlist_210(1);
+                }
                 FrmMain main = Ui.StartMain();
                 TreeView tree = Ui.Get<TreeView>(main, "treeView1");
                 TreeNode root = tree.Nodes[0];

@@ -213,11 +213,16 @@ namespace IntercomProgramSoft.Tests
                     }
                     Assert.Equal(2, asked.Count);
                     Assert.Equal("警告", asked[0]);
-                    using (new Ui.Dialogs(f => f.DialogResult = DialogResult.OK))
+                    // English answers through MessageBox_RW's OK, whose RWEvent closes the window. That close
+                    // goes through, rather than Mono's Application.Exit after an exception stopped it.
+                    var reasons = new List<CloseReason>();
+                    main.FormClosing += (s, e) => reasons.Add(e.CloseReason);
+                    using (new Ui.Dialogs(f => f.BeginInvoke((Action)(() => ((Button)f.AcceptButton).PerformClick()))))
                     {
-                        WriteData.language = "Chinese";
+                        WriteData.language = "English";
                         Click(main, "toolStripButton3");
                     }
+                    Assert.Contains(CloseReason.UserClosing, reasons);
                     Assert.True(main.IsDisposed);
                 });
             }
