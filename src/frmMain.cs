@@ -63,7 +63,17 @@ namespace IntercomProgramSoft
         /// Read/write timeout. Started and stopped from the worker and receive threads, so it is a
         /// System.Timers.Timer; Elapsed runs timer1_Tick.
         /// </summary>
-        System.Timers.Timer timer;
+        TimeoutTimer timer;
+        /// <summary>
+        /// disconnectDevice aborts the TCP receive thread, which may be inside Start or Stop. Under
+        /// Mono an abort there leaves a null in the runtime's timer list and ends the program; an
+        /// abort waits for a finally block, so Start and Stop run in one.
+        /// </summary>
+        class TimeoutTimer : System.Timers.Timer
+        {
+            public new void Start() { try { } finally { base.Start(); } }
+            public new void Stop() { try { } finally { base.Stop(); } }
+        }
         /// <summary>
         /// 1 once a connect request has gone out; received bytes are parsed only then.
         /// </summary>
@@ -169,7 +179,7 @@ namespace IntercomProgramSoft
                 WriteData.protocolTcpPort = value;
             }
 
-            timer = new System.Timers.Timer();
+            timer = new TimeoutTimer();
             // Elapsed is marshalled to the UI thread, as a designer-placed Timers.Timer would be.
             timer.SynchronizingObject = this;
             timer.Elapsed += timer1_Tick;

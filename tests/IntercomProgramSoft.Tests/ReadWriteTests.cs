@@ -180,6 +180,42 @@ namespace IntercomProgramSoft.Tests
             });
         }
 
+        // disconnectDevice aborts the TCP receive thread, which starts and stops the timeout timer
+        // as it handles replies. Aborts that land there must leave the process's timers running.
+        [Fact]
+        public void DisconnectAbortingTheReceiveThreadInsideTheTimeoutTimerKeepsTimersRunning()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                try
+                {
+                    var timer = Ui.Get<System.Timers.Timer>(main, "timer");
+                    timer.Interval = 60000;
+                    var start = timer.GetType().GetMethod("Start");
+                    var stop = timer.GetType().GetMethod("Stop");
+                    WriteData.protocolUseTcp = 1;
+                    for (int i = 0; i < 300; i++)
+                    {
+                        WriteData.tcpclient = new System.Net.Sockets.TcpClient();
+                        WriteData.tcpRecvThread = new Thread(() => { while (true) { start.Invoke(timer, null); stop.Invoke(timer, null); } });
+                        WriteData.tcpRecvThread.Start();
+                        Thread.Sleep(1);
+                        Ui.Call(main, "disconnectDevice");
+                        WriteData.tcpRecvThread.Join();
+                    }
+                    timer.Stop();
+                    var fired = new ManualResetEvent(false);
+                    using (new System.Threading.Timer(_ => fired.Set(), null, 10, Timeout.Infinite))
+                        Assert.True(fired.WaitOne(5000));
+                }
+                finally
+                {
+                    main.Dispose();
+                }
+            });
+        }
+
         // The progress dialogs stay until the job closes them; the confirmation is answered OK
         // outside the Dialogs tick, since the job runs inside it; every other window is closed.
         static void Answer(Form f)
