@@ -344,7 +344,7 @@ namespace IntercomProgramSoft
                                     byte serialdata1 = buffer[24];
                                     byte serialdata2 = buffer[25];
                                     string serialdata = serialdata2.ToString();
-                                    string nn = Convert.ToString(serialdata1, 16);
+                                    string nn = Convert.ToString(serialdata1, 16).PadLeft(2, '0');
                                     string zhengshu = nn.Substring(0, 1);
                                     string xiaoshu = nn.Substring(1, 1);
                                     if (WriteData.language == "English")
@@ -789,7 +789,7 @@ namespace IntercomProgramSoft
                                     byte serialdata1 = buffer[24];
                                     byte serialdata2 = buffer[25];
                                     string serialdata = serialdata2.ToString();
-                                    string nn = Convert.ToString(serialdata1, 16);
+                                    string nn = Convert.ToString(serialdata1, 16).PadLeft(2, '0');
                                     string zhengshu = nn.Substring(0, 1);
                                     string xiaoshu = nn.Substring(1, 1);
                                     if (WriteData.language == "English")
@@ -1257,6 +1257,7 @@ namespace IntercomProgramSoft
                 inputPassWordOfWrite inputPW = new inputPassWordOfWrite();
                 inputPW.StartPosition = FormStartPosition.CenterScreen;
                 inputPW.ShowDialog();
+                inputPW.Dispose();
             }
         }
 

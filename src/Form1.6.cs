@@ -97,6 +97,7 @@ namespace IntercomProgramSoft
                 inputPassWordOfWrite ipw = new inputPassWordOfWrite();
                 ipw.StartPosition = FormStartPosition.CenterScreen;
                 ipw.ShowDialog();
+                ipw.Dispose();
             }
         }
         /// <summary>

@@ -856,9 +856,7 @@ namespace IntercomProgramSoft
                 path = open.FileName;
                 if (File.Exists(open.FileName))//判断文件如果存在的话
                 {
-                    // OpenOrCreate does not truncate, so a file longer than the new data keeps its
-                    // trailing bytes after the export.
-                    FileStream file = File.Open(path, FileMode.OpenOrCreate, FileAccess.Write); ;
+                    FileStream file = File.Open(path, FileMode.Create, FileAccess.Write); ;
                     BinaryWriter BinaryWriter = new BinaryWriter(file);
                     BinaryWriter.Write(type);
 
@@ -910,7 +908,7 @@ namespace IntercomProgramSoft
                 path = open.FileName;
                 if (File.Exists(open.FileName))//判断文件如果存在的话
                 {
-                    FileStream file = File.Open(path, FileMode.OpenOrCreate, FileAccess.Write);
+                    FileStream file = File.Open(path, FileMode.Create, FileAccess.Write);
                     BinaryWriter BinaryWriter = new BinaryWriter(file);
                     BinaryWriter.Write(type);
                     // Contact files always hold 200 records, and the import reads exactly that

@@ -32,10 +32,9 @@ namespace IntercomProgramSoft
                 buffer = reader.ReadBytes(34);
                 object obj34 = new sDARALIMIT3(1);
                 ByteArrayToStructure(buffer, ref obj34, 0);
-                WriteData.dataLimit3 = (sDARALIMIT3) obj34;
                 // The version text is stored as UTF-16 and padded with NUL characters. Trailing
                 // NULs are trimmed so the padded field compares equal to the plain version string.
-                string str = Encoding.Unicode.GetString(WriteData.dataLimit3.secretKey).TrimEnd(new char[1]);
+                string str = Encoding.Unicode.GetString(((sDARALIMIT3) obj34).secretKey).TrimEnd(new char[1]);
                 if (str != WriteData.intercomSoftDataVersion_ok)
                 {
                     reader.Close();
@@ -55,14 +54,15 @@ namespace IntercomProgramSoft
                 }
                 else
                 {
+                    WriteData.dataLimit3 = (sDARALIMIT3) obj34;
                     buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.sysInfo));
                     object obj35 = new sSYSInfo(1);
                     ByteArrayToStructure(buffer, ref obj35, 0);
-                    WriteData.sysInfo = (sSYSInfo) obj35;
+                    string model = WriteData.IntercomModel;
                     // The radio type is stored as ASCII with NUL padding. It is mapped to the
                     // model name the rest of the program uses. An unlisted type leaves
                     // IntercomModel unchanged.
-                    string str2 = Encoding.ASCII.GetString(WriteData.sysInfo.Protype).TrimEnd(new char[1]);
+                    string str2 = Encoding.ASCII.GetString(((sSYSInfo) obj35).Protype).TrimEnd(new char[1]);
                     if (str2 == "D702SM")
                     {
                         WriteData.IntercomModel = "PD660";
@@ -100,9 +100,10 @@ namespace IntercomProgramSoft
                         WriteData.IntercomModel = "TA250M VHF";
                     }
                     // When the current model is one of these two, a file whose stored type differs
-                    // is rejected before any configuration section is read.
-                    if ((WriteData.IntercomModel == "D780") && (str2 != "D780"))
+                    // is rejected before any configuration section is read, and the model stays.
+                    if ((model == "D780") && (str2 != "D780"))
                     {
+                        WriteData.IntercomModel = model;
                         reader.Close();
                         File_Reader.Close();
                         if (WriteData.language == "English")
@@ -114,8 +115,9 @@ namespace IntercomProgramSoft
                             MessageBox.Show("保存数据与当前机型不匹配，请重新检查", "错误");
                         }
                     }
-                    else if ((WriteData.IntercomModel == "D780V") && (str2 != "D780V"))
+                    else if ((model == "D780V") && (str2 != "D780V"))
                     {
+                        WriteData.IntercomModel = model;
                         reader.Close();
                         File_Reader.Close();
                         if (WriteData.language == "English")
@@ -129,6 +131,7 @@ namespace IntercomProgramSoft
                     }
                     else
                     {
+                        WriteData.sysInfo = (sSYSInfo) obj35;
                         buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.sysSet));
                         object obj36 = new sSYSSet(1);
                         ByteArrayToStructure(buffer, ref obj36, 0);
@@ -290,11 +293,11 @@ namespace IntercomProgramSoft
             saveFileDialog.RestoreDirectory = true;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // An existing file is opened for writing. A new file is created. Both branches
-                // hand the writer to saveData.
+                // An existing file is opened for writing and emptied. A new file is created. Both
+                // branches hand the writer to saveData.
                 if (File.Exists(saveFileDialog.FileName))
                 {
-                    FileStream File_Writer = File.Open(saveFileDialog.FileName, FileMode.OpenOrCreate, FileAccess.Write);
+                    FileStream File_Writer = File.Open(saveFileDialog.FileName, FileMode.Create, FileAccess.Write);
                     BinaryWriter writer = new BinaryWriter(File_Writer);
                     saveData(writer);
                     File_Writer.Close();
