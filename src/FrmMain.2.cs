@@ -645,16 +645,17 @@ namespace IntercomProgramSoft
 			int len = Marshal.SizeOf(obj);
 
 			IntPtr i = Marshal.AllocHGlobal(len);
+			Marshal.Copy(new byte[len], 0, i, len);
 
-			// PtrToStructure runs on freshly allocated, uninitialised memory here, and its result
-			// is overwritten once the bytes are copied in below.
+			// PtrToStructure runs on freshly allocated, zeroed memory here, and its result is
+			// overwritten once the bytes are copied in below.
 			obj = Marshal.PtrToStructure(i, obj.GetType());
 
 			try
 			{
 				// Reads exactly Marshal.SizeOf(obj) bytes starting at startoffset; if the array is
 				// shorter than that, Copy throws, the error is only logged, and obj is built from
-				// whatever the unmanaged buffer held.
+				// the zeroed buffer.
 				Marshal.Copy(bytearray, startoffset, i, len);
 			} catch (Exception e)
 			{
@@ -817,15 +818,17 @@ namespace IntercomProgramSoft
 			}
 
 			WriteData.PCCPConnectReq = StructureToByteArray(WriteData.pcConnectReq);   //将结构体转换到PCCPConnectReq数组,之后发送这个数组数据就可以
-			// The CRC is computed over the bytes marshalled before it was set, so the bytes in
-			// PCCPConnectReq still hold the previous crc field. Only the struct field gets the new
-			// value. The range skips the first 4 bytes and the last 4, covering Length - 8 bytes.
+			// The CRC is computed over the bytes marshalled before it was set, then the struct is
+			// marshalled again so the bytes carry it. The range skips the first 4 bytes and the
+			// last 4, covering Length - 8 bytes.
 			WriteData.pcConnectReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCCPConnectReq, 4, WriteData.PCCPConnectReq.Length - 8);//不包括帧头和帧尾
+			WriteData.PCCPConnectReq = StructureToByteArray(WriteData.pcConnectReq);
 
 			WriteData.PCSPConnectReq = StructureToByteArray(WriteData.psConnectReq);
 			// Unlike the connect request, this range is a fixed 14 bytes from offset 4. It must be
 			// changed if the request struct's layout changes.
 			WriteData.psConnectReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCSPConnectReq, 4, 14);  //实际还是消息个数减1,不包括校验
+			WriteData.PCSPConnectReq = StructureToByteArray(WriteData.psConnectReq);
 
 			//键设定结构体转成字节类型
 			WriteData.psKeyReq.keyType = 0;	//标记结构体：预定义键
@@ -834,13 +837,14 @@ namespace IntercomProgramSoft
 			// keyType is set to 0 above, before marshalling, so the zero is part of the encoded
 			// bytes.
 			WriteData.psKeyReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCSPKeyReq, 4, 12);  //实际还是消息个数减1,不包括校验
+			WriteData.PCSPKeyReq = StructureToByteArray(WriteData.psKeyReq);
 
 			//提示音,结构体转成字节类型
 			WriteData.psEffectReq.Opt = 1;
 			WriteData.PCSPEffectReq = StructureToByteArray(WriteData.psEffectReq);
 			WriteData.psEffectReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCSPEffectReq, 4, 16);  //实际还是消息个数减1,不包括校验
 			// The struct is marshalled a second time so that these bytes carry the CRC just
-			// computed. The connect, link and key arrays above are not re-marshalled.
+			// computed, as the connect, link and key arrays above are.
 			WriteData.PCSPEffectReq = StructureToByteArray(WriteData.psEffectReq);
 
 			try

@@ -80,18 +80,21 @@ namespace IntercomProgramSoft
                     {
                         WriteData.pcConnectReq.Protype[i] = WriteData.sysInfo.Protype[i];
                     }
-                    // Each request is serialized before its checksum is set, so these arrays hold
-                    // the earlier checksum. The worker serializes the connect request again before
-                    // sending it.
+                    // Each request is serialized, its checksum set, and serialized again so these
+                    // arrays carry the checksum. The worker serializes the connect request again
+                    // before sending it.
                     WriteData.PCCPConnectReq = StructureToByteArray(WriteData.pcConnectReq);
                     WriteData.pcConnectReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCCPConnectReq, 4, WriteData.PCCPConnectReq.Length - 8);
+                    WriteData.PCCPConnectReq = StructureToByteArray(WriteData.pcConnectReq);
                     WriteData.PCSPConnectReq = StructureToByteArray(WriteData.psConnectReq);
                     // The other fixed requests are checksummed over a fixed 14, 12 or 16 bytes
                     // starting at byte 4, not over a length taken from the array.
                     WriteData.psConnectReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCSPConnectReq, 4, 14);
+                    WriteData.PCSPConnectReq = StructureToByteArray(WriteData.psConnectReq);
                     WriteData.psKeyReq.keyType = 1;
                     WriteData.PCSPKeyReq = StructureToByteArray(WriteData.psKeyReq);
                     WriteData.psKeyReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCSPKeyReq, 4, 12);
+                    WriteData.PCSPKeyReq = StructureToByteArray(WriteData.psKeyReq);
                     WriteData.psWTVERReq.msgHead.receiverMID = 768;
                     WriteData.psWTVERReq.msgHead.senderMID = 11008;
                     WriteData.psWTVERReq.msgHead.msgType = 2;
@@ -153,6 +156,7 @@ namespace IntercomProgramSoft
                     WriteData.psEffectReq.Opt = 3;
                     WriteData.PCSPEffectReq = StructureToByteArray(WriteData.psEffectReq);
                     WriteData.psEffectReq.msgTail.crc = BLCrc16CcittEncode(WriteData.PCSPEffectReq, 4, 16);
+                    WriteData.PCSPEffectReq = StructureToByteArray(WriteData.psEffectReq);
                     CloseALLFrm_Displayfrm2();
                     try
                     {
@@ -680,9 +684,10 @@ namespace IntercomProgramSoft
             process.StartInfo.UseShellExecute = false;
             process.StartInfo.RedirectStandardOutput = true;
             process.Start();
-            process.WaitForExit();
-            // Output is read only after the tool exits, so the whole listing is parsed at once.
+            // Output is read to its end before waiting for the tool to exit, so a listing larger
+            // than the pipe can hold does not block the tool; it is parsed at once.
             string input = process.StandardOutput.ReadToEnd();
+            process.WaitForExit();
             string pattern = "(?<=\\s+pid:\\s+)\\b(\\d+)\\b(?=\\s+)";
             foreach (Match item in Regex.Matches(input, pattern))
             {

@@ -750,7 +750,7 @@ namespace IntercomProgramSoft
                 {
                     #region 已存在文件
 
-                    FileStream fs = System.IO.File.Open(saveFileDialog1.FileName, FileMode.OpenOrCreate, FileAccess.Write);
+                    FileStream fs = System.IO.File.Open(saveFileDialog1.FileName, FileMode.Create, FileAccess.Write);
                     BinaryWriter m_streamWriter = new BinaryWriter(fs);
                     m_streamWriter.Write(Channeldata);
                     // 256 records are always written, empty slots included, so the import can read
@@ -813,7 +813,7 @@ namespace IntercomProgramSoft
                 {
                     #region 已存在文件
 
-                    FileStream fs = System.IO.File.Open(saveFileDialog1.FileName, FileMode.OpenOrCreate, FileAccess.Write);
+                    FileStream fs = System.IO.File.Open(saveFileDialog1.FileName, FileMode.Create, FileAccess.Write);
                     BinaryWriter m_streamWriter = new BinaryWriter(fs);
                     m_streamWriter.Write(ContactData);
                     // Always 200 contact records, matching the fixed count read back by the
@@ -1142,7 +1142,8 @@ namespace IntercomProgramSoft
                     }
 
                 }
-                if (notModelData)
+                // A frame too short to hold the 9 leading bytes and the closing flag is skipped too.
+                if (notModelData || datalen < 10)
                 {
                     continue;
                 }
@@ -1199,8 +1200,6 @@ namespace IntercomProgramSoft
                 byte[] recvbuffer = WriteData.buffer;
                 while (true)
                 {
-                    // A read of 0 bytes, meaning the peer closed the connection, is not handled as
-                    // an end. The loop keeps reading until the thread is aborted.
                     int len;
                     try
                     {
@@ -1210,6 +1209,12 @@ namespace IntercomProgramSoft
                     {
                         // disconnectDevice aborts this thread inside Read; Mono reports that as an
                         // IOException, which would end the program.
+                        return;
+                    }
+                    // A read of 0 bytes means the peer closed the connection: the thread ends, and
+                    // the timeout ends the job.
+                    if (len == 0)
+                    {
                         return;
                     }
                     if (len > 0)

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -175,6 +177,79 @@ namespace IntercomProgramSoft.Tests
                 }
                 finally
                 {
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void RadioClosingTheConnectionEndsTheReceiveThreadAndTheReadTimesOut()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                var listener = new TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                WriteData.protocolUseTcp = 1;
+                WriteData.protocolTcpUrl = "127.0.0.1";
+                WriteData.protocolTcpPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+                WriteData.portname = "TCP";
+                WriteData.sysSet.CPKey = 0;
+                TcpClient radio = null;
+                bool ended = false;
+                // The radio closes its side once connected; what the program sends it still takes.
+                var closer = new Thread(() =>
+                {
+                    radio = listener.AcceptTcpClient();
+                    Thread.Sleep(300);
+                    Thread receive = WriteData.tcpRecvThread;
+                    radio.Client.Shutdown(SocketShutdown.Send);
+                    ended = receive.Join(2000);
+                });
+                closer.Start();
+                try
+                {
+                    var d = new Ui.Dialogs(Answer);
+                    using (d)
+                    {
+                        Ui.Call(main, "databyread");
+                    }
+                    closer.Join();
+                    Assert.True(ended);
+                    Assert.Equal(new[] { "prompt: Connection times out！" }, d.Shown);
+                }
+                finally
+                {
+                    radio?.Close();
+                    listener.Stop();
+                    main.Dispose();
+                }
+            });
+        }
+
+        // With the 0x7E envelope, a frame that unescapes to fewer bytes than its 9-byte header and
+        // closing flag (a short ack, noise) is passed over like any frame that is not for us.
+        [Fact]
+        public void ShortEnvelopedFrameIsPassedOver()
+        {
+            Ui.Run(() =>
+            {
+                FrmMain main = StartMain();
+                try
+                {
+                    WriteData.protocolUseTcp = 1;
+                    WriteData.protocolCode = 1;
+                    WriteData.tcpclient = new TcpClient();
+                    byte[] frame = { 0x7E, 0x01, 0x7D, 0x5E, 0x02, 0x7E };
+                    frame.CopyTo(WriteData.buffer, 0);
+                    WriteData.bufferOffset = 0;
+                    Ui.Call(main, "handleReadDeviceData", WriteData.buffer, frame.Length);
+                    Assert.Equal(0, WriteData.bufferOffset);
+                }
+                finally
+                {
+                    WriteData.protocolCode = 0;
+                    WriteData.tcpclient = null;
                     main.Dispose();
                 }
             });
