@@ -258,6 +258,7 @@ namespace IntercomProgramSoft
             WriteData.russianflag = 0;
             MSG_Show MSG_Show1 = new MSG_Show();
             MSG_Show1.ShowDialog();
+            MSG_Show1.Dispose();
         }
         public void test_crc()
         {

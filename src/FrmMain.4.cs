@@ -233,9 +233,9 @@ namespace IntercomProgramSoft
                 BinaryWriter pWriter;//别忘了包含命名空间 using System.IO；
                 if (File.Exists(dialog.FileName))//判断文件是否存在
                 {
-                    // FileMode.OpenOrCreate does not truncate, so a shorter save over a longer
-                    // existing file leaves the old trailing bytes in place.
-                    FileStream pFile = File.Open(dialog.FileName, FileMode.OpenOrCreate, FileAccess.Write);//创建文件流
+                    // FileMode.Create truncates, so a shorter save over a longer existing file
+                    // leaves no old trailing bytes in place.
+                    FileStream pFile = File.Open(dialog.FileName, FileMode.Create, FileAccess.Write);//创建文件流
                     pWriter = new BinaryWriter(pFile);
                     saveData(pWriter);
                     pFile.Close();

@@ -485,6 +485,7 @@ namespace IntercomProgramSoft
                                                 WriteData.channelModel += 8;
                                             }
                                             sendReadReq((uint)SetModuleName.CHANNEL, 16);
+                                            timer.Start();
                                         }
                                         break;
                                 }
@@ -962,6 +963,7 @@ namespace IntercomProgramSoft
                 tmpF1.StartPosition = FormStartPosition.CenterScreen;
                 //得到此次写模块写密码
                 tmpF1.ShowDialog();
+                tmpF1.Dispose();
             }
         }
         private void acceptTextCnf(byte[] buffer)

@@ -30,6 +30,7 @@ namespace IntercomProgramSoft
                 inputPassWordOfWrite frmInput = new inputPassWordOfWrite();
                 frmInput.StartPosition = FormStartPosition.CenterScreen;
                 frmInput.ShowDialog();
+                frmInput.Dispose();
             }
         }
 

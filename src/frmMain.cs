@@ -736,8 +736,10 @@ namespace IntercomProgramSoft
             {
                 NodeStr = "цифровой домофон";
             }
-            // NodeStr keeps its empty initial value for any language other than English or
-            // Russian. In that case the root node text becomes empty.
+            else
+            {
+                NodeStr = "数字对讲机";
+            }
             this.treeView1.Nodes[0].Text = NodeStr;
             // Children are removed from the highest index down, 2 before 1, so index 1 still names
             // the original second child when it goes. If the LoneWork node was added, it moves

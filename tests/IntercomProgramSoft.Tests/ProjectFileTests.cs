@@ -66,10 +66,11 @@ namespace IntercomProgramSoft.Tests
                 MakeData();
                 Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 byte[] saved = Snapshot();
-                string path = Path.Combine(dir, "old.dat");
+                string path = Path.Combine(dir, "old.dat"), fresh = Path.Combine(dir, "new.dat");
                 File.WriteAllBytes(path, Enumerable.Repeat((byte)0xA5, 200000).ToArray());
+                Answer(main, "Savedata_Open", fresh);
                 Answer(main, "Savedata_Open", path);
-                Assert.Equal(200000, new FileInfo(path).Length);
+                Assert.Equal(File.ReadAllBytes(fresh), File.ReadAllBytes(path));   // no old bytes left after the data
 
                 ClearData();
                 List<string> shown = Answer(main, "Opendata_Save", path);
