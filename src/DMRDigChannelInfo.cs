@@ -17,6 +17,9 @@ namespace IntercomProgramSoft
 
 		private StringBuilder temp = new StringBuilder(255);
 
+		// The scan-list place (1-based, 0 = none) that each item of ScanlistcomboBox stands for.
+		private int[] scanListOfItem = new int[33];
+
 		private IContainer components;
 
 		private CheckBox TalkAroundCheckBox;
@@ -599,7 +602,8 @@ namespace IntercomProgramSoft
 				ScanlistcomboBox.Items.Add("无");
 			}
 			// Scan lists are read until the first unused entry (number 0). Lists with no channels
-			// are skipped, so a combo index does not always equal a scan-list position.
+			// are skipped, so a combo index does not always equal a scan-list position;
+			// scanListOfItem keeps the position each item stands for.
 			for (int i = 0; i < 32; i++)
 			{
 				if (WriteData.scanlist2_210[i].ScanListNum == 0)
@@ -608,14 +612,15 @@ namespace IntercomProgramSoft
 				}
 				if (WriteData.scanlist2_210[i].ScanChnum > 0)
 				{
+					scanListOfItem[ScanlistcomboBox.Items.Count] = i + 1;
 					ScanlistcomboBox.Items.Add(Encoding.Unicode.GetString(WriteData.scanlist2_210[i].ScanListName));
 				}
 			}
-			// A stored scan-list index beyond the shown items is reset to 0 ("none"), both in the
-			// data and on screen.
+			// A stored scan-list position that no shown item stands for is reset to 0 ("none"),
+			// both in the data and on screen.
 			try
 			{
-				ScanlistcomboBox.Text = ScanlistcomboBox.Items[WriteData.channels[WriteData.actchn].ChScanList].ToString();
+				ScanlistcomboBox.Text = ScanlistcomboBox.Items[Array.IndexOf(scanListOfItem, (int)WriteData.channels[WriteData.actchn].ChScanList, 0, ScanlistcomboBox.Items.Count)].ToString();
 			}
 			catch
 			{
@@ -699,9 +704,9 @@ namespace IntercomProgramSoft
 			}
 			catch
 			{
-				// An out-of-range contact index is reset to 1 in the data, while the box shows
-				// item 0 ("none").
-				WriteData.channels[index].ChTxContact = 1;
+				// An out-of-range contact index is reset to 0 ("none") in the data, as the box
+				// shows item 0.
+				WriteData.channels[index].ChTxContact = 0;
 				ResidComboBox.Text = ResidComboBox.Items[0].ToString();
 			}
 			PoliteComboBox.Text = PoliteComboBox.Items[WriteData.channels[index].ChPolite].ToString();
@@ -977,7 +982,7 @@ namespace IntercomProgramSoft
 			}
 			if (e.KeyChar == '\r')
 			{
-				RxFreqTextBoxUI2Data();
+				RxFreqTextBox_Leave(sender, e);
 			}
 		}
 
@@ -1255,7 +1260,7 @@ namespace IntercomProgramSoft
 			}
 			if (e.KeyChar == '\r')
 			{
-				TxFreqTextBoxUI2Data();
+				TxFreqTextBox_Leave(sender, e);
 			}
 		}
 
@@ -2110,7 +2115,7 @@ namespace IntercomProgramSoft
 		/// </summary>
 		private void ScanlistcomboBox_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			WriteData.channels[WriteData.actchn].ChScanList = (byte)ScanlistcomboBox.SelectedIndex;
+			WriteData.channels[WriteData.actchn].ChScanList = (byte)scanListOfItem[ScanlistcomboBox.SelectedIndex];
 			if (ScanlistcomboBox.Text == ScanlistcomboBox.Items[0].ToString())
 			{
 				AutoScanCheckBox.Enabled = false;
@@ -2176,7 +2181,15 @@ namespace IntercomProgramSoft
 					maxFreq = 470.0;
 					break;
 				}
-				double offset = Convert.ToDouble(textBox1.Text);
+				// Text that is no number, such as a lone "-", counts as no offset, as on Leave.
+				double offset = 0.0;
+				try
+				{
+					offset = Convert.ToDouble(textBox1.Text);
+				}
+				catch
+				{
+				}
 				double rxFreq = Convert.ToDouble(RxFreqTextBox.Text);
 				// Only the upper end is limited here. A negative offset is not checked against the
 				// band minimum in this handler.
@@ -2219,7 +2232,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(comboBox4.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(comboBox4.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2229,7 +2245,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(comboBox5.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(comboBox5.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2239,7 +2258,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(ScanlistcomboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(ScanlistcomboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2249,7 +2271,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(ModeComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(ModeComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2259,7 +2284,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(comboBox3.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(comboBox3.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2269,7 +2297,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(DigSlotComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(DigSlotComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2279,7 +2310,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(DigCCIndexComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(DigCCIndexComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2289,7 +2323,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(RevGrpComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(RevGrpComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2299,7 +2336,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(ResidComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(ResidComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2309,7 +2349,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(PoliteComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(PoliteComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2319,7 +2362,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(PowerlevelComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(PowerlevelComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2329,7 +2375,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(EmergencyComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(EmergencyComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2339,7 +2388,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(VoiceEncComboBox.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(VoiceEncComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2349,7 +2401,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(comboBox2.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(comboBox2.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2359,7 +2414,10 @@ namespace IntercomProgramSoft
 			{
 				e.DrawBackground();
 				e.DrawFocusRectangle();
-				e.Graphics.DrawString(comboBox1.Items[e.Index].ToString(), e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+				using (SolidBrush brush = new SolidBrush(e.ForeColor))
+				{
+					e.Graphics.DrawString(comboBox1.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
+				}
 			}
 		}
 
@@ -2437,8 +2495,8 @@ namespace IntercomProgramSoft
 		}
 
 		/// <summary>
-		/// Clamps the offset so that Rx + offset stays within [minFreq, maxFreq]. For example, with
-		/// Rx 400.125 and min 400, an offset of -1 becomes -0.125000.
+		/// Clamps the offset so that Rx + offset stays within the band's [minFreq, maxFreq]. For
+		/// example, with Rx 400.125 and min 400, an offset of -1 becomes -0.125000.
 		/// </summary>
 		private void textBox1_Leave(object sender, EventArgs e)
 		{
@@ -2457,25 +2515,64 @@ namespace IntercomProgramSoft
 			else if (WriteData.sysInfo.FreqScope == 11)
 			{
 				maxFreq = 1120.0;
+				minFreq = 740.0;
 			}
 			else if (WriteData.sysInfo.FreqScope == 6)
 			{
 				maxFreq = 400.0;
+				minFreq = 320.0;
 			}
 			else if (WriteData.sysInfo.FreqScope == 12)
 			{
 				maxFreq = 260.0;
+				minFreq = 200.0;
 			}
 			else if (WriteData.sysInfo.FreqScope == 1)
 			{
 				maxFreq = 174.0;
 				minFreq = 136.0;
 			}
+			else if (WriteData.sysInfo.FreqScope == 2)
+			{
+				maxFreq = 390.0;
+				minFreq = 350.0;
+			}
+			else if (WriteData.sysInfo.FreqScope == 4)
+			{
+				maxFreq = 480.0;
+			}
+			else if (WriteData.sysInfo.FreqScope == 5)
+			{
+				maxFreq = 520.0;
+			}
+			else if (WriteData.sysInfo.FreqScope == 7)
+			{
+				maxFreq = 400.0;
+				minFreq = 350.0;
+			}
+			else if (WriteData.sysInfo.FreqScope == 8)
+			{
+				maxFreq = 150.0;
+				minFreq = 136.0;
+			}
+			else if (WriteData.sysInfo.FreqScope == 9)
+			{
+				maxFreq = 174.0;
+				minFreq = 150.0;
+			}
 			if (textBox1.Text == "")
 			{
 				textBox1.Text = "0.000000";
 			}
-			double offset = Convert.ToDouble(textBox1.Text);
+			// Text that is no number, such as a lone "-", counts as 0 like an empty box.
+			double offset = 0.0;
+			try
+			{
+				offset = Convert.ToDouble(textBox1.Text);
+			}
+			catch
+			{
+			}
 			double rxFreq = Convert.ToDouble(RxFreqTextBox.Text);
 			double maxOffset = maxFreq - rxFreq;
 			double minOffset = minFreq - rxFreq;

@@ -304,6 +304,103 @@ namespace IntercomProgramSoft.Tests
         }
 
         [Fact]
+        public void UnparsableFrequencyOrOffsetTextFallsBackInsteadOfCrashing()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    foreach (var box in new[] { "RxFreqTextBox", "TxFreqTextBox" })
+                    {
+                        Ui.Get<TextBox>(dig, box).Text = "1..2";
+                        Ui.Call(dig, box + "_KeyPress", Ui.Get<TextBox>(dig, box), new KeyPressEventArgs('\r'));
+                        Assert.Equal("400.125000", Ui.Get<TextBox>(dig, box).Text);
+                    }
+                    Assert.Equal(400125000u, WriteData.channels[0].ChTxFreq);
+                    Type(dig, "textBox1", "-");
+                    Assert.Equal("0.000000", Ui.Get<TextBox>(dig, "textBox1").Text);
+                    Type(dig, "TxFreqTextBox", "410");
+                    Ui.Get<TextBox>(dig, "textBox1").Text = "-";
+                    Ui.Call(dig, "button1_Click", null, EventArgs.Empty);
+                    Assert.Equal(400125000u, WriteData.channels[0].ChTxFreq);
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheOffsetIsClampedToTheChannelsOwnBand()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    try
+                    {
+                        WriteData.sysInfo.FreqScope = 2;   // 350-390 MHz
+                        Type(dig, "RxFreqTextBox", "360");
+                        Type(dig, "textBox1", "0");
+                        Assert.Equal("0.000000", Ui.Get<TextBox>(dig, "textBox1").Text);
+                        Type(dig, "textBox1", "50");
+                        Assert.Equal("30.000000", Ui.Get<TextBox>(dig, "textBox1").Text);
+                        WriteData.sysInfo.FreqScope = 11;   // 740-1120 MHz
+                        Type(dig, "RxFreqTextBox", "800");
+                        Type(dig, "textBox1", "-300");
+                        Ui.Call(dig, "button1_Click", null, EventArgs.Empty);
+                        Assert.Equal(740000000u, WriteData.channels[0].ChTxFreq);
+                    }
+                    finally
+                    {
+                        WriteData.sysInfo.FreqScope = 3;
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheScanListPickedIsStoredByItsPlaceAfterAnEmptyList()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var dig = Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo");
+                    AddFromTree(main, 0);
+                    try
+                    {
+                        for (int i = 0; i < 3; i++)
+                        {
+                            WriteData.scanlist2_210[i].ScanListNum = (byte)(i + 1);
+                            WriteData.scanlist2_210[i].ScanListName = Encoding.Unicode.GetBytes(("Scan " + (i + 1)).PadRight(8, '\0'));
+                            WriteData.scanlist2_210[i].ScanChnum = (byte)(i == 0 ? 0 : 1);
+                        }
+                        Click(main, Kind(main, 0).Nodes[0]);
+                        ComboBox list = Ui.Get<ComboBox>(dig, "ScanlistcomboBox");
+                        list.SelectedIndex = 2;
+                        Assert.Equal(3, WriteData.channels[0].ChScanList);
+                        Click(main, Kind(main, 0).Nodes[0]);
+                        Assert.Equal("Scan 3", list.Text.TrimEnd('\0'));
+                        Assert.Equal(3, WriteData.channels[0].ChScanList);
+                    }
+                    finally
+                    {
+                        for (int i = 0; i < 3; i++)
+                            WriteData.scanlist2_210[i] = new sScanlist_210(1);
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
         public void EditorAddAndDeleteKeepTheTreeAndZonesInStep()
         {
             Ui.Run(() =>
