@@ -233,8 +233,9 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Removes the selected rows, but never when only one row is left. After that, every slot
-        /// is rebuilt from the grid so the remaining keys stay numbered 1..n with no gaps.
+        /// Removes the selected rows, from the last one back, but never the only row left. After
+        /// that, every slot is rebuilt from the grid so the remaining keys stay numbered 1..n with
+        /// no gaps.
         /// </summary>
         private void button3_Click(object sender, EventArgs e)
         {
@@ -242,7 +243,7 @@ namespace IntercomProgramSoft
             {
                 return;
             }
-            for (int i = 0; i < this.dataGridView1.SelectedRows.Count; i++)
+            for (int i = this.dataGridView1.SelectedRows.Count - 1; i >= 0 && this.dataGridView1.RowCount > 1; i--)
             {
                 this.dataGridView1.Rows.Remove(this.dataGridView1.SelectedRows[i]);
             }
@@ -620,22 +621,22 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Backspace (0x08) and '.' (0x2E) always pass through. In hex mode, any other character
-        /// passes only if it is a hex digit, in either case. Otherwise, only decimal digits pass.
+        /// Backspace (0x08) always passes through. In hex mode, any other character passes only if
+        /// it is a hex digit, in either case. Otherwise, only decimal digits pass.
         /// </summary>
         private void dataGridView1_KeyPress(object sender, KeyPressEventArgs e)
         {
             if (FrmMain.BRILAREL_ARC_SUPPORT)
             {
                 const string STR = "0123456789ABCDEF";
-                if (e.KeyChar != (char)0x08 && e.KeyChar != (char)0x2E)
+                if (e.KeyChar != (char)0x08)
                 {
                     e.Handled = STR.IndexOf(char.ToUpper(e.KeyChar)) < 0;
                 }
             }
             else
             {
-                if (e.KeyChar != (char)0x08 && !char.IsDigit(e.KeyChar) && e.KeyChar != (char)0x2E)
+                if (e.KeyChar != (char)0x08 && !char.IsDigit(e.KeyChar))
                 {
                     e.Handled = true;
                 }
@@ -668,6 +669,12 @@ namespace IntercomProgramSoft
                 if (e.ColumnIndex == 1)
                 {
                     int i = e.RowIndex;
+                    // Pasted text that is not hex is not parsed; the stored key is shown again.
+                    if (!System.Text.RegularExpressions.Regex.IsMatch(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), "^[0-9A-Fa-f]*$"))
+                    {
+                        ActivatedForm();
+                        return;
+                    }
                     if (FrmMain.BRILAREL_ARC_SUPPORT)
                     {
                         // In hex mode, all 16 key bytes are reset to 0xFF before packing, so bytes
@@ -844,7 +851,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Finds the first slot with a number of 0 or less. Grid rows from that index onward are
+        /// Finds the first slot with a number or type of 0. Grid rows from that index onward are
         /// removed, from the bottom up, so the grid never shows more rows than there are valid
         /// slots.
         /// </summary>
@@ -853,7 +860,7 @@ namespace IntercomProgramSoft
             int num = 30;
             for (int i = 0; i < 30; i++)
             {
-                if ((WriteData.vockeys[i].Voicekeynum <= 0) || (WriteData.vockeys[i].Type < 0))
+                if ((WriteData.vockeys[i].Voicekeynum <= 0) || (WriteData.vockeys[i].Type <= 0))
                 {
                     num = i;
                     break;

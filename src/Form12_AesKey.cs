@@ -97,9 +97,9 @@ namespace IntercomProgramSoft
 		{
 			if (FrmMain.BRILAREL_ARC_SUPPORT)
 			{
-				// Backspace (8) and '.' always pass. BRILAREL ARC accepts hex digits in either
-				// case, and other modes accept decimal digits only.
-				if (e.KeyChar != 8 && e.KeyChar != '.')
+				// Backspace (8) always passes. BRILAREL ARC accepts hex digits in either case, and
+				// other modes accept decimal digits only.
+				if (e.KeyChar != 8)
 				{
 					e.Handled = ("0123456789ABCDEF".IndexOf(char.ToUpper(e.KeyChar))) < 0;
 					return;
@@ -107,7 +107,7 @@ namespace IntercomProgramSoft
 			}
 			else
 			{
-				if (e.KeyChar != 8 && !char.IsDigit(e.KeyChar) && e.KeyChar != '.')
+				if (e.KeyChar != 8 && !char.IsDigit(e.KeyChar))
 				{
 					e.Handled = true;
 				}
@@ -149,7 +149,7 @@ namespace IntercomProgramSoft
 			temprow = 30;
 			for (i = 0; i < 30; i++)
 			{
-				if (WriteData.vockeys_aes[i].Voicekeynum <= 0 || WriteData.vockeys_aes[i].Type < 0)
+				if (WriteData.vockeys_aes[i].Voicekeynum <= 0 || WriteData.vockeys_aes[i].Type <= 0)
 				{
 					temprow = i;
 					break;
@@ -620,7 +620,8 @@ namespace IntercomProgramSoft
 			else if (e.ColumnIndex == 3)
 			{
 
-				if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null)
+				if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null
+					|| !System.Text.RegularExpressions.Regex.IsMatch(dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString(), "^[0-9A-Fa-f]*$"))
 				{
 					if (WriteData.language == "English")
 					{
@@ -789,13 +790,16 @@ namespace IntercomProgramSoft
 			{
 				j = i.Index;
 			}
-			// Shifts later slots down by one over the deleted one. Slot 29 is then marked empty so
-			// ActivatedForm stops before it.
+			// Shifts later slots down by one over the deleted one. Slot 29 then gets buffers of its
+			// own, apart from those slot 28 now holds, and is marked empty so ActivatedForm stops
+			// before it.
 			for (int k = j; k < 29; k++)
 			{
 				WriteData.vockeys_aes[k] = WriteData.vockeys_aes[k + 1];
 
 			}
+			WriteData.vockeys_aes[29].Voicekeyname = new byte[16];
+			WriteData.vockeys_aes[29].Voicekeykey = new byte[32];
 			WriteData.vockeys_aes[29].Type = 0;
 			WriteData.vockeys_aes[29].Voicekeynum = 0;
 			ActivatedForm();

@@ -405,6 +405,102 @@ namespace IntercomProgramSoft.Tests
             });
         }
     
+        /// <summary>Types text into a grid cell key by key through its editing box, then ends the edit.</summary>
+        static void TypeInCell(DataGridView grid, int col, int row, string text)
+        {
+            grid.CurrentCell = grid[col, row];
+            grid.BeginEdit(true);
+            var box = (TextBox)grid.EditingControl;
+            foreach (char c in text)
+            {
+                var e = new KeyPressEventArgs(c);
+                Ui.Call(box, "OnKeyPress", e);
+                if (!e.Handled)
+                    box.SelectedText = c.ToString();
+            }
+            grid.EndEdit();
+        }
+
+        [Fact]
+        public void RemovingKeysRemovesEverySelectedRowAndLeavesTheOtherKeysAlone()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var old = Ui.Get<Form12>(main, "frm12");
+                    old.Show();
+                    Application.DoEvents();
+                    var grid = Ui.Get<DataGridView>(old, "dataGridView1");
+                    for (int i = 0; i < 3; i++)
+                        Ui.Call(old, "button1_Click", null, EventArgs.Empty);
+                    grid.ClearSelection();
+                    for (int r = 1; r < 4; r++)
+                        grid.Rows[r].Selected = true;
+                    Ui.Call(old, "button3_Click", null, EventArgs.Empty);
+                    Assert.Equal(1, grid.RowCount);
+                    Assert.Equal(0, WriteData.vockeys[1].Voicekeynum);
+                    old.Hide();
+
+                    var keys = Ui.Get<Form12_AesKey>(main, "frm12_aeskey");
+                    grid = Ui.Get<DataGridView>(keys, "dataGridView1");
+                    Click(main, Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Voice Encrypt"));
+                    for (int i = 0; i < 30; i++)
+                        Ui.Call(keys, "button1_Click", null, EventArgs.Empty);
+                    Ui.Call(keys, "dataGridView1_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(3, 29));
+                    grid[3, 29].Value = "ABCDEF0123";
+                    Ui.Call(keys, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(3, 29));
+                    grid.ClearSelection();
+                    grid.Rows[0].Selected = true;
+                    Ui.Call(keys, "button3_Click", null, EventArgs.Empty);
+                    Ui.Call(keys, "button1_Click", null, EventArgs.Empty);
+                    Assert.Equal("ABCDEF0123", grid[3, 28].Value);
+                    Assert.Equal("1122334455", grid[3, 29].Value);
+                    Assert.Empty(d.Shown);
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void APeriodTypedOrPastedIntoAKeyLeavesAHexKey()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    var old = Ui.Get<Form12>(main, "frm12");
+                    old.Show();
+                    Application.DoEvents();
+                    var grid = Ui.Get<DataGridView>(old, "dataGridView1");
+                    Ui.Call(old, "ActivatedForm");
+                    TypeInCell(grid, 1, 0, "12.3");
+                    Assert.Equal("123FFFFFFF", grid[1, 0].Value);
+                    grid[1, 0].Value = "4.5";
+                    Ui.Call(old, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(1, 0));
+                    Assert.Equal("123FFFFFFF", grid[1, 0].Value);
+                    old.Hide();
+
+                    var keys = Ui.Get<Form12_AesKey>(main, "frm12_aeskey");
+                    grid = Ui.Get<DataGridView>(keys, "dataGridView1");
+                    Click(main, Tree(main).Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Voice Encrypt"));
+                    Ui.Call(keys, "button1_Click", null, EventArgs.Empty);
+                    TypeInCell(grid, 3, 0, "12.3");
+                    Assert.Equal("0000000123", grid[3, 0].Value);
+                    Assert.Empty(d.Shown);
+                    Ui.Call(keys, "dataGridView1_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(3, 0));
+                    grid[3, 0].Value = "4.5";
+                    Ui.Call(keys, "dataGridView1_CellEndEdit", grid, new DataGridViewCellEventArgs(3, 0));
+                    Assert.Equal("Error: Unreasonable value", d.Shown.Single());
+                    Assert.Equal("0000000123", grid[3, 0].Value);
+                    Assert.Equal(0x23, WriteData.vockeys_aes[0].Voicekeykey[4]);
+                    main.Dispose();
+                }
+            });
+        }
+
         [Fact]
         public void TheOtherKeyListAndTheMixedChannelEditorLoad()
         {
