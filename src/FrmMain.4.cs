@@ -33,10 +33,9 @@ namespace IntercomProgramSoft
                 byte[] dataStruct = pReader.ReadBytes(34);
                 object myP = new sDARALIMIT3(1);
                 ByteArrayToStructure(dataStruct, ref myP, 0);
-                WriteData.dataLimit3 = (sDARALIMIT3)myP;
                 // The first 34 bytes hold a UTF-16 version key; a file whose key differs from the
-                // supported version is rejected before any other block is read.
-                if (System.Text.Encoding.Unicode.GetString(WriteData.dataLimit3.secretKey).TrimEnd('\0') != WriteData.intercomSoftDataVersion_ok)
+                // supported version is rejected before any block, this one included, is kept.
+                if (System.Text.Encoding.Unicode.GetString(((sDARALIMIT3)myP).secretKey).TrimEnd('\0') != WriteData.intercomSoftDataVersion_ok)
                 {
                     pReader.Close();
                     pFileStream.Close();
@@ -56,6 +55,7 @@ namespace IntercomProgramSoft
                         return;
                     }
                 }
+                WriteData.dataLimit3 = (sDARALIMIT3)myP;
 
                 //读取systeminfo
                 byte[] data = pReader.ReadBytes((Marshal.SizeOf(WriteData.sysInfo)));

@@ -93,6 +93,7 @@ namespace IntercomProgramSoft.Tests
                 Answer(main, "Savedata_Open", path);
                 byte[] file = File.ReadAllBytes(path);
                 Encoding.Unicode.GetBytes("V1.0.6").CopyTo(file, 0);
+                file[20] = 0x5A;   // in the version block's reserved bytes, which a save writes back
                 File.WriteAllBytes(path, file);
                 ClearData();
                 byte[] before = Snapshot();
@@ -102,6 +103,7 @@ namespace IntercomProgramSoft.Tests
 
                 Assert.Equal(new[] { "error: save the data version error" }, shown);
                 Assert.Equal(before, Snapshot());
+                Assert.Equal(0, WriteData.dataLimit3.reserved[4]);
                 Assert.Equal(title, main.Text);
                 main.Dispose();
             });
