@@ -626,8 +626,9 @@ namespace IntercomProgramSoft
                 ScanlistcomboBox.Items.Add("无");
             }
             // The scan-list table is packed; the first entry with ScanListNum 0 ends it. Lists
-            // with no channels are left out of the box, so a stored ChScanList counts only
-            // non-empty lists, after "none" at 0.
+            // with no channels are left out of the box, so the item of the stored ChScanList (the
+            // list's position plus one, 0 for "none") is looked up while the box fills.
+            Int32 scanItem = 0;
             for (int i = 0; i < 32; i++)
             {
                 if (WriteData.scanlist2_210[i].ScanListNum == 0)
@@ -637,14 +638,18 @@ namespace IntercomProgramSoft
                 if (WriteData.scanlist2_210[i].ScanChnum > 0)
                 {
                     ScanlistcomboBox.Items.Add(Encoding.Unicode.GetString(WriteData.scanlist2_210[i].ScanListName));
+                    if (i + 1 == WriteData.channels[WriteData.actchn].ChScanList)
+                    {
+                        scanItem = ScanlistcomboBox.Items.Count - 1;
+                    }
                 }
             }
             //After the scan list is read, you need to check its validity
             try
             {
-                // When the stored scan-list index falls outside the rebuilt list, the channel is
-                // reset to "none" both here and in the data.
-                ScanlistcomboBox.Text = ScanlistcomboBox.Items[(Int32)WriteData.channels[WriteData.actchn].ChScanList].ToString();
+                // A stored list that is not shown selects "none", which the selection stores in
+                // the data too.
+                ScanlistcomboBox.Text = ScanlistcomboBox.Items[scanItem].ToString();
             }
             catch
             {
@@ -1164,7 +1169,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Removes the current channel: fixes scan-list counts and zone lists, records its name,
+        /// Removes the current channel: fixes scan lists and zone lists, records its name,
         /// packs the channel table, clears the freed last slot and picks a new current analog
         /// channel.
         /// </summary>
@@ -1177,20 +1182,34 @@ namespace IntercomProgramSoft
             int chanelAmount = ChannelCountInZone();
             int chanalslAmount = AnaChannelCount();
             int num = WriteData.channels[WriteData.actchn].ChNum;
-            // Every scan list that holds the deleted channel's number loses one from its member
-            // count. Only odd slots of ScanListChannel are compared, so each entry takes two
-            // positions and the number sits in the second.
+            // Scan lists hold channel numbers as two bytes, high byte first, packed at the front
+            // with 255 255 after. As in the zones below, the deleted number is dropped (and the
+            // member count with it), higher numbers shift down by one and the tail is refilled.
             for (Int32 si = 0; si < 32; si++)
             {
+                Int32 pos = 0;
                 for (Int32 j = 0; j < 16; j++)
                 {
-                    if (num == (Int32)WriteData.scanlist2_210[si].ScanListChannel[(j * 2) + 1])
+                    Int32 entry = (WriteData.scanlist2_210[si].ScanListChannel[j * 2] << 8) | WriteData.scanlist2_210[si].ScanListChannel[(j * 2) + 1];
+                    if (num == entry)
                     {
                         WriteData.scanlist2_210[si].ScanChnum = (byte)(WriteData.scanlist2_210[si].ScanChnum - 1);
-                        break;
+                    }
+                    else if (entry != 0xFFFF)
+                    {
+                        if (entry > num)
+                        {
+                            entry--;
+                        }
+                        WriteData.scanlist2_210[si].ScanListChannel[pos * 2] = (byte)(entry >> 8);
+                        WriteData.scanlist2_210[si].ScanListChannel[(pos * 2) + 1] = (byte)entry;
+                        pos++;
                     }
                 }
-
+                for (Int32 j = pos * 2; j < 32; j++)
+                {
+                    WriteData.scanlist2_210[si].ScanListChannel[j] = 255;
+                }
             }
             // Zone lists keep channel numbers packed at the front and zero-filled after. The
             // deleted number is dropped, higher numbers shift down by one to match the renumbering
@@ -1350,7 +1369,18 @@ namespace IntercomProgramSoft
 
         private void ScanlistcomboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            WriteData.channels[WriteData.actchn].ChScanList = (byte)ScanlistcomboBox.SelectedIndex;
+            // Item n after "none" is the n-th scan list with channels; the channel stores that
+            // list's position plus one.
+            Int32 scanNum = 0;
+            for (Int32 i = 0, n = 0; (i < 32) && (n < ScanlistcomboBox.SelectedIndex); i++)
+            {
+                if (WriteData.scanlist2_210[i].ScanChnum > 0)
+                {
+                    n++;
+                    scanNum = i + 1;
+                }
+            }
+            WriteData.channels[WriteData.actchn].ChScanList = (byte)scanNum;
             if (ScanlistcomboBox.Text == ScanlistcomboBox.Items[0].ToString())
             {
                 AutoScanCheckBox.Enabled = false;
@@ -1456,7 +1486,7 @@ namespace IntercomProgramSoft
 
 
             // Only digits, '.', ',' and backspace (8) get through; Enter (0x0D) is not let through
-            // but still triggers validation.
+            // but still triggers validation, as leaving the box does.
             if (e.KeyChar != 8)
             {
                 if ((e.KeyChar < 48 | e.KeyChar > 57) & (e.KeyChar != 46) & (e.KeyChar != 44))
@@ -1468,7 +1498,7 @@ namespace IntercomProgramSoft
             }
             if (e.KeyChar == 0x0D)
             {
-                RxFreqTextBoxUI2Data();
+                RxFreqTextBox_Leave(sender, EventArgs.Empty);
             }
 
         }
@@ -1769,9 +1799,9 @@ namespace IntercomProgramSoft
         {
             try
             {
-                // Clearing Items sets SelectedIndex to -1, which would store 0 here. The caller
-                // then restores the stored value and ChRxSignal is reset before the rebuild, so
-                // the order of those steps matters.
+                // Clearing Items sets SelectedIndex to -1 without raising this event, so the
+                // rebuild reads the stored code back unchanged and selecting it stores the same
+                // value again.
                 WriteData.channels[WriteData.actchn].ChRxSignal = (byte)(RxAnaSignalNumComboBox.SelectedIndex + 1);
             }
             catch
@@ -1794,7 +1824,7 @@ namespace IntercomProgramSoft
             }
             if (e.KeyChar == 0x0D)
             {
-                TxFreqTextBoxUI2Data();
+                TxFreqTextBox_Leave(sender, EventArgs.Empty);
             }
         }
 
@@ -2168,7 +2198,7 @@ namespace IntercomProgramSoft
             {
                 end = 480.0;
             }
-            else if ((WriteData.sysInfo.FreqScope == 0x05) || (WriteData.freqrange == 10))
+            else if ((WriteData.sysInfo.FreqScope == 0x05) || (WriteData.sysInfo.FreqScope == 0x0A) || (WriteData.freqrange == 10))
             {
                 end = 520.0;
             }
@@ -2190,7 +2220,7 @@ namespace IntercomProgramSoft
             }
             else if (WriteData.sysInfo.FreqScope == 0x0B)
             {
-                end = 740.0;
+                end = 1120.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x0C)
             {
@@ -2229,8 +2259,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.ScanlistcomboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.ScanlistcomboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
 
         }
 
@@ -2242,8 +2273,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.ModeComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.ModeComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
 
         }
 
@@ -2255,8 +2287,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.comboBox3.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.comboBox3.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void IntervalComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -2267,8 +2300,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.IntervalComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.IntervalComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void TailPhaseComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -2279,8 +2313,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.TailPhaseComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.TailPhaseComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
         private void RxAnaSignalTypeComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -2290,8 +2325,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.RxAnaSignalTypeComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.RxAnaSignalTypeComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
         private void RxAnaSignalNumComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -2301,8 +2337,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.RxAnaSignalNumComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.RxAnaSignalNumComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
         private void TxAnaSignalTypeComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -2312,8 +2349,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.TxAnaSignalTypeComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.TxAnaSignalTypeComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
 
         }
         private void TxAnaSignalNumComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -2324,8 +2362,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.TxAnaSignalNumComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.TxAnaSignalNumComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
         private void PoliteComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -2335,8 +2374,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.PoliteComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.PoliteComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
         private void PowerlevelComboBox_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -2346,8 +2386,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.PowerlevelComboBox.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.PowerlevelComboBox.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
         private void comboBox2_DrawItem(object sender, DrawItemEventArgs e)
         {
@@ -2357,8 +2398,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.comboBox2.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.comboBox2.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void comboBox1_DrawItem(object sender, DrawItemEventArgs e)
@@ -2369,8 +2411,9 @@ namespace IntercomProgramSoft
             }
             e.DrawBackground();
             e.DrawFocusRectangle();
-            e.Graphics.DrawString(this.comboBox1.Items[e.Index].ToString(),
-                                  e.Font, new SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (SolidBrush brush = new SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(this.comboBox1.Items[e.Index].ToString(),
+                                      e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         /// <summary>
@@ -2450,7 +2493,7 @@ namespace IntercomProgramSoft
             {
                 innerend = 480.0;
             }
-            if (WriteData.sysInfo.FreqScope == 0x0A || WriteData.freqrange == 10)
+            if (WriteData.sysInfo.FreqScope == 0x05 || WriteData.sysInfo.FreqScope == 0x0A || WriteData.freqrange == 10)
             {
                 innerend = 520.0;
             }
@@ -2461,18 +2504,44 @@ namespace IntercomProgramSoft
             else if (WriteData.sysInfo.FreqScope == 0x0C)
             {
                 innerend = 260.0;
+                contentstart = 200.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x06)
             {
                 innerend = 400.0;
+                contentstart = 320.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x01)
             {
                 innerend = 174.0;
                 contentstart = 136.0;
             }
+            else if (WriteData.sysInfo.FreqScope == 0x02)
+            {
+                innerend = 390.0;
+                contentstart = 350.0;
+            }
+            else if (WriteData.sysInfo.FreqScope == 0x07)
+            {
+                innerend = 400.0;
+                contentstart = 350.0;
+            }
+            else if (WriteData.sysInfo.FreqScope == 0x08)
+            {
+                innerend = 150.0;
+                contentstart = 136.0;
+            }
+            else if (WriteData.sysInfo.FreqScope == 0x09)
+            {
+                innerend = 174.0;
+                contentstart = 150.0;
+            }
+            else if (WriteData.sysInfo.FreqScope == 0x04)
+            {
+                innerend = 480.0;
+            }
 
-            if (textBox2.Text == "")
+            if (textBox2.Text == "" || textBox2.Text == "-")
             {
                 textBox2.Text = "0.000000";
             }

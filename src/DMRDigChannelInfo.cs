@@ -1931,18 +1931,33 @@ namespace IntercomProgramSoft
 		{
 			int digCount = DigChannelCount();
 			int delNum = WriteData.channels[WriteData.actchn].ChNum;
-			// Scan lists store channel numbers at odd positions (j*2+1). A list containing the
-			// deleted number has its member count reduced by one. The entry itself is left in
-			// place.
+			// Scan lists hold channel numbers as two bytes, high byte first, packed at the front
+			// with 255 255 after. As in the zones below, the deleted number is dropped (and the
+			// member count with it), higher numbers shift down by one and the tail is refilled.
 			for (int i = 0; i < 32; i++)
 			{
+				int scanPos = 0;
 				for (int j = 0; j < 16; j++)
 				{
-					if (delNum == WriteData.scanlist2_210[i].ScanListChannel[j * 2 + 1])
+					int entry = (WriteData.scanlist2_210[i].ScanListChannel[j * 2] << 8) | WriteData.scanlist2_210[i].ScanListChannel[j * 2 + 1];
+					if (delNum == entry)
 					{
 						WriteData.scanlist2_210[i].ScanChnum--;
-						break;
 					}
+					else if (entry != 0xFFFF)
+					{
+						if (entry > delNum)
+						{
+							entry--;
+						}
+						WriteData.scanlist2_210[i].ScanListChannel[scanPos * 2] = (byte)(entry >> 8);
+						WriteData.scanlist2_210[i].ScanListChannel[scanPos * 2 + 1] = (byte)entry;
+						scanPos++;
+					}
+				}
+				for (int j = scanPos * 2; j < 32; j++)
+				{
+					WriteData.scanlist2_210[i].ScanListChannel[j] = 255;
 				}
 			}
 			for (int k = 0; k < 16; k++)

@@ -269,6 +269,154 @@ namespace IntercomProgramSoft.Tests
         }
 
         [Fact]
+        public void TheAnalogOffsetKeepsTransmitInsideTheBand()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    AddFromTree(main, 1);
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    Func<int, string, string, string> offset = (scope, rx, off) =>
+                    {
+                        WriteData.sysInfo.FreqScope = (byte)scope;
+                        Type(ana, "RxFreqTextBox", rx);
+                        Type(ana, "textBox2", off);
+                        Ui.Call(ana, "button1_Click", null, EventArgs.Empty);
+                        return Ui.Get<TextBox>(ana, "textBox2").Text + " " + Ui.Get<TextBox>(ana, "TxFreqTextBox").Text;
+                    };
+                    try
+                    {
+                        Assert.Equal("5.000000 215.000000", offset(12, "210", "5"));
+                        Assert.Equal("-5.000000 360.000000", offset(2, "365", "-5"));
+                        Assert.Equal("10.000000 810.000000", offset(11, "800", "10"));
+                        Assert.Equal("2.000000 477.000000", offset(4, "475", "2"));
+                        Assert.Equal("10.000000 490.000000", offset(5, "480", "10"));
+                        Assert.Equal("10.000000 510.000000", offset(10, "500", "10"));
+                    }
+                    finally
+                    {
+                        WriteData.sysInfo.FreqScope = 3;
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void BadAnalogFrequencyOrOffsetTextIsReset()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    AddFromTree(main, 1);
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    foreach (string box in new[] { "RxFreqTextBox", "TxFreqTextBox" })
+                    {
+                        Ui.Get<TextBox>(ana, box).Text = "..";
+                        Ui.Call(ana, box + "_KeyPress", Ui.Get<TextBox>(ana, box), new KeyPressEventArgs('\r'));   // Enter
+                        Assert.Equal("400.125000", Ui.Get<TextBox>(ana, box).Text);
+                    }
+                    Type(ana, "textBox2", "-");
+                    Assert.Equal("0.000000", Ui.Get<TextBox>(ana, "textBox2").Text);
+                    main.Dispose();
+                }
+            });
+        }
+
+        /// <summary>The channel numbers of a scan list, read as the scan list editor reads them.</summary>
+        static int[] ScanMembers(int list)
+        {
+            byte[] b = WriteData.scanlist2_210[list].ScanListChannel;
+            return Enumerable.Range(0, 16).Select(i => (b[i * 2] << 8) | b[i * 2 + 1]).TakeWhile(n => n != 0xFFFF).ToArray();
+        }
+
+        [Fact]
+        public void DeletingAChannelRenumbersTheScanLists()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    foreach (int kind in new[] { 0, 1, 0, 1 })
+                        AddFromTree(main, kind);
+                    try
+                    {
+                        int[][] lists = { new[] { 2, 3, 4 }, new[] { 4, 1 } };
+                        for (int l = 0; l < 2; l++)
+                        {
+                            WriteData.scanlist2_210[l] = new sScanlist_210(1);
+                            WriteData.scanlist2_210[l].ScanListNum = (byte)(l + 1);
+                            WriteData.scanlist2_210[l].ScanChnum = (byte)lists[l].Length;
+                            for (int j = 0; j < 16; j++)
+                            {
+                                int n = j < lists[l].Length ? lists[l][j] : 0xFFFF;
+                                WriteData.scanlist2_210[l].ScanListChannel[j * 2] = (byte)(n >> 8);
+                                WriteData.scanlist2_210[l].ScanListChannel[j * 2 + 1] = (byte)n;
+                            }
+                        }
+                        Click(main, Kind(main, 1).Nodes[0]);   // [2]Ana1
+                        Ui.Call(Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo"), "delChannelButton_Click", null, EventArgs.Empty);
+                        Assert.Equal(new[] { 2, 3 }, ScanMembers(0));
+                        Assert.Equal(new[] { 3, 1 }, ScanMembers(1));
+                        Click(main, Kind(main, 0).Nodes[1]);   // [2]Dig2
+                        Ui.Call(Ui.Get<DMRDigChannelInfo>(main, "DigChannelInfo"), "delChannelButton_Click", null, EventArgs.Empty);
+                        Assert.Equal(new[] { 2 }, ScanMembers(0));
+                        Assert.Equal(new[] { 2, 1 }, ScanMembers(1));
+                        Assert.Equal(new byte[] { 1, 2 }, new[] { WriteData.scanlist2_210[0].ScanChnum, WriteData.scanlist2_210[1].ScanChnum });
+                    }
+                    finally
+                    {
+                        for (int l = 0; l < 2; l++)
+                            WriteData.scanlist2_210[l] = new sScanlist_210(1);
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void AnAnalogChannelStoresTheScanListPickedBehindAnEmptyOne()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    FrmMain main = Start();
+                    AddFromTree(main, 1);
+                    AddFromTree(main, 1);
+                    var ana = Ui.Get<DMRAnaChannelInfo>(main, "AnaChannelInfo");
+                    try
+                    {
+                        for (int l = 0; l < 2; l++)
+                        {
+                            WriteData.scanlist2_210[l] = new sScanlist_210(1);
+                            WriteData.scanlist2_210[l].ScanListNum = (byte)(l + 1);
+                            WriteData.scanlist2_210[l].ScanListName = Encoding.Unicode.GetBytes(("Scan " + (l + 1)).PadRight(8, '\0'));
+                        }
+                        WriteData.scanlist2_210[1].ScanChnum = 1;
+                        Click(main, Kind(main, 1).Nodes[0]);
+                        Ui.Get<ComboBox>(ana, "ScanlistcomboBox").SelectedIndex = 1;
+                        Click(main, Kind(main, 1).Nodes[1]);
+                        Click(main, Kind(main, 1).Nodes[0]);
+                        Assert.Equal(2, WriteData.channels[0].ChScanList);
+                        Assert.Equal("Scan 2", Ui.Get<ComboBox>(ana, "ScanlistcomboBox").Text.TrimEnd('\0'));
+                    }
+                    finally
+                    {
+                        for (int l = 0; l < 2; l++)
+                            WriteData.scanlist2_210[l] = new sScanlist_210(1);
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
         public void NavigationButtonsMoveBetweenChannelsOfTheSameKind()
         {
             Ui.Run(() =>
