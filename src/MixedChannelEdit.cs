@@ -258,7 +258,17 @@ namespace IntercomProgramSoft
                 }
                 RevGrpComboBox.Items.Add(Encoding.Unicode.GetString(WriteData.groupLists[i].GroupListName));
             }
-            RevGrpComboBox.Text = RevGrpComboBox.Items[WriteData.channels[curChannelIndex].ChRxGroupList].ToString();
+            // A ChRxGroupList beyond the built list (its group list was deleted) falls back to
+            // "none", as the scan list does above.
+            try
+            {
+                RevGrpComboBox.Text = RevGrpComboBox.Items[WriteData.channels[curChannelIndex].ChRxGroupList].ToString();
+            }
+            catch
+            {
+                WriteData.channels[curChannelIndex].ChRxGroupList = 0;
+                RevGrpComboBox.Text = RevGrpComboBox.Items[0].ToString();
+            }
             ResidComboBox.Items.Clear();
             if (WriteData.language == "English")
             {
@@ -283,11 +293,10 @@ namespace IntercomProgramSoft
             }
             catch
             {
-                // An out-of-range ChTxContact is reset to 1, the first real contact. If there are
-                // no contacts at all, Items[1] also throws inside the catch, and that exception is
-                // not handled here.
-                WriteData.channels[curChannelIndex].ChTxContact=1;
-                ResidComboBox.Text = ResidComboBox.Items[1].ToString();
+                // An out-of-range ChTxContact is reset to 1, the first real contact, or to 0
+                // ("none") when there are no contacts at all.
+                WriteData.channels[curChannelIndex].ChTxContact = (Byte)(ResidComboBox.Items.Count > 1 ? 1 : 0);
+                ResidComboBox.Text = ResidComboBox.Items[WriteData.channels[curChannelIndex].ChTxContact].ToString();
             }
             VoiceEncComboBox.Items.Clear();
             if (WriteData.language == "English")
@@ -478,10 +487,10 @@ namespace IntercomProgramSoft
             }
             int z = 0;
             int k = 0;
-            // z becomes the first channel with ChType 1. If there is none, z stays 0.
+            // z becomes the first channel of the type being edited. If there is none, z stays 0.
             for (int i = 0; i < n; i++)
             {
-                if (WriteData.channels[i].ChType == 1)
+                if (WriteData.channels[i].ChType == WriteData.AddPriChType)
                 {
                     z = i;
                     break;
@@ -489,7 +498,7 @@ namespace IntercomProgramSoft
             }
             // With only one such channel all navigation is disabled. Otherwise the first/previous
             // or next/last buttons are disabled at either end.
-            int mapNum = FrmMain.DigchannelC();
+            int mapNum = ChannelCount();
             if (mapNum > 1)
             {
                 k = getlastMix();
@@ -647,7 +656,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(ScanlistcomboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(ScanlistcomboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
 
         }
 
@@ -657,7 +667,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(RevGrpComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(RevGrpComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void ResidComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -666,7 +677,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(ResidComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(ResidComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void VoiceEncComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -675,7 +687,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(VoiceEncComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(VoiceEncComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void EmergencyComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -684,7 +697,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(EmergencyComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(EmergencyComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void IntervalComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -693,7 +707,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(IntervalComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(IntervalComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void TailPhaseComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -702,7 +717,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(TailPhaseComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(TailPhaseComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void RxAnaSignalTypeComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -711,7 +727,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(RxAnaSignalTypeComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(RxAnaSignalTypeComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void RxAnaSignalNumComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -720,7 +737,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(RxAnaSignalNumComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(RxAnaSignalNumComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void TxAnaSignalTypeComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -729,7 +747,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(TxAnaSignalTypeComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(TxAnaSignalTypeComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void TxAnaSignalNumComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -738,7 +757,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(TxAnaSignalNumComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(TxAnaSignalNumComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void DigSlotComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -747,7 +767,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(DigSlotComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(DigSlotComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void DigCCIndexComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -756,7 +777,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(DigCCIndexComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(DigCCIndexComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void PowerlevelComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -765,7 +787,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(PowerlevelComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(PowerlevelComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void PoliteComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -774,7 +797,8 @@ namespace IntercomProgramSoft
             e.DrawBackground();
             e.DrawFocusRectangle();
 
-            e.Graphics.DrawString(PoliteComboBox.Items[e.Index].ToString(), e.Font, new System.Drawing.SolidBrush(e.ForeColor), e.Bounds.X, e.Bounds.Y + 3);
+            using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(e.ForeColor))
+                e.Graphics.DrawString(PoliteComboBox.Items[e.Index].ToString(), e.Font, brush, e.Bounds.X, e.Bounds.Y + 3);
         }
 
         private void ChnameTextBox_TextChanged(object sender, EventArgs e){
@@ -1418,28 +1442,42 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// The offset is clamped so that RX plus the offset stays between 400 and the model's upper
-        /// limit. For example, RX 460 with limit 470 gives an offset range of -60 to +10. These
-        /// bounds ignore FreqScope.
+        /// The offset is clamped so that RX plus the offset stays within the FreqScope band, as
+        /// RxFreqTextBoxUI2Data checks it (400 to the model's upper limit for other bands). For
+        /// example, RX 460 in the 400-470 band gives an offset range of -60 to +10. An offset that
+        /// does not parse, such as a lone "-", counts as 0, as an empty box does.
         /// </summary>
         private void textBox1_Leave(object sender, EventArgs e)
         {
             double up = 470;
+            double low = 400;
             if ((WriteData.IntercomModel == "D703") ||
                 (WriteData.IntercomModel == "PD628S") ||
                 (WriteData.IntercomModel == "PD660"))
             {
                 up = 480;
             }
+            double[] lows = { 136, 350, 400, 400, 400, 320, 350, 136, 150 };
+            double[] ups = { 174, 390, 470, 480, 520, 400, 400, 150, 174 };
+            if (WriteData.sysInfo.FreqScope >= 1 && WriteData.sysInfo.FreqScope <= 9)
+            {
+                low = lows[WriteData.sysInfo.FreqScope - 1];
+                up = ups[WriteData.sysInfo.FreqScope - 1];
+            }
             if (textBox1.Text == "")
             {
                 this.textBox1.Text = "0.000000";
             }
-            double offset = Convert.ToDouble(textBox1.Text);
+            double offset = 0;
+            try
+            {
+                offset = Convert.ToDouble(textBox1.Text);
+            }
+            catch { }
             double rx = Convert.ToDouble(this.RxFreqTextBox.Text);
 
             double u = up - rx;
-            double d = 400 - rx;
+            double d = low - rx;
             if (offset > u)
             {
                 offset = u;
@@ -2210,10 +2248,8 @@ namespace IntercomProgramSoft
             WriteData.channels[index].ChTalkaround = 0;
             WriteData.channels[index].ChMode = 0;//默认为直通模式
             WriteData.channels[index].ChTxPower = 1;
-            // Here ChTOTTime is set to 180 directly, but reloadData2Form multiplies it by 10. 1800
-            // is above the control's 600 maximum, so the catch there shows 180, and its change
-            // handler stores 18.
-            WriteData.channels[index].ChTOTTime = (Byte)(180);
+            // ChTOTTime is in units of 10 s, so 18 is shown as 180 s.
+            WriteData.channels[index].ChTOTTime = (Byte)(18);
             WriteData.channels[index].ChTOTRekeyDelay = 0;
             WriteData.channels[index].ChPreTOTtime = 0;
             WriteData.channels[index].ChResettime = 0;
@@ -2306,11 +2342,12 @@ namespace IntercomProgramSoft
 
         /// <summary>
         /// Steps back to the previous channel of the same type. After the first miss, actchn drops
-        /// by 2 per loop pass. Running below 0 throws, and the empty catch then leaves actchn at
-        /// that out-of-range value.
+        /// by 2 per loop pass. Running below 0 throws, and the catch then puts actchn back on the
+        /// channel it started from.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
+            int start = WriteData.actchn;
             try
             {
                 int count = 0;
@@ -2331,7 +2368,7 @@ namespace IntercomProgramSoft
 
                 }
             }
-            catch { }
+            catch { WriteData.actchn = start; }
         }
 
         /// <summary>
@@ -2340,6 +2377,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
+            int start = WriteData.actchn;
             try
             {
                 int count = 0;
@@ -2360,7 +2398,7 @@ namespace IntercomProgramSoft
 
                 }
             }
-            catch { }
+            catch { WriteData.actchn = start; }
         }
 
         /// <summary>
@@ -2409,7 +2447,8 @@ namespace IntercomProgramSoft
 
         /// <summary>
         /// Returns the index of the last channel of the current type, working back from the last
-        /// occupied slot. It is used to disable next/last at the end of the list.
+        /// occupied slot, or -1 when there is none (a slot emptied by deleting the last one). It is
+        /// used to disable next/last at the end of the list.
         /// </summary>
         private int getlastMix()
         {
@@ -2441,7 +2480,7 @@ namespace IntercomProgramSoft
             int count = 0;
             while (count == 0)
             {
-                if (WriteData.channels[temp].ChType == WriteData.AddPriChType)
+                if (temp < 0 || WriteData.channels[temp].ChType == WriteData.AddPriChType)
                 {
                     break;
                 }

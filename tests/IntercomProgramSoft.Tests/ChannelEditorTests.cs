@@ -421,7 +421,7 @@ namespace IntercomProgramSoft.Tests
                     DataGridView grid = Ui.Get<DataGridView>(keys, "dataGridView1");
                     Assert.Equal("Key 1", grid[0, 0].Value.ToString().TrimEnd('\0'));
                     keys.Hide();
-                    // Its reload falls back to contact 1 and throws when there is none.
+                    // Its reload falls back to contact 1, here a real one.
                     WriteData.contacts[0].ContactNum = 1;
                     WriteData.contacts[0].ContactName = Encoding.Unicode.GetBytes("Base".PadRight(8, '\0'));
                     try
@@ -438,6 +438,133 @@ namespace IntercomProgramSoft.Tests
                         WriteData.contacts[0] = new sContact(1);
                     }
                     Assert.Empty(d.Shown);
+                    main.Dispose();
+                }
+            });
+        }
+
+        /// <summary>
+        /// The main window's right-click Add for a mixed channel (type 3 digital or 4 analog
+        /// priority); it fills main's MixChannel, which no tree node shows.
+        /// </summary>
+        static MixedChannelEdit AddMixed(FrmMain main, int type)
+        {
+            WriteData.AddNodeType = type + 2;
+            Ui.Call(main, "添加ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Application.DoEvents();
+            return Ui.Get<MixedChannelEdit>(main, "MixChannel");
+        }
+
+        /// <summary>No contacts, group lists or scan lists, whatever other tests left.</summary>
+        static void ClearLists()
+        {
+            for (int i = 0; i < WriteData.contacts.Length; i++)
+                WriteData.contacts[i] = new sContact(1);
+            for (int i = 0; i < 32; i++)
+            {
+                WriteData.groupLists[i] = new sGrouplist(1);
+                WriteData.scanlist2_210[i] = new sScanlist_210(1);
+            }
+        }
+
+        [Fact]
+        public void MixedChannelsAreAddedAndNavigatedAmongTheirOwnType()
+        {
+            Ui.Run(() =>
+            {
+                using (var d = new Ui.Dialogs())
+                {
+                    ClearLists();
+                    FrmMain main = Start();
+                    AddFromTree(main, 0);
+                    AddFromTree(main, 0);
+                    AddMixed(main, 3);
+                    MixedChannelEdit mix = AddMixed(main, 3);
+                    Assert.Equal(3, WriteData.actchn);
+                    Assert.Equal(new byte[] { 3, 3 }, new[] { WriteData.channels[2].ChType, WriteData.channels[3].ChType });
+                    Assert.Equal(new byte[] { 18, 18 }, new[] { WriteData.channels[2].ChTOTTime, WriteData.channels[3].ChTOTTime });
+                    Assert.Equal(0, WriteData.channels[3].ChTxContact);   // no contact to fall back to
+
+                    Func<bool[]> enabled = () => new[] { "button3", "button4", "button5", "button6" }.Select(b => Ui.Get<Button>(mix, b).Enabled).ToArray();
+                    Ui.Call(mix, "button3_Click", null, EventArgs.Empty);   // |<-
+                    Assert.Equal(2, WriteData.actchn);
+                    Assert.Equal("DCHP1", Ui.Get<TextBox>(mix, "ChnameTextBox").Text);
+                    Assert.Equal(new[] { false, false, true, true }, enabled());
+                    Ui.Call(mix, "button4_Click", null, EventArgs.Empty);   // <<- with none before
+                    Assert.Equal(2, WriteData.actchn);
+                    Ui.Call(mix, "button5_Click", null, EventArgs.Empty);   // ->>
+                    Assert.Equal(3, WriteData.actchn);
+                    Assert.Equal(new[] { true, true, false, false }, enabled());
+                    Ui.Call(mix, "button5_Click", null, EventArgs.Empty);   // with none after
+                    Assert.Equal(3, WriteData.actchn);
+
+                    Ui.Call(mix, "delChannelButton_Click", null, EventArgs.Empty);
+                    Assert.Equal(2, WriteData.actchn);
+                    Assert.Equal(new[] { false, false, false, false }, enabled());   // the only one left
+                    Ui.Call(mix, "delChannelButton_Click", null, EventArgs.Empty);   // and the last one
+                    Assert.Equal(new[] { "[1]Dig1", "[2]Dig2" }, Texts(Kind(main, 0)));
+                    Assert.Equal(0, WriteData.channels[2].ChNum);
+                    Assert.Empty(d.Shown);
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void TheMixedChannelOffsetKeepsTxInTheBandAndABadOffsetCountsAsZero()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    ClearLists();
+                    FrmMain main = Start();
+                    MixedChannelEdit mix = AddMixed(main, 4);
+                    try
+                    {
+                        foreach (var c in new[] { Tuple.Create(1, "150", "5", 155000000u), Tuple.Create(5, "500", "10", 510000000u), Tuple.Create(2, "360", "-20", 350000000u) })
+                        {
+                            WriteData.sysInfo.FreqScope = (byte)c.Item1;
+                            Type(mix, "RxFreqTextBox", c.Item2);
+                            Type(mix, "textBox1", c.Item3);
+                            Ui.Call(mix, "button1_Click", null, EventArgs.Empty);
+                            Assert.Equal(c.Item4, WriteData.channels[0].ChTxFreq);
+                        }
+                        Type(mix, "textBox1", "-");
+                        Assert.Equal("0.000000", Ui.Get<TextBox>(mix, "textBox1").Text);
+                    }
+                    finally
+                    {
+                        WriteData.sysInfo.FreqScope = 3;
+                    }
+                    main.Dispose();
+                }
+            });
+        }
+
+        [Fact]
+        public void AMixedChannelWhoseRxGroupListWasDeletedStillLoads()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    ClearLists();
+                    FrmMain main = Start();
+                    TreeNode lists = Tree(main).Nodes[0].Nodes[3].Nodes[2];
+                    for (int i = 0; i < 2; i++)
+                    {
+                        WriteData.AddNodeType = 3;
+                        Ui.Call(main, "添加ToolStripMenuItem_Click", null, EventArgs.Empty);
+                    }
+                    MixedChannelEdit mix = AddMixed(main, 3);
+                    Ui.Get<ComboBox>(mix, "RevGrpComboBox").SelectedIndex = 2;
+                    Click(main, lists.Nodes[1]);
+                    Ui.Call(Ui.Get<frmContactlist>(main, "frm11"), "delGroupButton_Click", null, EventArgs.Empty);
+
+                    Ui.Call(mix, "MixedChannelEdit_Activated", null, EventArgs.Empty);
+                    Assert.Equal(0, Ui.Get<ComboBox>(mix, "RevGrpComboBox").SelectedIndex);
+                    Assert.Equal(0, WriteData.channels[0].ChRxGroupList);
                     main.Dispose();
                 }
             });
