@@ -20,6 +20,8 @@ namespace IntercomProgramSoft
         public event EventHandler modifyfreqevent;
         private string FileName = System.AppDomain.CurrentDomain.BaseDirectory + "data.ini";
         private StringBuilder temp = new StringBuilder(255);
+        // The scan-list place (1-based, 0 = none) that each item of ScanlistcomboBox stands for.
+        private int[] scanListOfItem = new int[33];
         /// <summary>
         /// The INI values are read before any controls are shown. Each read passes the current
         /// WriteData value as the default, so a missing key keeps that value. One shared
@@ -200,7 +202,7 @@ namespace IntercomProgramSoft
             }
             // Scan lists are read until the first one with ScanListNum 0, up to 32. A list with no
             // channels is skipped, so the combo position can differ from the list's slot in
-            // scanlist2_210.
+            // scanlist2_210; scanListOfItem keeps the slot each item stands for.
             for (int i = 0; i < 32; i++)
             {
                 if (WriteData.scanlist2_210[i].ScanListNum == 0)
@@ -209,14 +211,15 @@ namespace IntercomProgramSoft
                 }
                 if(WriteData.scanlist2_210[i].ScanChnum>0)
                 {
+                    scanListOfItem[ScanlistcomboBox.Items.Count] = i + 1;
                     ScanlistcomboBox.Items.Add(Encoding.Unicode.GetString(WriteData.scanlist2_210[i].ScanListName));
                 }                
             }
-            // If the stored ChScanList is beyond the built list, it falls back to "none" (index 0)
-            // and that reset is written into the channel.
+            // If no item stands for the stored ChScanList, it falls back to "none" (index 0) and
+            // that reset is written into the channel.
             try
             {
-                ScanlistcomboBox.Text = ScanlistcomboBox.Items[WriteData.channels[WriteData.actchn].ChScanList].ToString();
+                ScanlistcomboBox.Text = ScanlistcomboBox.Items[Array.IndexOf(scanListOfItem, (int)WriteData.channels[WriteData.actchn].ChScanList, 0, ScanlistcomboBox.Items.Count)].ToString();
             }
             catch
             {
@@ -881,7 +884,7 @@ namespace IntercomProgramSoft
 
         private void ScanlistcomboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            WriteData.channels[WriteData.actchn].ChScanList = (Byte)ScanlistcomboBox.SelectedIndex;
+            WriteData.channels[WriteData.actchn].ChScanList = (Byte)scanListOfItem[ScanlistcomboBox.SelectedIndex];
 
             if (ScanlistcomboBox.Text == ScanlistcomboBox.Items[0].ToString())
             {
@@ -1833,8 +1836,8 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Deletes the current channel. The steps are: decrement the count of every scan list that
-        /// references its ChNum, remove it from the active zone, and choose the neighbouring
+        /// Deletes the current channel. The steps are: drop its ChNum from every scan list, with
+        /// that list's count, remove it from the active zone, and choose the neighbouring
         /// channel of the same type. Then the table is shifted down one place from actchn, and the
         /// freed last slot is blanked.
         /// </summary>
@@ -1846,16 +1849,27 @@ namespace IntercomProgramSoft
 
             for (int i = 0; i < 32; i++)
             {
+                int scanPos = 0;
                 for (int j = 0; j < 16; j++)
                 {
-                    // Only the odd entries of ScanListChannel are compared with ChNum (entries 1,
-                    // 3, ... 31). ScanChnum drops by at most one per list.
-                    if (ChNum == WriteData.scanlist2_210[i].ScanListChannel[j * 2 + 1])
+                    // Each entry is a two-byte channel number, high byte first; the entries are
+                    // packed at the front with 255 255 after. The shift below keeps the ChNum of
+                    // later channels, so the other entries stay as they are.
+                    int entry = (WriteData.scanlist2_210[i].ScanListChannel[j * 2] << 8) | WriteData.scanlist2_210[i].ScanListChannel[j * 2 + 1];
+                    if (ChNum == entry)
                     {
                         WriteData.scanlist2_210[i].ScanChnum--;
-                        break;
                     }
-
+                    else if (entry != 0xFFFF)
+                    {
+                        WriteData.scanlist2_210[i].ScanListChannel[scanPos * 2] = (byte)(entry >> 8);
+                        WriteData.scanlist2_210[i].ScanListChannel[scanPos * 2 + 1] = (byte)entry;
+                        scanPos++;
+                    }
+                }
+                for (int j = scanPos * 2; j < 32; j++)
+                {
+                    WriteData.scanlist2_210[i].ScanListChannel[j] = 255;
                 }
             }
 

@@ -910,5 +910,45 @@ namespace IntercomProgramSoft.Tests
                 }
             });
         }
+
+        [Fact]
+        public void AMixedChannelStoresItsScanListByPlaceAndADeleteTakesItOutOfTheList()
+        {
+            Ui.Run(() =>
+            {
+                using (new Ui.Dialogs())
+                {
+                    ClearLists();
+                    FrmMain main = Start();
+                    AddFromTree(main, 0);
+                    AddMixed(main, 3);
+                    MixedChannelEdit mix = AddMixed(main, 3);
+                    int[] members = { 2, 3, 1 };
+                    for (int l = 0; l < 2; l++)
+                    {
+                        WriteData.scanlist2_210[l].ScanListNum = (byte)(l + 1);
+                        WriteData.scanlist2_210[l].ScanListName = Encoding.Unicode.GetBytes(("Scan " + (l + 1)).PadRight(8, '\0'));
+                    }
+                    WriteData.scanlist2_210[1].ScanChnum = 3;
+                    for (int j = 0; j < 16; j++)
+                    {
+                        int n = j < members.Length ? members[j] : 0xFFFF;
+                        WriteData.scanlist2_210[1].ScanListChannel[j * 2] = (byte)(n >> 8);
+                        WriteData.scanlist2_210[1].ScanListChannel[j * 2 + 1] = (byte)n;
+                    }
+                    Ui.Call(mix, "MixedChannelEdit_Activated", null, EventArgs.Empty);
+                    Ui.Get<ComboBox>(mix, "ScanlistcomboBox").SelectedIndex = 1;   // Scan 2, behind the empty Scan 1
+                    Assert.Equal(2, WriteData.channels[2].ChScanList);
+                    Ui.Call(mix, "MixedChannelEdit_Activated", null, EventArgs.Empty);
+                    Assert.Equal("Scan 2", Ui.Get<ComboBox>(mix, "ScanlistcomboBox").Text.TrimEnd('\0'));
+
+                    Ui.Call(mix, "delChannelButton_Click", null, EventArgs.Empty);   // channel 3
+                    Assert.Equal(new[] { 2, 1 }, ScanMembers(1));
+                    Assert.Equal(2, WriteData.scanlist2_210[1].ScanChnum);
+                    ClearLists();
+                    main.Dispose();
+                }
+            });
+        }
     }
 }
