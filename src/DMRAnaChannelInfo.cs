@@ -25,6 +25,8 @@ namespace IntercomProgramSoft
 
         string FileName = AppDomain.CurrentDomain.BaseDirectory + "data.ini";
         StringBuilder temp = new StringBuilder(255);
+        // The scan-list place (1-based, 0 = none) that each item of ScanlistcomboBox stands for.
+        int[] scanListOfItem = new int[33];
         public DMRAnaChannelInfo()
         {
             InitializeComponent();
@@ -626,9 +628,8 @@ namespace IntercomProgramSoft
                 ScanlistcomboBox.Items.Add("无");
             }
             // The scan-list table is packed; the first entry with ScanListNum 0 ends it. Lists
-            // with no channels are left out of the box, so the item of the stored ChScanList (the
-            // list's position plus one, 0 for "none") is looked up while the box fills.
-            Int32 scanItem = 0;
+            // with no channels are left out of the box, so scanListOfItem keeps the list's position
+            // plus one (0 for "none") that each item stands for.
             for (int i = 0; i < 32; i++)
             {
                 if (WriteData.scanlist2_210[i].ScanListNum == 0)
@@ -637,19 +638,16 @@ namespace IntercomProgramSoft
                 }
                 if (WriteData.scanlist2_210[i].ScanChnum > 0)
                 {
+                    scanListOfItem[ScanlistcomboBox.Items.Count] = i + 1;
                     ScanlistcomboBox.Items.Add(Encoding.Unicode.GetString(WriteData.scanlist2_210[i].ScanListName));
-                    if (i + 1 == WriteData.channels[WriteData.actchn].ChScanList)
-                    {
-                        scanItem = ScanlistcomboBox.Items.Count - 1;
-                    }
                 }
             }
             //After the scan list is read, you need to check its validity
             try
             {
-                // A stored list that is not shown selects "none", which the selection stores in
-                // the data too.
-                ScanlistcomboBox.Text = ScanlistcomboBox.Items[scanItem].ToString();
+                // When no item stands for the stored scan list, the channel is reset to "none"
+                // both here and in the data.
+                ScanlistcomboBox.Text = ScanlistcomboBox.Items[Array.IndexOf(scanListOfItem, (int)WriteData.channels[WriteData.actchn].ChScanList, 0, ScanlistcomboBox.Items.Count)].ToString();
             }
             catch
             {
@@ -1369,18 +1367,7 @@ namespace IntercomProgramSoft
 
         private void ScanlistcomboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Item n after "none" is the n-th scan list with channels; the channel stores that
-            // list's position plus one.
-            Int32 scanNum = 0;
-            for (Int32 i = 0, n = 0; (i < 32) && (n < ScanlistcomboBox.SelectedIndex); i++)
-            {
-                if (WriteData.scanlist2_210[i].ScanChnum > 0)
-                {
-                    n++;
-                    scanNum = i + 1;
-                }
-            }
-            WriteData.channels[WriteData.actchn].ChScanList = (byte)scanNum;
+            WriteData.channels[WriteData.actchn].ChScanList = (byte)scanListOfItem[ScanlistcomboBox.SelectedIndex];
             if (ScanlistcomboBox.Text == ScanlistcomboBox.Items[0].ToString())
             {
                 AutoScanCheckBox.Enabled = false;
