@@ -53,7 +53,7 @@ namespace IntercomProgramSoft
             acceptedKey = WriteData.sysSet.CPWriteKey;
             PswTextBox.Text = acceptedKey.ToString();
             // A level outside 1..9 shows as the nearer end; FrmMain likewise stores a 0 read as 1.
-            VoxNumericUpDown.Value = Math.Max((int)VoxNumericUpDown.Minimum, Math.Min((int)VoxNumericUpDown.Maximum, (int)WriteData.sysSet.VoxLevel));
+            VoxNumericUpDown.Value = Math.Max((int)VoxNumericUpDown.Minimum, Math.Min((int)VoxNumericUpDown.Maximum, WriteData.sysSet.VoxLevel));
         }
 
         /// <summary>
