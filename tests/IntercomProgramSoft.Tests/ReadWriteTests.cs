@@ -30,9 +30,9 @@ namespace IntercomProgramSoft.Tests
                         Ui.Call(main, "PCStart_WriteData");
                     }
                     Assert.Equal(new[] { "prompt: Write Data Successful" }, d.Shown);
-                    Assert.Equal(Records(WriteData.channels, 16), radio.Stored(11, 0));
-                    Assert.Equal(Records(WriteData.zones, 64), radio.Stored(10, 0));
-                    Assert.Equal("Dig 2", Encoding.Unicode.GetString(radio.Stored(11, 0), 64 + 2, 16).TrimEnd('\0'));
+                    Assert.Equal(Records(WriteData.channels, 16), radio.Stored((int)SetModuleName.CHANNEL, 0));
+                    Assert.Equal(Records(WriteData.zones, 64), radio.Stored((int)SetModuleName.ZONE, 0));
+                    Assert.Equal("Dig 2", Encoding.Unicode.GetString(radio.Stored((int)SetModuleName.CHANNEL, 0), 64 + 2, 16).TrimEnd('\0'));
                 }
                 finally
                 {
@@ -53,9 +53,9 @@ namespace IntercomProgramSoft.Tests
                 {
                     MakeChannelsAndZone();
                     WriteData.sysInfo.ChannelGroupNum = 1;
-                    radio.Seed(1, 0, FrmMain.StructureToByteArray(WriteData.sysInfo));
-                    radio.Seed(10, 0, Records(WriteData.zones, 64));
-                    radio.Seed(11, 0, Records(WriteData.channels, 16));
+                    radio.Seed((int)SetModuleName.SYSINFO, 0, FrmMain.StructureToByteArray(WriteData.sysInfo));
+                    radio.Seed((int)SetModuleName.ZONE, 0, Records(WriteData.zones, 64));
+                    radio.Seed((int)SetModuleName.CHANNEL, 0, Records(WriteData.channels, 16));
                     for (int i = 0; i < 3; i++)
                         WriteData.channels[i].ChName = Name16("old");
                     WriteData.zones[0] = new sZone(1);
@@ -91,7 +91,7 @@ namespace IntercomProgramSoft.Tests
                     var radioSet = new sSYSSet(1);
                     radioSet.CPKey = 1;
                     radioSet.CPWriteKey = 123456;
-                    radio.Seed(2, 0, FrmMain.StructureToByteArray(radioSet));
+                    radio.Seed((int)SetModuleName.SYSSET, 0, FrmMain.StructureToByteArray(radioSet));
                     WriteData.sysSet.CPKey = 0;
                     bool asked = false;
                     var d = new Ui.Dialogs(f =>
