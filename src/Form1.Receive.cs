@@ -28,9 +28,9 @@ namespace IntercomProgramSoft
             byte[] buffer = WriteData.buffer;
             // Scratch buffer of the same 18000 bytes as the receive area. A found frame is copied
             // here so that it starts at index 0, and every fixed offset below relies on that.
-            byte[] array = new byte[18000];
-            int num2 = 0;
-            bool flag = false;
+            byte[] frame = new byte[18000];
+            int readCount = 0;
+            bool frameFound = false;
             // Waits so that more of the reply is in the driver's buffer before Read runs. Without
             // the wait, one frame is more often split over several events.
             Thread.Sleep(400);//有时候可能需要延时久一点才能开始接收到数据
@@ -39,27 +39,27 @@ namespace IntercomProgramSoft
                 try
                 {
                     // Appends after the bytes kept from earlier events. The count is capped so
-                    // that the total never passes 18000. A failed read leaves num2 at 0, so only
+                    // that the total never passes 18000. A failed read leaves readCount at 0, so only
                     // the kept bytes are counted.
-                    num2 = serialPort1.Read(buffer, WriteData.bufferOffset, 18000 - WriteData.bufferOffset);
+                    readCount = serialPort1.Read(buffer, WriteData.bufferOffset, 18000 - WriteData.bufferOffset);
                 }
                 catch
                 {
 
                 }
 
-                num2 += WriteData.bufferOffset;
-                // From here num2 is the total number of bytes held, old and new. The offset keeps
+                readCount += WriteData.bufferOffset;
+                // From here readCount is the total number of bytes held, old and new. The offset keeps
                 // that total so that an incomplete frame is extended on the next event rather than
                 // overwritten.
-                WriteData.bufferOffset = num2;
+                WriteData.bufferOffset = readCount;
             }
             //非常重要。====。数据出现连包现象头和数据头已经变了
-            if (num2 > 2)
+            if (readCount > 2)
             {
                 // A complete frame ends with 0x55 0xAA. Only then is the header searched for. The
                 // header can sit after stray bytes, because frames may run together.
-                if (buffer[num2 - 1] == 0xaa && buffer[num2 - 2] == 0x55)
+                if (buffer[readCount - 1] == 0xaa && buffer[readCount - 2] == 0x55)
                 {
                     // This value in bytes 6 and 7 of the held data is handled as a connection
                     // error. The port is closed and the read/write session is ended.
@@ -93,7 +93,7 @@ namespace IntercomProgramSoft
                     else
                     {
                         //判断头,从00 01开始
-                        for (int i = 0; i < num2; i++)
+                        for (int i = 0; i < readCount; i++)
                         {
                             //标准头
                             if (buffer[i] == 0x5f && buffer[i + 1] == 0x5f)
@@ -106,19 +106,19 @@ namespace IntercomProgramSoft
                                 // Only an exact length match is accepted. A 5F inside the data
                                 // that happens to be followed by a wrong length is skipped and the
                                 // search moves on.
-                                if ((num2 - i - 6) == len)
+                                if ((readCount - i - 6) == len)
                                 {
                                     // Resets the offset so that the next event starts a new frame.
                                     // It also sets the flags that mark a reply as received.
                                     WriteData.bufferOffset = 0;
                                     WriteData.serialFlag = 1;
                                     WriteData.panduan = 1;
-                                    flag = true;
-                                    num2 -= i;
+                                    frameFound = true;
+                                    readCount -= i;
                                     // Moves the frame to index 0 of the scratch buffer. The 10/11,
                                     // 14/15 and 16..27 offsets below count from there.
-                                    Array.Copy(buffer, i, array, 0, num2);
-                                    buffer = array;
+                                    Array.Copy(buffer, i, frame, 0, readCount);
+                                    buffer = frame;
                                     break;
                                 }
                             }
@@ -129,53 +129,53 @@ namespace IntercomProgramSoft
                                 // frame is length + 5 bytes. It is widened below to the standard
                                 // layout.
                                 UInt16 len = (UInt16)((buffer[i + 2] << 8) | buffer[i + 1]);
-                                if ((num2 - i - 5) == len)
+                                if ((readCount - i - 5) == len)
                                 {
                                     WriteData.bufferOffset = 0;
                                     WriteData.serialFlag = 1;
                                     WriteData.panduan = 1;
-                                    flag = true;
-                                    num2 -= i;
-                                    Array.Copy(buffer, i, array, 0, num2);
+                                    frameFound = true;
+                                    readCount -= i;
+                                    Array.Copy(buffer, i, frame, 0, readCount);
                                     // Shifts the frame right by one byte. Index 0 keeps its 5F, so
                                     // the frame now begins 5F 5F and is one byte longer. The
                                     // standard-header offsets then apply to both forms.
-                                    for (int j = num2; j > 0; j--)
+                                    for (int j = readCount; j > 0; j--)
                                     {
-                                        array[j] = array[j - 1];
+                                        frame[j] = frame[j - 1];
                                     }
                                     buffer[0] = 0x5f;
-                                    num2++;
-                                    buffer = array;
+                                    readCount++;
+                                    buffer = frame;
                                     break;
                                 }
                             }
                         }
                     }
                 }
-                else if (buffer[num2 - 1] == 0x55)
+                else if (buffer[readCount - 1] == 0x55)
                 {
                     // Frame whose last byte is 0x55 and whose closing 0xAA has not arrived. Each
                     // expected length is one byte less than above, and the missing 0xAA is
                     // appended so that the frame looks complete.
-                    for (int i = 0; i < num2; i++)
+                    for (int i = 0; i < readCount; i++)
                     {
                         //标准头
                         if (buffer[i] == 0x5f && buffer[i + 1] == 0x5f)
                         {
                             UInt16 len = (UInt16)((buffer[i + 3] << 8) | buffer[i + 2]);
                             // Standard header without the final 0xAA: length + 5 bytes from i.
-                            if ((num2 - i - 5) == len)
+                            if ((readCount - i - 5) == len)
                             {
                                 WriteData.bufferOffset = 0;
                                 WriteData.serialFlag = 1;
                                 WriteData.panduan = 1;
-                                flag = true;
-                                num2 -= i;
-                                Array.Copy(buffer, i, array, 0, num2);
+                                frameFound = true;
+                                readCount -= i;
+                                Array.Copy(buffer, i, frame, 0, readCount);
                                 // Supplies the trailing 0xAA that has not been read yet.
-                                array[num2++] = 0xaa;
-                                buffer = array;
+                                frame[readCount++] = 0xaa;
+                                buffer = frame;
                                 break;
                             }
                         }
@@ -185,22 +185,22 @@ namespace IntercomProgramSoft
                             UInt16 len = (UInt16)((buffer[i + 2] << 8) | buffer[i + 1]);
                             // Single-5F header without the final 0xAA: length + 4 bytes from i. It
                             // is then shifted and padded like the complete form.
-                            if ((num2 - i - 4) == len)
+                            if ((readCount - i - 4) == len)
                             {
                                 WriteData.bufferOffset = 0;
                                 WriteData.serialFlag = 1;
                                 WriteData.panduan = 1;
-                                flag = true;
-                                num2 -= i;
-                                Array.Copy(buffer, i, array, 0, num2);
-                                for (int j = num2; j > 0; j--)
+                                frameFound = true;
+                                readCount -= i;
+                                Array.Copy(buffer, i, frame, 0, readCount);
+                                for (int j = readCount; j > 0; j--)
                                 {
-                                    array[j] = array[j - 1];
+                                    frame[j] = frame[j - 1];
                                 }
                                 buffer[0] = 0x5f;
-                                num2++;
-                                array[num2++] = 0xaa;
-                                buffer = array;
+                                readCount++;
+                                frame[readCount++] = 0xaa;
+                                buffer = frame;
                                 break;
                             }
                         }
@@ -241,9 +241,9 @@ namespace IntercomProgramSoft
 
                 }
             }
-            // Only a frame that passed the length check is dispatched. Partial data leaves flag
+            // Only a frame that passed the length check is dispatched. Partial data leaves frameFound
             // false.
-            if (flag)
+            if (frameFound)
             {
                 // Little-endian message id at bytes 10 and 11 of the aligned frame.
                 UInt16 pcMsgId = (UInt16)((buffer[11] << 8) | buffer[10]);
@@ -254,13 +254,13 @@ namespace IntercomProgramSoft
                     {
                         // During the channel stage (readModel 11), progress comes from
                         // channelModel, which the channel replies advance.
-                        bkWorker.ReportProgress((int)(WriteData.channelModel));
+                        bkWorker.ReportProgress(WriteData.channelModel);
                     }
                     else
                     {
                         // Before the channel stage, progress scales to 84 over 12 steps. For
                         // example, readModel 6 reports 6 * 84 / 12 = 42.
-                        bkWorker.ReportProgress((int)(WriteData.readModel * 84) / (12));
+                        bkWorker.ReportProgress(WriteData.readModel * 84 / 12);
                     }
 
 
@@ -275,7 +275,7 @@ namespace IntercomProgramSoft
                             int cont = 0;
                             // A connect reply is exactly 30 bytes. A longer frame is treated as
                             // corrupted data.
-                            if (num2 > 30)//说明有乱码数据
+                            if (readCount > 30)//说明有乱码数据
                             {
                                 cont = 1;
                                 ConnectfailRemind();//连接异常   
@@ -380,12 +380,12 @@ namespace IntercomProgramSoft
                                             cleanSerialportData();
                                             serialPort1.Write(WriteData.PCCPConnectReq, 0, WriteData.PCCPConnectReq.Length);
                                             WriteData.panduan = 0;
-                                            if (num2 == 30)
+                                            if (readCount == 30)
                                             {
                                                 break;
                                             }
                                         }
-                                        if (num2 != 30)
+                                        if (readCount != 30)
                                         {
                                             ConnectfailRemind();
                                             return;
@@ -401,90 +401,90 @@ namespace IntercomProgramSoft
                                 }
                                 else if (buffer[14] == 0xff && buffer[15] == 0x02)
                                 {
-                                    byte[] aa = new byte[8];
-                                    string aaStr;
+                                    byte[] modelBytes = new byte[8];
+                                    string modelName;
                                     for (int a = 0; a < 8; a++)
                                     {
-                                        aa[a] = buffer[16 + a];
+                                        modelBytes[a] = buffer[16 + a];
                                     }
-                                    aaStr = System.Text.Encoding.ASCII.GetString(aa).TrimEnd('\0');
+                                    modelName = System.Text.Encoding.ASCII.GetString(modelBytes).TrimEnd('\0');
                                     // Maps the name the radio reports to the model name used in
                                     // this program before comparing. For some names the result
                                     // depends on the model already selected.
-                                    if (aaStr == "D750")
+                                    if (modelName == "D750")
                                     {
-                                        aaStr = "DM900";
+                                        modelName = "DM900";
                                         if (WriteData.IntercomModel == "DM668D")
                                         {
-                                            aaStr = "DM668D";
+                                            modelName = "DM668D";
                                         }
                                         else if (WriteData.IntercomModel == "PD11")
                                         {
-                                            aaStr = "PD11";
+                                            modelName = "PD11";
                                         }
                                     }
-                                    else if (aaStr == "D644")
+                                    else if (modelName == "D644")
                                     {
 
                                     }
-                                    else if (aaStr == "D702")
+                                    else if (modelName == "D702")
                                     {
                                         if (WriteData.IntercomModel == "PD660")
                                         {
-                                            aaStr = "PD660";
+                                            modelName = "PD660";
                                         }
                                         else
                                         {
-                                            aaStr = "PD628S";
+                                            modelName = "PD628S";
                                         }
                                     }
-                                    else if (aaStr == "D864M")
+                                    else if (modelName == "D864M")
                                     {
-                                        aaStr = "D930M";
+                                        modelName = "D930M";
                                     }
-                                    else if (aaStr == "D431")
+                                    else if (modelName == "D431")
                                     {
-                                        aaStr = "P3688";
+                                        modelName = "P3688";
                                     }
-                                    else if (aaStr == "D430")
+                                    else if (modelName == "D430")
                                     {
-                                        aaStr = "C1200";
+                                        modelName = "C1200";
                                     }
-                                    else if (aaStr == "D750")
+                                    else if (modelName == "D750")
                                     {
-                                        aaStr = "DM900";
+                                        modelName = "DM900";
                                     }
-                                    else if (aaStr == "D550")
+                                    else if (modelName == "D550")
                                     {
-                                        aaStr = "TA250M UHF";
+                                        modelName = "TA250M UHF";
                                     }
-                                    else if (aaStr == "D550V")
+                                    else if (modelName == "D550V")
                                     {
-                                        aaStr = "TA250M VHF";
+                                        modelName = "TA250M VHF";
                                     }
                                     // The names D720 and D720V are replaced only for the message
                                     // text. The comparison above uses the name before this change.
-                                    if (aaStr != WriteData.IntercomModel)
+                                    if (modelName != WriteData.IntercomModel)
                                     {
-                                        if (aaStr == "D720")
+                                        if (modelName == "D720")
                                         {
-                                            aaStr = "Welromex D30";
+                                            modelName = "Welromex D30";
                                         }
-                                        else if (aaStr == "D720V")
+                                        else if (modelName == "D720V")
                                         {
-                                            aaStr = "Welromex D30V";
+                                            modelName = "Welromex D30V";
                                         }
                                         if (WriteData.language == "English")
                                         {
-                                            MessageBox_show("The model does not match, please use" + aaStr, "Error");
+                                            MessageBox_show("The model does not match, please use" + modelName, "Error");
                                         }
                                         else if (WriteData.language == "Russian")
                                         {
-                                            MessageBox_show("Модели не совпадают, используйте" + aaStr, "11");
+                                            MessageBox_show("Модели не совпадают, используйте" + modelName, "11");
                                         }
                                         else
                                         {
-                                            MessageBox_show("机型不匹配，请使用" + aaStr, "错误");
+                                            MessageBox_show("机型不匹配，请使用" + modelName, "错误");
                                         }
                                     }
                                     // Ends the session in every FF 02 case, even when the names
@@ -663,13 +663,13 @@ namespace IntercomProgramSoft
                     //获取写频进度
                     if (WriteData.readModel == 11)
                     {
-                        bkWorkerbywrite.ReportProgress((int)(WriteData.channelModel));
+                        bkWorkerbywrite.ReportProgress(WriteData.channelModel);
                     }
                     else
                     {
                         // The write stage counts 11 steps before channels, so readModel 11 maps to
                         // 84.
-                        bkWorkerbywrite.ReportProgress((int)(WriteData.readModel * 84) / (11));
+                        bkWorkerbywrite.ReportProgress(WriteData.readModel * 84 / 11);
                     }
 
                     switch (pcMsgId)
@@ -678,7 +678,7 @@ namespace IntercomProgramSoft
                             timer.Stop();
                             int cont = 0;
                             // Same 30-byte rule as the read connect.
-                            if (num2 > 30)//说明有乱码数据
+                            if (readCount > 30)//说明有乱码数据
                             {
                                 cont = 1;
                                 ConnectfailRemind();//连接异常   
@@ -819,12 +819,12 @@ namespace IntercomProgramSoft
                                             cleanSerialportData();
                                             serialPort1.Write(WriteData.PCCPConnectReq, 0, WriteData.PCCPConnectReq.Length);
                                             WriteData.panduan = 0;
-                                            if (num2 == 30)
+                                            if (readCount == 30)
                                             {
                                                 break;
                                             }
                                         }
-                                        if (num2 != 30)
+                                        if (readCount != 30)
                                         {
                                             ConnectfailRemind();
                                             break;
