@@ -62,46 +62,46 @@ namespace IntercomProgramSoft
                     // The radio type is stored as ASCII with NUL padding. It is mapped to the
                     // model name the rest of the program uses. An unlisted type leaves
                     // IntercomModel unchanged.
-                    string str2 = Encoding.ASCII.GetString(((sSYSInfo) obj35).Protype).TrimEnd(new char[1]);
-                    if (str2 == "D702SM")
+                    string deviceModel = Encoding.ASCII.GetString(((sSYSInfo) obj35).Protype).TrimEnd(new char[1]);
+                    if (deviceModel == "D702SM")
                     {
                         WriteData.IntercomModel = "PD660";
                     }
-                    else if (str2 == "D702V")
+                    else if (deviceModel == "D702V")
                     {
                         WriteData.IntercomModel = "PD660V";
                     }
-                    else if (str2 == "DM186")
+                    else if (deviceModel == "DM186")
                     {
                         WriteData.IntercomModel = "IRCDMR001";
                     }
-                    else if (str2 == "DM186V")
+                    else if (deviceModel == "DM186V")
                     {
                         WriteData.IntercomModel = "IRCDMR001V";
                     }
-                    else if (str2 == "D720")
+                    else if (deviceModel == "D720")
                     {
                         WriteData.IntercomModel = "Welromex D30";
                     }
-                    else if (str2 == "D720V")
+                    else if (deviceModel == "D720V")
                     {
                         WriteData.IntercomModel = "Welromex D30V";
                     }
-                    else if (str2 == "D660")
+                    else if (deviceModel == "D660")
                     {
                         WriteData.IntercomModel = "D8288";
                     }
-                    else if (str2 == "D550")
+                    else if (deviceModel == "D550")
                     {
                         WriteData.IntercomModel = "TA250M UHF";
                     }
-                    else if (str2 == "D550V")
+                    else if (deviceModel == "D550V")
                     {
                         WriteData.IntercomModel = "TA250M VHF";
                     }
                     // When the current model is one of these two, a file whose stored type differs
                     // is rejected before any configuration section is read, and the model stays.
-                    if ((model == "D780") && (str2 != "D780"))
+                    if ((model == "D780") && (deviceModel != "D780"))
                     {
                         WriteData.IntercomModel = model;
                         reader.Close();
@@ -115,7 +115,7 @@ namespace IntercomProgramSoft
                             MessageBox.Show("保存数据与当前机型不匹配，请重新检查", "错误");
                         }
                     }
-                    else if ((model == "D780V") && (str2 != "D780V"))
+                    else if ((model == "D780V") && (deviceModel != "D780V"))
                     {
                         WriteData.IntercomModel = model;
                         reader.Close();
@@ -174,49 +174,49 @@ namespace IntercomProgramSoft
                             ByteArrayToStructure(buffer, ref obj42, 0);
                             WriteData.contacts[n] = (sContact) obj42;
                         }
-                        for (int num5 = 0; num5 < 0x20; num5++)
+                        for (int i = 0; i < 0x20; i++)
                         {
                             buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.groupList));
                             object obj43 = new sGrouplist(1);
                             ByteArrayToStructure(buffer, ref obj43, 0);
-                            WriteData.groupLists[num5] = (sGrouplist) obj43;
+                            WriteData.groupLists[i] = (sGrouplist) obj43;
                         }
-                        for (int num6 = 0; num6 < 0x20; num6++)
+                        for (int i = 0; i < 0x20; i++)
                         {
                             buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.scanlist1_210));
                             object obj44 = new sScanlist_210(1);
                             ByteArrayToStructure(buffer, ref obj44, 0);
-                            WriteData.scanlist2_210[num6] = (sScanlist_210) obj44;
+                            WriteData.scanlist2_210[i] = (sScanlist_210) obj44;
                         }
                         // The voice-key record type depends on the AES flag. A file saved with the
                         // other setting would be read with the wrong record size, and every
                         // following text record would shift.
                         if (BRILAREL_AES_SUPPORT == true)
                         {
-                            for (int num7 = 0; num7 < 30; num7++)
+                            for (int i = 0; i < 30; i++)
                             {
                                 buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.vockey_aes));
                                 object obj45 = new sVockey_Aes(1);
                                 ByteArrayToStructure(buffer, ref obj45, 0);
-                                WriteData.vockeys_aes[num7] = (sVockey_Aes) obj45;
+                                WriteData.vockeys_aes[i] = (sVockey_Aes) obj45;
                             }
                         }
                         else
                         {
-                            for (int num8 = 0; num8 < 30; num8++)
+                            for (int i = 0; i < 30; i++)
                             {
                                 buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.vockey));
                                 object obj46 = new sVockey(1);
                                 ByteArrayToStructure(buffer, ref obj46, 0);
-                                WriteData.vockeys[num8] = (sVockey) obj46;
+                                WriteData.vockeys[i] = (sVockey) obj46;
                             }
                         }
-                        for (int num9 = 0; num9 < 0x14; num9++)
+                        for (int i = 0; i < 0x14; i++)
                         {
                             buffer = reader.ReadBytes(Marshal.SizeOf(WriteData.text));
                             object obj47 = new sText(1);
                             ByteArrayToStructure(buffer, ref obj47, 0);
-                            WriteData.texts[num9] = (sText) obj47;
+                            WriteData.texts[i] = (sText) obj47;
                         }
                         WriteData.fileName = openFileDialog.FileName;
                         if (WriteData.IntercomModel == "D720")
@@ -237,11 +237,11 @@ namespace IntercomProgramSoft
                         judgeChmode();
                         // Only the first 16 zones are re-checked in the zone list. A ZoneNum of 0
                         // or 0xff marks the zone as unused.
-                        for (int num10 = 0; num10 < 0x10; num10++)
+                        for (int i = 0; i < 0x10; i++)
                         {
-                            if ((WriteData.zones[num10].ZoneNum != 0) && (WriteData.zones[num10].ZoneNum != 0xff))
+                            if ((WriteData.zones[i].ZoneNum != 0) && (WriteData.zones[i].ZoneNum != 0xff))
                             {
-                                zonelistForm.CheckZonelistItems(num10);
+                                zonelistForm.CheckZonelistItems(i);
                             }
                         }
                         if (WriteData.language == "English")
@@ -338,8 +338,8 @@ namespace IntercomProgramSoft
                     break;
                 }
             }
-            int num3 = treeView1.Nodes[0].Nodes[1].Nodes[1].Nodes.Count;
-            for (int j = 0; j < num3; j++)
+            int analogCount = treeView1.Nodes[0].Nodes[1].Nodes[1].Nodes.Count;
+            for (int j = 0; j < analogCount; j++)
             {
                 if (treeView1.Nodes[0].Nodes[1].Nodes[1].Nodes[j].Text == WriteData.delChannelName)
                 {
@@ -546,7 +546,7 @@ namespace IntercomProgramSoft
             WriteData.psreadmicspkgainreq.msgHead.msgLen = 0;
             byte[] buffer = StructureToByteArray(WriteData.psreadmicspkgainreq);
             WriteData.psreadmicspkgainreq.msgTail.crc = BLCrc16CcittEncode(buffer, 4, 10);
-            return (buffer = StructureToByteArray(WriteData.psreadmicspkgainreq));
+            return StructureToByteArray(WriteData.psreadmicspkgainreq);
         }
 
         public byte[] InitWriteVcdNoiseReqMsg()
@@ -561,7 +561,7 @@ namespace IntercomProgramSoft
             WriteData.readNoises.msgHead.msgLen = 8;
             byte[] buffer = StructureToByteArray(WriteData.readNoises);
             WriteData.readNoises.msgTail.crc = BLCrc16CcittEncode(buffer, 4, 18);
-            return (buffer = StructureToByteArray(WriteData.readNoises));
+            return StructureToByteArray(WriteData.readNoises);
         }
 
         /// <summary>
