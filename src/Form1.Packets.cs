@@ -185,7 +185,7 @@ namespace IntercomProgramSoft
             serialPort1.Write(crc, 0, 4);
         }
         /// <summary>
-        /// 发送音量设置读写req
+        /// 发送系统设置读写req
         /// </summary>
         private void sendSYSSET()
         {
@@ -382,7 +382,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// 发送区域配床置
+        /// 发送区域配置
         /// </summary>
         private void sendZONEWrite()
         {
@@ -428,7 +428,7 @@ namespace IntercomProgramSoft
         {
             // readModel values from 2 upward select the request slot. A value below 2 gives a
             // negative index.
-            int readmod = (int)WriteData.readModel - 2;
+            int readmod = WriteData.readModel - 2;
             // The header is rebuilt here instead of relying on preset values. len is 12 + 1414 and
             // msgLen is 1414.
             WriteData.psWTChannelReqs[readmod].msgHead.len = 12 + 1414;
@@ -484,7 +484,7 @@ namespace IntercomProgramSoft
             int first = 1;
             WriteData.pcWriteReq.msgHead.len = (ushort)(len * 16 + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(len * 16 + 8);
-            WriteData.pcWriteReq.ItemNum = (ushort)16;
+            WriteData.pcWriteReq.ItemNum = 16;
             WriteData.pcWriteReq.DataAddr = 0x000B;//修改频道
             WriteData.pcWriteReq.DataLength = (ushort)len;
             byte[] req = StructureToByteArray(WriteData.pcWriteReq);
@@ -554,7 +554,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// 发送联系人配床置
+        /// 发送联系人配置
         /// </summary>
         private void sendCONTACTWrite()
         {
