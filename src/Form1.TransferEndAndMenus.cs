@@ -11,8 +11,8 @@ namespace IntercomProgramSoft
 {
     public partial class Form1 : System.Windows.Forms.Form
     {
-        #region 程序主方法
-        //发送读取参数请求
+        #region 读写完成请求和当前时间
+        //发送读/写完成请求
         private void sendREADEffectReq()
         {
             // Resets the read state before the final request so that a later read starts from
@@ -360,7 +360,7 @@ namespace IntercomProgramSoft
                 }
             }
         }
-        #region 取消读取请求
+        #region 取消读写请求
         /// <summary>
         /// Opt 3 tells the radio to abandon the current transfer; the request is only sent when the
         /// port is open.
@@ -429,13 +429,13 @@ namespace IntercomProgramSoft
             }
 
         }
-        #region 退出读写和退出程序
+        #region 退出读写
         private void exitRW()           //退出读/写中
         {
             bkWorker.CancelAsync();
             bkWorkerbywrite.CancelAsync();
         }
-        private void exit()             //退出程序
+        private void exit()             //退出读/写并隐藏密码窗口
         {
             bkWorker.CancelAsync();
             bkWorkerbywrite.CancelAsync();
@@ -465,9 +465,9 @@ namespace IntercomProgramSoft
         //窗体大小变化
         private void Form1_Resize(object sender, System.EventArgs e)
         {
-            //设置程序菜单栏高度
+            //设置树形菜单高度
             treeView1.Height = (this.Height - (119 - 12));
-            //设置程序菜单栏宽度
+            //设置树形菜单宽度
             if (WriteData.language == "English")
             {
                 treeView1.Width = 265;
@@ -592,7 +592,7 @@ namespace IntercomProgramSoft
             //判断跳转的部分
             JudgeTempNode();
         }
-        //刷新菜单栏底部频段信息
+        //刷新状态栏中的频段信息
         private void flushFreqscope()
         {
             if (WriteData.sysInfo.FreqScope == 1)
@@ -691,11 +691,11 @@ namespace IntercomProgramSoft
                 //说明书
                 if (WriteData.language == "English")
                 {
-                    System.Diagnostics.Process.Start(Application.StartupPath.ToString() + "\\HelpEn.chm");
+                    System.Diagnostics.Process.Start(Application.StartupPath + "\\HelpEn.chm");
                 }
                 else
                 {
-                    System.Diagnostics.Process.Start(Application.StartupPath.ToString() + "\\CPSC_HELP.CHM");
+                    System.Diagnostics.Process.Start(Application.StartupPath + "\\CPSC_HELP.CHM");
                 }
             }
             catch
@@ -706,7 +706,7 @@ namespace IntercomProgramSoft
         {
 
         }
-        #region 将所有区域和扫描列表设为0
+        #region 清除区域、扫描列表和旧联系人数据
         /// <summary>
         /// 将所有区域和扫描列表设为0
         /// </summary>
@@ -734,7 +734,7 @@ namespace IntercomProgramSoft
                 }
             }
         }
-        //将联系人设为0
+        // Channels whose Tx contact slot is empty get contact 1, and all group lists are cleared.
         public void ClearOldContactsData()
         {
             //信道无效的联系人置为默认联系人
@@ -759,7 +759,7 @@ namespace IntercomProgramSoft
                 }
             }
         }
-        #endregion channels and zones data
+        #endregion
         #region 导入信道数据
         private void 信道导入ToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1011,12 +1011,12 @@ namespace IntercomProgramSoft
         private void 编程ToolStripMenuItem_Click(object sender, EventArgs e)
         {
         }
-        //保存数据
+        //打开数据
         private void ToolStripButton1_Click(object sender, EventArgs e)
         {
             Opendata_Save();
         }
-        //打开数据
+        //保存数据
         private void ToolStripButton2_Click(object sender, EventArgs e)
         {
             Savedata_Open();
@@ -1105,10 +1105,10 @@ namespace IntercomProgramSoft
         //清除信道名
         private void ClearChannelData(ushort ChannelIndex)
         {
-            WriteData.channels[(int)ChannelIndex].ChNum = 0;
-            WriteData.channels[(int)ChannelIndex].ChType = 0;
+            WriteData.channels[ChannelIndex].ChNum = 0;
+            WriteData.channels[ChannelIndex].ChType = 0;
             for (int i = 0; i < 16; i++)
-                WriteData.channels[(int)ChannelIndex].ChName[i] = 0;
+                WriteData.channels[ChannelIndex].ChName[i] = 0;
         }
 
         /// <summary>
@@ -1120,7 +1120,7 @@ namespace IntercomProgramSoft
             int ChannelCountinZone = 16;
             for (int j = 0; j < 16; j++)
             {
-                if (WriteData.zones[WriteData.actZone].ZoneChannelNum[j] == 0)//zone 0
+                if (WriteData.zones[WriteData.actZone].ZoneChannelNum[j] == 0)
                 {
                     ChannelCountinZone = j;
                     break;
