@@ -115,8 +115,7 @@ namespace IntercomProgramSoft
                 // the bytes 78 56 34 12, and ActivatedForm rebuilds the text by walking those
                 // bytes from the last one to the first.
                 uint param = Convert.ToUInt32("12345678", 16);
-                byte[] param_ToHex_L_M_H_Low = new byte[4];
-                param_ToHex_L_M_H_Low = BitConverter.GetBytes(param);//将int32转换为字节数组
+                byte[] param_ToHex_L_M_H_Low = BitConverter.GetBytes(param);//将int32转换为字节数组
                 WriteData.vockeys[0].Voicekeykey[0] = param_ToHex_L_M_H_Low[0];
                 WriteData.vockeys[0].Voicekeykey[1] = param_ToHex_L_M_H_Low[1];
                 WriteData.vockeys[0].Voicekeykey[2] = param_ToHex_L_M_H_Low[2];
@@ -126,8 +125,9 @@ namespace IntercomProgramSoft
 
         /// <summary>
         /// Fills slot index with a new key. num becomes the stored Voicekeynum, which the display
-        /// loop needs to be non-zero. Only 8-character keys are packed here; for any other length
-        /// the key bytes are left as they were. The grid is refreshed from the slots at the end.
+        /// loop needs to be non-zero. In digit mode only 8-character keys are packed; for any other
+        /// length the key bytes are left as they were. The grid is refreshed from the slots at the
+        /// end.
         /// </summary>
         private void addVoiceKeyDMR(int index,int num,string name, string key)
         {
@@ -135,20 +135,18 @@ namespace IntercomProgramSoft
             WriteData.vockeys[index].Type = 1;
             WriteData.vockeys[index].Voicekeyname = Encoding.Unicode.GetBytes(name.PadRight(8, '\0'));
           
-            byte[] test_array_1 = new byte[4];
             // Convert.ToUInt32 throws if key is not valid hex or is longer than 8 digits. This
             // parse runs on both paths.
-            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(key.ToString(), 16));
+            byte[] test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(key, 16));
             if (FrmMain.BRILAREL_ARC_SUPPORT)
             {
-                string StrParam = key;
                 byte[] result = new byte[4];
                 byte result_L = 0;
                 // In hex mode, an 8-digit key gets a low byte of 0xFF, marking that no fifth byte
                 // was entered. Any other length writes four zero bytes and a zero low byte.
-                if (StrParam.Length == 8)
+                if (key.Length == 8)
                 {
-                    result = BitConverter.GetBytes(Convert.ToUInt32(StrParam, 16));
+                    result = BitConverter.GetBytes(Convert.ToUInt32(key, 16));
                     result_L = 0xff;
                 }
                 WriteData.vockeys[index].Voicekeykey[0] = result[3];
