@@ -137,7 +137,7 @@ namespace IntercomProgramSoft
           
             // Convert.ToUInt32 throws if key is not valid hex or is longer than 8 digits. This
             // parse runs on both paths.
-            byte[] test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(key, 16));
+            byte[] keyBytes = BitConverter.GetBytes(Convert.ToUInt32(key, 16));
             if (FrmMain.BRILAREL_ARC_SUPPORT)
             {
                 byte[] result = new byte[4];
@@ -159,10 +159,10 @@ namespace IntercomProgramSoft
             {
                 if (key.Length == 8)
                 {
-                    WriteData.vockeys[index].Voicekeykey[0] = test_array_1[0];
-                    WriteData.vockeys[index].Voicekeykey[1] = test_array_1[1];
-                    WriteData.vockeys[index].Voicekeykey[2] = test_array_1[2];
-                    WriteData.vockeys[index].Voicekeykey[3] = test_array_1[3];
+                    WriteData.vockeys[index].Voicekeykey[0] = keyBytes[0];
+                    WriteData.vockeys[index].Voicekeykey[1] = keyBytes[1];
+                    WriteData.vockeys[index].Voicekeykey[2] = keyBytes[2];
+                    WriteData.vockeys[index].Voicekeykey[3] = keyBytes[3];
                 }
             }
             ActivatedForm();
@@ -379,7 +379,7 @@ namespace IntercomProgramSoft
         /// </summary>
         public void FrmDataWriteToCpscData()
         {
-            byte[] test_array_1 = new byte[4];
+            byte[] keyBytes = new byte[4];
             for (int i = 0; i < this.dataGridView1.RowCount; i++)
             {
                 WriteData.vockeys[i].Voicekeynum = (byte)(i + 1);
@@ -479,8 +479,8 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
                             for (int j = 1; j < 4; j++)
                             {
                                 WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -491,8 +491,8 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
                             for (int j = 1; j < 4; j++)
                             {
                                 WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -503,9 +503,9 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                            WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                            WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
                             for (int j = 2; j < 4; j++)
                             {
                                 WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -516,9 +516,9 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                            WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                            WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
                             for (int j = 2; j < 4; j++)
                             {
                                 WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -529,10 +529,10 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                            WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                            WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                            WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                            WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
                             for (int j = 3; j < 4; j++)
                             {
                                 WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -543,10 +543,10 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                            WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                            WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                            WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                            WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
                             for (int j = 3; j < 4; j++)
                             {
                                 WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -557,22 +557,22 @@ namespace IntercomProgramSoft
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                            WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                            WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
-                            WriteData.vockeys[i].Voicekeykey[3] = test_array_1[3];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                            WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                            WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
+                            WriteData.vockeys[i].Voicekeykey[3] = keyBytes[3];
                             continue;
                         case 8:
                             if (WriteData.voiceEncrypt != 1)
                             {
                                 continue;
                             }
-                            test_array_1 = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
-                            WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                            WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                            WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
-                            WriteData.vockeys[i].Voicekeykey[3] = test_array_1[3];
+                            keyBytes = BitConverter.GetBytes(Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16));
+                            WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                            WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                            WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
+                            WriteData.vockeys[i].Voicekeykey[3] = keyBytes[3];
                             continue;
                         default:
                             continue;
@@ -657,7 +657,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            byte[] test_array_1 = new byte[4];
+            byte[] keyBytes = new byte[4];
             if (e.ColumnIndex == 0)
             {
                 WriteData.vockeys[e.RowIndex].Voicekeyname = System.Text.Encoding.Unicode.GetBytes(this.dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().PadRight(16, '\0'));
@@ -754,8 +754,8 @@ namespace IntercomProgramSoft
                             case 1:
                                 UInt32 result_1 = Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_1);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
+                                keyBytes = BitConverter.GetBytes(result_1);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
                                 for (int j = 1; j < 4; j++)
                                 {
                                     WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -764,8 +764,8 @@ namespace IntercomProgramSoft
                             case 2:
                                 UInt32 result_2 = Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_2);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
+                                keyBytes = BitConverter.GetBytes(result_2);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
                                 for (int j = 1; j < 4; j++)
                                 {
                                     WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -774,9 +774,9 @@ namespace IntercomProgramSoft
                             case 3:
                                 UInt32 result_3 = Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_3);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                                WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
+                                keyBytes = BitConverter.GetBytes(result_3);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                                WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
                                 for (int j = 2; j < 4; j++)
                                 {
                                     WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -785,9 +785,9 @@ namespace IntercomProgramSoft
                             case 4:
                                 UInt32 result_4 = Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_4);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                                WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
+                                keyBytes = BitConverter.GetBytes(result_4);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                                WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
                                 for (int j = 2; j < 4; j++)
                                 {
                                     WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -796,10 +796,10 @@ namespace IntercomProgramSoft
                             case 5:
                                 UInt32 result_5 = Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_5);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                                WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                                WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
+                                keyBytes = BitConverter.GetBytes(result_5);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                                WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                                WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
                                 for (int j = 3; j < 4; j++)
                                 {
                                     WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -808,10 +808,10 @@ namespace IntercomProgramSoft
                             case 6:
                                 UInt32 result_6 = Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_6);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                                WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                                WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
+                                keyBytes = BitConverter.GetBytes(result_6);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                                WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                                WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
                                 for (int j = 3; j < 4; j++)
                                 {
                                     WriteData.vockeys[i].Voicekeykey[j] = 0xff;
@@ -820,20 +820,20 @@ namespace IntercomProgramSoft
                             case 7:
                                 UInt32 result_7 = Convert.ToUInt32("F" + this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_7);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                                WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                                WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
-                                WriteData.vockeys[i].Voicekeykey[3] = test_array_1[3];
+                                keyBytes = BitConverter.GetBytes(result_7);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                                WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                                WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
+                                WriteData.vockeys[i].Voicekeykey[3] = keyBytes[3];
                                 break;
                             case 8:
                                 UInt32 result_8 = Convert.ToUInt32(this.dataGridView1.Rows[i].Cells[1].Value.ToString(), 16);
                                 WriteData.vockeys[i].Type = 1;
-                                test_array_1 = BitConverter.GetBytes(result_8);
-                                WriteData.vockeys[i].Voicekeykey[0] = test_array_1[0];
-                                WriteData.vockeys[i].Voicekeykey[1] = test_array_1[1];
-                                WriteData.vockeys[i].Voicekeykey[2] = test_array_1[2];
-                                WriteData.vockeys[i].Voicekeykey[3] = test_array_1[3];
+                                keyBytes = BitConverter.GetBytes(result_8);
+                                WriteData.vockeys[i].Voicekeykey[0] = keyBytes[0];
+                                WriteData.vockeys[i].Voicekeykey[1] = keyBytes[1];
+                                WriteData.vockeys[i].Voicekeykey[2] = keyBytes[2];
+                                WriteData.vockeys[i].Voicekeykey[3] = keyBytes[3];
                                 break;
                             default:
                                 break;
