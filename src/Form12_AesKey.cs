@@ -364,7 +364,7 @@ namespace IntercomProgramSoft
 			}
 
 			byte paddingValue = 0x00;
-			string paddingValueText = paddingVtext.Text.ToString();
+			string paddingValueText = paddingVtext.Text;
 			byte[] paddingByte = new byte[4];
 			// A non-empty value above 15 is ignored and the padding stays 0. The key-press filter
 			// and MaxLength 2 keep the text to at most two digits, so int.Parse here sees 0..99.
@@ -377,7 +377,7 @@ namespace IntercomProgramSoft
             int i;
 			for (i = 0; i < 32; i++)
 			{
-				WriteData.vockeys_aes[keyNum].Voicekeykey[i] = (byte)(((byte)(paddingValue << 4)+ paddingValue));
+				WriteData.vockeys_aes[keyNum].Voicekeykey[i] = (byte)((paddingValue << 4) + paddingValue);
 			}
 
 
@@ -397,7 +397,6 @@ namespace IntercomProgramSoft
 			if (WriteData.vockeys_aes[keyNum].Type == 1 && FrmMain.BRILAREL_ARC_SUPPORT == false)
 			{ //ARC算法 取前8位
 
-                int al = keyNum;
 				if (temval.Length > 8)
 				{
 					temval = temval.Substring(0, 8);
@@ -408,55 +407,55 @@ namespace IntercomProgramSoft
 					case 1:
 						//W1
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
 
 						break;
 					case 2:
 						//W1
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
 						break;
 					case 3:
 						//W2
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
 						break;
 					case 4:
 						//W2
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
 						break;
 					case 5:
 						//W3
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
 						break;
 					case 6:
 						//W3
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
 						break;
 					case 7:
 						//W4
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
-						WriteData.vockeys_aes[al].Voicekeykey[3] = paddingByte[3];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = paddingByte[3];
 						break;
 					case 8:
 						//W4
 						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
-						WriteData.vockeys_aes[al].Voicekeykey[3] = paddingByte[3];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = paddingByte[3];
 						break;
 					default:
 					break;
@@ -467,10 +466,8 @@ namespace IntercomProgramSoft
 			else
 			{//AES算法 最大长度
 				int length = temval.Length;
-				string[] intvalue = new string[length];
 				int keylen = 0;
-				int num = keyNum;
-				switch (WriteData.vockeys_aes[num].Type)
+				switch (WriteData.vockeys_aes[keyNum].Type)
 				{
 					case 1:
 						if (FrmMain.BRILAREL_ARC_SUPPORT)
@@ -492,7 +489,7 @@ namespace IntercomProgramSoft
 					default:
 					break;
 				}
-				// Converts bits to bytes: ARC 40 or 32, AES128 16 and AES256 32. Twice this is the
+				// Converts bits to bytes: ARC 5 or 4, AES128 16 and AES256 32. Twice this is the
 				// number of hex digits that fit.
 				keylen = keylen / 8;
 
@@ -522,7 +519,7 @@ namespace IntercomProgramSoft
 							{
 								temp = temval.Substring(j, 1);
 								WriteData.vockeys_aes[keyNum].Voicekeykey[bigEndian] = (byte)(Convert.ToByte(temp, 16)
-									| (byte)(paddingValue << 4));
+									| (paddingValue << 4));
 								break;
 							}
 							else
@@ -567,7 +564,6 @@ namespace IntercomProgramSoft
 		private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
 
-			byte[] paddingByte = new byte[4];
 			if (e.RowIndex < 0)
 			{
 				return;
@@ -855,7 +851,7 @@ namespace IntercomProgramSoft
 
 		private void paddingVtext_TextChanged(object sender, EventArgs e)
 		{
-			string paddingValueText = paddingVtext.Text.ToString();
+			string paddingValueText = paddingVtext.Text;
 			// This only warns about the value. updateKeyValue then treats values above 15 as
 			// padding 0.
 			if (paddingValueText.Length > 0
