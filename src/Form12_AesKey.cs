@@ -191,16 +191,16 @@ namespace IntercomProgramSoft
 				this.dataGridView1.Rows[i].Cells[0].Value = (System.Text.Encoding.Unicode.GetString(WriteData.vockeys_aes[i].Voicekeyname)).TrimEnd('\0');
 				
 
-				string temstr = " 位";
+				string bitUnit = " 位";
 
 
 				if (WriteData.language == "English")
 				{
-					temstr = " bit";
+					bitUnit = " bit";
 				}
 				else if (WriteData.language == "Russian")
 				{
-					temstr = " бит";
+					bitUnit = " бит";
 				}
 
 
@@ -209,23 +209,23 @@ namespace IntercomProgramSoft
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[0].ToString();
 					if (FrmMain.BRILAREL_ARC_SUPPORT)
 					{
-						this.dataGridView1.Rows[i].Cells[2].Value = "40" + temstr;
+						this.dataGridView1.Rows[i].Cells[2].Value = "40" + bitUnit;
 					}
 					else
 					{
-						this.dataGridView1.Rows[i].Cells[2].Value = "32" + temstr;
+						this.dataGridView1.Rows[i].Cells[2].Value = "32" + bitUnit;
 					}
 
 				}
 				else if(WriteData.vockeys_aes[i].Type == 4)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[1].ToString();
-					this.dataGridView1.Rows[i].Cells[2].Value = "128" + temstr;
+					this.dataGridView1.Rows[i].Cells[2].Value = "128" + bitUnit;
 				}
 				else if(WriteData.vockeys_aes[i].Type == 5)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[2].ToString();
-					this.dataGridView1.Rows[i].Cells[2].Value = "256" + temstr;
+					this.dataGridView1.Rows[i].Cells[2].Value = "256" + bitUnit;
 				}
 				string temp="";
 				if (WriteData.vockeys_aes[i].Type == 1)
@@ -249,32 +249,32 @@ namespace IntercomProgramSoft
 						// reads back as "123". With padding 0 it reads back as "0000123", because
 						// the zero-filled bytes 2 and 3 are kept.
 						string returnStr = "";
-						byte[] tempstr = new byte[10];
+						byte[] nibbles = new byte[10];
 						int len = 8;
 						int temlen = 8 / 2 - 1;
 						for (int i1 = 0; i1 < len; i1++)
 						{
 							if ((i1) % 2 == 1)
 							{
-								tempstr[i1] = (byte)(WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] & 0x0f);
+								nibbles[i1] = (byte)(WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] & 0x0f);
 							}
 							else
 							{
-								tempstr[i1] = (byte)((WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] >> 4) & 0x0f);
+								nibbles[i1] = (byte)((WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] >> 4) & 0x0f);
 							}
 
 						}
 						for (int i2 = temlen; i2 >= 0; i2--)
 						{//剔除高8位fff
-							if (tempstr[i2 * 2] != 0x0f)
+							if (nibbles[i2 * 2] != 0x0f)
 							{
 								// ToString prints the nibble in decimal. This only round-trips
 								// because this key type accepts digit keys alone.
-								returnStr += tempstr[i2 * 2].ToString();
+								returnStr += nibbles[i2 * 2].ToString();
 							}
-							if (tempstr[i2 * 2 + 1] != 0x0f)
+							if (nibbles[i2 * 2 + 1] != 0x0f)
 							{
-								returnStr += tempstr[i2 * 2 + 1].ToString();
+								returnStr += nibbles[i2 * 2 + 1].ToString();
 							}
 
 						}
@@ -365,7 +365,7 @@ namespace IntercomProgramSoft
 
 			byte paddingValue = 0x00;
 			string paddingValueText = paddingVtext.Text;
-			byte[] paddingByte = new byte[4];
+			byte[] keyBytes = new byte[4];
 			// A non-empty value above 15 is ignored and the padding stays 0. The key-press filter
 			// and MaxLength 2 keep the text to at most two digits, so int.Parse here sees 0..99.
 			if (paddingValueText.Length > 0 
@@ -406,56 +406,56 @@ namespace IntercomProgramSoft
 				{
 					case 1:
 						//W1
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
 
 						break;
 					case 2:
 						//W1
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
 						break;
 					case 3:
 						//W2
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
 						break;
 					case 4:
 						//W2
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
 						break;
 					case 5:
 						//W3
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
 						break;
 					case 6:
 						//W3
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
 						break;
 					case 7:
 						//W4
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = paddingByte[3];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = keyBytes[3];
 						break;
 					case 8:
 						//W4
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = paddingByte[2];
-						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = paddingByte[3];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = keyBytes[3];
 						break;
 					default:
 					break;
