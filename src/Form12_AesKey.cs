@@ -204,7 +204,7 @@ namespace IntercomProgramSoft
 				}
 
 
-				if (WriteData.vockeys_aes[i].Type == 1)
+				if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[0].ToString();
 					if (FrmMain.BRILAREL_ARC_SUPPORT)
@@ -217,18 +217,18 @@ namespace IntercomProgramSoft
 					}
 
 				}
-				else if(WriteData.vockeys_aes[i].Type == 4)
+				else if(WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[1].ToString();
 					this.dataGridView1.Rows[i].Cells[2].Value = "128" + bitUnit;
 				}
-				else if(WriteData.vockeys_aes[i].Type == 5)
+				else if(WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[2].ToString();
 					this.dataGridView1.Rows[i].Cells[2].Value = "256" + bitUnit;
 				}
 				string temp="";
-				if (WriteData.vockeys_aes[i].Type == 1)
+				if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC)
 				{
 					if (FrmMain.BRILAREL_ARC_SUPPORT)
 					{
@@ -282,7 +282,7 @@ namespace IntercomProgramSoft
 					}
 
 				}
-				else if (WriteData.vockeys_aes[i].Type == 4)
+				else if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128)
 				{
 					for (byte j = 0; j < 16; j++)
 					{
@@ -291,7 +291,7 @@ namespace IntercomProgramSoft
 						temp += integer;
 					}
 				}
-				else if (WriteData.vockeys_aes[i].Type == 5)
+				else if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256)
 				{
 					for (byte j = 0; j < 32; j++)
 					{
@@ -394,7 +394,7 @@ namespace IntercomProgramSoft
           
 			// Non-BRILAREL ARC keys are at most 8 digits. An odd count gets a leading F so the
 			// number fills whole bytes, for example "123" becomes 0xF123.
-			if (WriteData.vockeys_aes[keyNum].Type == 1 && FrmMain.BRILAREL_ARC_SUPPORT == false)
+			if (WriteData.vockeys_aes[keyNum].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC && FrmMain.BRILAREL_ARC_SUPPORT == false)
 			{ //ARC算法 取前8位
 
 				if (temval.Length > 8)
@@ -469,7 +469,7 @@ namespace IntercomProgramSoft
 				int keylen = 0;
 				switch (WriteData.vockeys_aes[keyNum].Type)
 				{
-					case 1:
+					case (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC:
 						if (FrmMain.BRILAREL_ARC_SUPPORT)
 						{
 							keylen = 40;
@@ -480,10 +480,10 @@ namespace IntercomProgramSoft
 						}
 						
 						break;
-					case 4:
+					case (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128:
 						keylen = 128;
 						break;
-					case 5:
+					case (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256:
 						keylen = 256;
 						break;
 					default:
@@ -599,15 +599,15 @@ namespace IntercomProgramSoft
 				// buffer matches the new length.
 				if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == Column2.Items[0].ToString())
 				{
-					WriteData.vockeys_aes[e.RowIndex].Type = 1;
+					WriteData.vockeys_aes[e.RowIndex].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC;
 				}
 				else if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == Column2.Items[1].ToString())
 				{
-					WriteData.vockeys_aes[e.RowIndex].Type = 4;
+					WriteData.vockeys_aes[e.RowIndex].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128;
 				}
 				else if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == Column2.Items[2].ToString())
 				{
-					WriteData.vockeys_aes[e.RowIndex].Type = 5;
+					WriteData.vockeys_aes[e.RowIndex].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256;
 				}
 
 				// Column 3 holds the key text; column 2 only shows the length.
@@ -729,7 +729,7 @@ namespace IntercomProgramSoft
 			// The new key goes into the slot just after the last row. It starts as type ARC with
 			// fixed key bytes and the rest set to 0xFF.
 			i = dataGridView1.Rows.Count;
-			WriteData.vockeys_aes[i].Type = 1;
+			WriteData.vockeys_aes[i].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC;
 			WriteData.vockeys_aes[i].Voicekeynum = GetAddCurEncryptNum();
 
 			int k;
