@@ -191,44 +191,44 @@ namespace IntercomProgramSoft
 				this.dataGridView1.Rows[i].Cells[0].Value = (System.Text.Encoding.Unicode.GetString(WriteData.vockeys_aes[i].Voicekeyname)).TrimEnd('\0');
 				
 
-				string temstr = " 位";
+				string bitUnit = " 位";
 
 
 				if (WriteData.language == "English")
 				{
-					temstr = " bit";
+					bitUnit = " bit";
 				}
 				else if (WriteData.language == "Russian")
 				{
-					temstr = " бит";
+					bitUnit = " бит";
 				}
 
 
-				if (WriteData.vockeys_aes[i].Type == 1)
+				if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[0].ToString();
 					if (FrmMain.BRILAREL_ARC_SUPPORT)
 					{
-						this.dataGridView1.Rows[i].Cells[2].Value = "40" + temstr;
+						this.dataGridView1.Rows[i].Cells[2].Value = "40" + bitUnit;
 					}
 					else
 					{
-						this.dataGridView1.Rows[i].Cells[2].Value = "32" + temstr;
+						this.dataGridView1.Rows[i].Cells[2].Value = "32" + bitUnit;
 					}
 
 				}
-				else if(WriteData.vockeys_aes[i].Type == 4)
+				else if(WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[1].ToString();
-					this.dataGridView1.Rows[i].Cells[2].Value = "128" + temstr;
+					this.dataGridView1.Rows[i].Cells[2].Value = "128" + bitUnit;
 				}
-				else if(WriteData.vockeys_aes[i].Type == 5)
+				else if(WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256)
 				{
 					this.dataGridView1.Rows[i].Cells[1].Value = this.Column2.Items[2].ToString();
-					this.dataGridView1.Rows[i].Cells[2].Value = "256" + temstr;
+					this.dataGridView1.Rows[i].Cells[2].Value = "256" + bitUnit;
 				}
 				string temp="";
-				if (WriteData.vockeys_aes[i].Type == 1)
+				if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC)
 				{
 					if (FrmMain.BRILAREL_ARC_SUPPORT)
 					{
@@ -249,32 +249,32 @@ namespace IntercomProgramSoft
 						// reads back as "123". With padding 0 it reads back as "0000123", because
 						// the zero-filled bytes 2 and 3 are kept.
 						string returnStr = "";
-						byte[] tempstr = new byte[10];
+						byte[] nibbles = new byte[10];
 						int len = 8;
 						int temlen = 8 / 2 - 1;
 						for (int i1 = 0; i1 < len; i1++)
 						{
 							if ((i1) % 2 == 1)
 							{
-								tempstr[i1] = (byte)(WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] & 0x0f);
+								nibbles[i1] = (byte)(WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] & 0x0f);
 							}
 							else
 							{
-								tempstr[i1] = (byte)((WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] >> 4) & 0x0f);
+								nibbles[i1] = (byte)((WriteData.vockeys_aes[i].Voicekeykey[i1 / 2] >> 4) & 0x0f);
 							}
 
 						}
 						for (int i2 = temlen; i2 >= 0; i2--)
 						{//剔除高8位fff
-							if (tempstr[i2 * 2] != 0x0f)
+							if (nibbles[i2 * 2] != 0x0f)
 							{
 								// ToString prints the nibble in decimal. This only round-trips
 								// because this key type accepts digit keys alone.
-								returnStr += tempstr[i2 * 2].ToString();
+								returnStr += nibbles[i2 * 2].ToString();
 							}
-							if (tempstr[i2 * 2 + 1] != 0x0f)
+							if (nibbles[i2 * 2 + 1] != 0x0f)
 							{
-								returnStr += tempstr[i2 * 2 + 1].ToString();
+								returnStr += nibbles[i2 * 2 + 1].ToString();
 							}
 
 						}
@@ -282,7 +282,7 @@ namespace IntercomProgramSoft
 					}
 
 				}
-				else if (WriteData.vockeys_aes[i].Type == 4)
+				else if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128)
 				{
 					for (byte j = 0; j < 16; j++)
 					{
@@ -291,7 +291,7 @@ namespace IntercomProgramSoft
 						temp += integer;
 					}
 				}
-				else if (WriteData.vockeys_aes[i].Type == 5)
+				else if (WriteData.vockeys_aes[i].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256)
 				{
 					for (byte j = 0; j < 32; j++)
 					{
@@ -364,8 +364,8 @@ namespace IntercomProgramSoft
 			}
 
 			byte paddingValue = 0x00;
-			string paddingValueText = paddingVtext.Text.ToString();
-			byte[] paddingByte = new byte[4];
+			string paddingValueText = paddingVtext.Text;
+			byte[] keyBytes = new byte[4];
 			// A non-empty value above 15 is ignored and the padding stays 0. The key-press filter
 			// and MaxLength 2 keep the text to at most two digits, so int.Parse here sees 0..99.
 			if (paddingValueText.Length > 0 
@@ -377,7 +377,7 @@ namespace IntercomProgramSoft
             int i;
 			for (i = 0; i < 32; i++)
 			{
-				WriteData.vockeys_aes[keyNum].Voicekeykey[i] = (byte)(((byte)(paddingValue << 4)+ paddingValue));
+				WriteData.vockeys_aes[keyNum].Voicekeykey[i] = (byte)((paddingValue << 4) + paddingValue);
 			}
 
 
@@ -394,10 +394,9 @@ namespace IntercomProgramSoft
           
 			// Non-BRILAREL ARC keys are at most 8 digits. An odd count gets a leading F so the
 			// number fills whole bytes, for example "123" becomes 0xF123.
-			if (WriteData.vockeys_aes[keyNum].Type == 1 && FrmMain.BRILAREL_ARC_SUPPORT == false)
+			if (WriteData.vockeys_aes[keyNum].Type == (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC && FrmMain.BRILAREL_ARC_SUPPORT == false)
 			{ //ARC算法 取前8位
 
-                int al = keyNum;
 				if (temval.Length > 8)
 				{
 					temval = temval.Substring(0, 8);
@@ -407,56 +406,56 @@ namespace IntercomProgramSoft
 				{
 					case 1:
 						//W1
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
 
 						break;
 					case 2:
 						//W1
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
 						break;
 					case 3:
 						//W2
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
 						break;
 					case 4:
 						//W2
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
 						break;
 					case 5:
 						//W3
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
 						break;
 					case 6:
 						//W3
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
 						break;
 					case 7:
 						//W4
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
-						WriteData.vockeys_aes[al].Voicekeykey[3] = paddingByte[3];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32("F" + temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = keyBytes[3];
 						break;
 					case 8:
 						//W4
-						paddingByte = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
-						WriteData.vockeys_aes[al].Voicekeykey[0] = paddingByte[0];
-						WriteData.vockeys_aes[al].Voicekeykey[1] = paddingByte[1];
-						WriteData.vockeys_aes[al].Voicekeykey[2] = paddingByte[2];
-						WriteData.vockeys_aes[al].Voicekeykey[3] = paddingByte[3];
+						keyBytes = BitConverter.GetBytes(Convert.ToUInt32(temval, 16));
+						WriteData.vockeys_aes[keyNum].Voicekeykey[0] = keyBytes[0];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[1] = keyBytes[1];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[2] = keyBytes[2];
+						WriteData.vockeys_aes[keyNum].Voicekeykey[3] = keyBytes[3];
 						break;
 					default:
 					break;
@@ -467,12 +466,10 @@ namespace IntercomProgramSoft
 			else
 			{//AES算法 最大长度
 				int length = temval.Length;
-				string[] intvalue = new string[length];
 				int keylen = 0;
-				int num = keyNum;
-				switch (WriteData.vockeys_aes[num].Type)
+				switch (WriteData.vockeys_aes[keyNum].Type)
 				{
-					case 1:
+					case (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC:
 						if (FrmMain.BRILAREL_ARC_SUPPORT)
 						{
 							keylen = 40;
@@ -483,16 +480,16 @@ namespace IntercomProgramSoft
 						}
 						
 						break;
-					case 4:
+					case (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128:
 						keylen = 128;
 						break;
-					case 5:
+					case (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256:
 						keylen = 256;
 						break;
 					default:
 					break;
 				}
-				// Converts bits to bytes: ARC 40 or 32, AES128 16 and AES256 32. Twice this is the
+				// Converts bits to bytes: ARC 5 or 4, AES128 16 and AES256 32. Twice this is the
 				// number of hex digits that fit.
 				keylen = keylen / 8;
 
@@ -522,7 +519,7 @@ namespace IntercomProgramSoft
 							{
 								temp = temval.Substring(j, 1);
 								WriteData.vockeys_aes[keyNum].Voicekeykey[bigEndian] = (byte)(Convert.ToByte(temp, 16)
-									| (byte)(paddingValue << 4));
+									| (paddingValue << 4));
 								break;
 							}
 							else
@@ -567,7 +564,6 @@ namespace IntercomProgramSoft
 		private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
 		{
 
-			byte[] paddingByte = new byte[4];
 			if (e.RowIndex < 0)
 			{
 				return;
@@ -603,15 +599,15 @@ namespace IntercomProgramSoft
 				// buffer matches the new length.
 				if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == Column2.Items[0].ToString())
 				{
-					WriteData.vockeys_aes[e.RowIndex].Type = 1;
+					WriteData.vockeys_aes[e.RowIndex].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC;
 				}
 				else if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == Column2.Items[1].ToString())
 				{
-					WriteData.vockeys_aes[e.RowIndex].Type = 4;
+					WriteData.vockeys_aes[e.RowIndex].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES128;
 				}
 				else if (dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == Column2.Items[2].ToString())
 				{
-					WriteData.vockeys_aes[e.RowIndex].Type = 5;
+					WriteData.vockeys_aes[e.RowIndex].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_AES256;
 				}
 
 				// Column 3 holds the key text; column 2 only shows the length.
@@ -733,7 +729,7 @@ namespace IntercomProgramSoft
 			// The new key goes into the slot just after the last row. It starts as type ARC with
 			// fixed key bytes and the rest set to 0xFF.
 			i = dataGridView1.Rows.Count;
-			WriteData.vockeys_aes[i].Type = 1;
+			WriteData.vockeys_aes[i].Type = (byte)FrmMain.Encrypt_Type.INCM_VOICE_ENCRYPT_TYPE_ARC;
 			WriteData.vockeys_aes[i].Voicekeynum = GetAddCurEncryptNum();
 
 			int k;
@@ -855,7 +851,7 @@ namespace IntercomProgramSoft
 
 		private void paddingVtext_TextChanged(object sender, EventArgs e)
 		{
-			string paddingValueText = paddingVtext.Text.ToString();
+			string paddingValueText = paddingVtext.Text;
 			// This only warns about the value. updateKeyValue then treats values above 15 as
 			// padding 0.
 			if (paddingValueText.Length > 0
