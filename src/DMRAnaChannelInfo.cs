@@ -945,7 +945,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void addNewChannelData()
         {
-            int curZoneChannelIndex = (Int32)WriteData.actchn;
+            int curZoneChannelIndex = WriteData.actchn;
             UInt32 resonableFreq = getResonFreq();
             UInt16 ChannelNumber = 0;
             Int32 num = AnaChannelCount();
@@ -1250,7 +1250,7 @@ namespace IntercomProgramSoft
             Int32 maxNum = 16;
             maxNum = 1024;
             Int32 curPosIndex = -1;
-            Int32 i1 = (Int32)WriteData.actchn;
+            Int32 i1 = WriteData.actchn;
             // Deleting shifts every later record one slot left until the first empty slot (ChNum
             // 0); i1 ends on the last filled slot, which is then cleared so the table stays packed
             // with no gaps before the first empty entry.
@@ -1283,7 +1283,7 @@ namespace IntercomProgramSoft
                 // old position to the nearest earlier analog channel.
                 if (-1 == curPosIndex)
                 {
-                    for (Int32 i = (Int32)WriteData.actchn; i >= 0; i--)
+                    for (Int32 i = WriteData.actchn; i >= 0; i--)
                     {
                         if (WriteData.channels[i].ChType == 2)
                         {
@@ -2647,7 +2647,7 @@ namespace IntercomProgramSoft
             {
                 modifyfreqevent();
             }
-            Int32 s = (Int32)WriteData.actchn + 1;
+            Int32 s = WriteData.actchn + 1;
             this.Text = "[" + s.ToString() +
             "]" + this.ChnameTextBox.Text;
         }

@@ -2432,7 +2432,7 @@ namespace IntercomProgramSoft
             {
                 counts = 32;
             }
-            WriteData.actchn = (int)(counts - 1);
+            WriteData.actchn = counts - 1;
             for (int i = 0; i < counts; i++)
             {
                 if (WriteData.channels[i].ChNum == 0)
