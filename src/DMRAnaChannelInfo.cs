@@ -2704,10 +2704,9 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Moves back to the previous analog channel. The first step moves one slot; after a
-        /// non-analog slot, each further pass moves twice (once at the loop's end, once because k
-        /// stays 1), which can skip an analog slot. The button is disabled on the first analog
-        /// channel so the index cannot go negative.
+        /// Moves back to the previous analog channel, checking each slot in turn: k skips the
+        /// step at the top of the loop once the end of the loop has already stepped. The button
+        /// is disabled on the first analog channel so the index cannot go negative.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {

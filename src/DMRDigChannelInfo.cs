@@ -1758,9 +1758,8 @@ namespace IntercomProgramSoft
 						}
 						else
 						{
-							// sChannel is assigned whole. If it is a struct, this is a value copy
-							// and the name and number are overwritten afterwards. If it is a
-							// class, both slots would share one object.
+							// sChannel is a struct, so this copies the record; the type and number
+							// are set again below.
 							WriteData.channels[WriteData.actchn] = WriteData.channels[digIndexes[m - 1]];
 						}
 						WriteData.channels[WriteData.actchn].ChType = 1;
@@ -2737,9 +2736,9 @@ namespace IntercomProgramSoft
 		}
 
 		/// <summary>
-		/// Steps back to the previous digital channel. The stepped flag makes the first pass
-		/// decrement once, and each later pass decrement once at its end, so one slot is skipped
-		/// per iteration. An index below 0 throws, and the catch swallows it.
+		/// Steps back to the previous digital channel, checking each slot in turn: the stepped
+		/// flag skips the decrement at the top of the loop once the end of the loop has already
+		/// decremented. An index below 0 throws, and the catch swallows it.
 		/// </summary>
 		private void button4_Click(object sender, EventArgs e)
 		{

@@ -2355,9 +2355,10 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Steps back to the previous channel of the same type. After the first miss, actchn drops
-        /// by 2 per loop pass. Running below 0 throws, and the catch then puts actchn back on the
-        /// channel it started from.
+        /// Steps back to the previous channel of the same type, checking each slot in turn:
+        /// firstflag skips the step at the top of the loop once a miss has already stepped.
+        /// Running below 0 throws, and the catch then puts actchn back on the channel it started
+        /// from.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
@@ -2386,8 +2387,8 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Steps forward the same way as button4_Click, with the same double step after a miss and
-        /// the same exception behaviour past the end.
+        /// Steps forward the same way as button4_Click, one slot at a time, with the same exception
+        /// behaviour past the end.
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
