@@ -767,15 +767,15 @@ namespace IntercomProgramSoft
             {
                 AutoScanCheckBox.Enabled = true;
             }
-            int firstDigChannelIndex = 0;
-            int lsatDigChannelIndex = 0;
+            int firstAnaChannelIndex = 0;
+            int lastAnaChannelIndex = 0;
             // Only the first and the last analog channel are looked up; disabling the matching
             // buttons at either end stops the navigation loops from leaving the table.
             for (int i = 0; i < maxNum; i++)
             {
                 if (WriteData.channels[i].ChType == 2)
                 {
-                    firstDigChannelIndex = i;
+                    firstAnaChannelIndex = i;
                     break;
                 }
             }
@@ -783,7 +783,7 @@ namespace IntercomProgramSoft
 
             if (num > 1)
             {
-                lsatDigChannelIndex = getlastAna();
+                lastAnaChannelIndex = getlastAna();
             }
 
             // With one analog channel, first and last are the same, so all four navigation buttons
@@ -795,14 +795,14 @@ namespace IntercomProgramSoft
                 button5.Enabled = false;
                 button6.Enabled = false;
             }
-            else if (WriteData.actchn == firstDigChannelIndex)
+            else if (WriteData.actchn == firstAnaChannelIndex)
             {
                 button3.Enabled = false;
                 button4.Enabled = false;
                 button5.Enabled = true;
                 button6.Enabled = true;
             }
-            else if (WriteData.actchn == lsatDigChannelIndex)
+            else if (WriteData.actchn == lastAnaChannelIndex)
             {
                 button3.Enabled = true;
                 button4.Enabled = true;
@@ -1135,17 +1135,17 @@ namespace IntercomProgramSoft
         /// </summary>
         private Int32 AnaChannelCount()
         {
-            Int32 MaxNum = 0;
+            Int32 count = 0;
             Int32 maxNum = 16;
             maxNum = 1024;
             for (int i = 0; i < maxNum; i++)
             {
                 if (WriteData.channels[i].ChType == 2)
                 {
-                    MaxNum++;
+                    count++;
                 }
             }
-            return (MaxNum);
+            return (count);
         }
 
         /// <summary>
@@ -1175,10 +1175,10 @@ namespace IntercomProgramSoft
         {
 
 
-            // Both counts are taken before any record moves; chanalslAmount is the analog count
+            // Both counts are taken before any record moves; anaAmount is the analog count
             // including the channel being deleted.
             int chanelAmount = ChannelCountInZone();
-            int chanalslAmount = AnaChannelCount();
+            int anaAmount = AnaChannelCount();
             int num = WriteData.channels[WriteData.actchn].ChNum;
             // Scan lists hold channel numbers as two bytes, high byte first, packed at the front
             // with 255 255 after. As in the zones below, the deleted number is dropped (and the
@@ -1277,7 +1277,7 @@ namespace IntercomProgramSoft
             clearDataOfChannel(i1);
             // With only one analog channel before the delete, actchn is left alone; the caller
             // then closes the form when the count reaches zero.
-            if (1 != chanalslAmount)
+            if (1 != anaAmount)
             {
                 // No analog channel followed the deleted one, so the search walks back from the
                 // old position to the nearest earlier analog channel.
@@ -2468,64 +2468,64 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Clamps the offset so that receive frequency plus offset stays inside [contentstart,
-        /// innerend]. Example: RX 465, limits 400-470: an offset of 10 becomes 5, and an offset of
+        /// Clamps the offset so that receive frequency plus offset stays inside [start, end].
+        /// Example: RX 465, limits 400-470: an offset of 10 becomes 5, and an offset of
         /// -70 becomes -65.
         /// </summary>
         private void textBox2_Leave(object sender, EventArgs e)
         {
-            double innerend = 470.0;
-            double contentstart = 400.0;
+            double end = 470.0;
+            double start = 400.0;
             if ((WriteData.IntercomModel == "D703") || (WriteData.IntercomModel == "PD628S") || (WriteData.IntercomModel == "C1200") || (WriteData.IntercomModel == "PD660") || (WriteData.IntercomModel == "D709"))
             {
-                innerend = 480.0;
+                end = 480.0;
             }
             if (WriteData.sysInfo.FreqScope == 0x05 || WriteData.sysInfo.FreqScope == 0x0A || WriteData.freqrange == 10)
             {
-                innerend = 520.0;
+                end = 520.0;
             }
             else if( WriteData.sysInfo.FreqScope == 0x0B )
             {
-                innerend = 1120.0;
+                end = 1120.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x0C)
             {
-                innerend = 260.0;
-                contentstart = 200.0;
+                end = 260.0;
+                start = 200.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x06)
             {
-                innerend = 400.0;
-                contentstart = 320.0;
+                end = 400.0;
+                start = 320.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x01)
             {
-                innerend = 174.0;
-                contentstart = 136.0;
+                end = 174.0;
+                start = 136.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x02)
             {
-                innerend = 390.0;
-                contentstart = 350.0;
+                end = 390.0;
+                start = 350.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x07)
             {
-                innerend = 400.0;
-                contentstart = 350.0;
+                end = 400.0;
+                start = 350.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x08)
             {
-                innerend = 150.0;
-                contentstart = 136.0;
+                end = 150.0;
+                start = 136.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x09)
             {
-                innerend = 174.0;
-                contentstart = 150.0;
+                end = 174.0;
+                start = 150.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x04)
             {
-                innerend = 480.0;
+                end = 480.0;
             }
 
             if (textBox2.Text == "" || textBox2.Text == "-")
@@ -2534,8 +2534,8 @@ namespace IntercomProgramSoft
             }
             double txrxoff = Convert.ToDouble(textBox2.Text);
             double curFreq = Convert.ToDouble(RxFreqTextBox.Text);
-            double max = innerend - curFreq;
-            double min = contentstart - curFreq;
+            double max = end - curFreq;
+            double min = start - curFreq;
 
             if (txrxoff < min)
             {
