@@ -451,9 +451,9 @@ namespace IntercomProgramSoft
             this.RxAnaSignalNumComboBox.Items.Clear();
             //"行路通话" 和 “回叫音” 的signal值为0
             //此时RxAnaSignalNumComboBox并不使用，做禁用处理
-            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != 0);
+            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (RxAnaSignalTypeIndex == 1)
+                if (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     // These two models use their own tone and code tables.
                     if( WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
@@ -471,7 +471,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((RxAnaSignalTypeIndex == 2) || (RxAnaSignalTypeIndex == 3))
+                else if ((RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -521,9 +521,9 @@ namespace IntercomProgramSoft
             this.TxAnaSignalNumComboBox.Items.Clear();
             //"行路通话" 和 “回叫音” 的signal值为0
             //此时TxAnaSignalNumComboBox并不使用，做禁用处理
-            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != 0);
+            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (TxAnaSignalTypeIndex == 1)
+                if (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -540,7 +540,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((TxAnaSignalTypeIndex == 2) || (TxAnaSignalTypeIndex == 3))
+                else if ((TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -1708,8 +1708,8 @@ namespace IntercomProgramSoft
 
             // The stored number is reset to 1 except when switching between normal and inverted
             // DCS, where both use the same code list and the chosen code can stay.
-            if (((curRxAnaSignalTypeIndex != 2) || (WriteData.channels[WriteData.actchn].ChRxSignalType != 3))
-            && ((curRxAnaSignalTypeIndex != 3) || (WriteData.channels[WriteData.actchn].ChRxSignalType != 2)))
+            if (((curRxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_CDCSS) || (WriteData.channels[WriteData.actchn].ChRxSignalType != (int)TypeDefine.AVAILABLE_INV_CDCSS))
+            && ((curRxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_INV_CDCSS) || (WriteData.channels[WriteData.actchn].ChRxSignalType != (int)TypeDefine.AVAILABLE_CDCSS)))
             {
                 WriteData.channels[WriteData.actchn].ChRxSignal = 1;
             }
@@ -1722,9 +1722,9 @@ namespace IntercomProgramSoft
             this.RxAnaSignalNumComboBox.Items.Clear();
             //"行路通话" 和 “回叫音” 的signal值为0
             //此时RxAnaSignalNumComboBox并不使用，做禁用处理
-            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != 0);
+            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (RxAnaSignalTypeIndex == 1)
+                if (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -1741,7 +1741,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((RxAnaSignalTypeIndex == 2) || (RxAnaSignalTypeIndex == 3))
+                else if ((RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -2015,8 +2015,8 @@ namespace IntercomProgramSoft
         {
             Int32 curTxAnaSignalTypeIndex = TxAnaSignalTypeComboBox.SelectedIndex;
 
-            if (((curTxAnaSignalTypeIndex != 2) || (WriteData.channels[WriteData.actchn].ChTxSignalType != 3))
-            && ((curTxAnaSignalTypeIndex != 3) || (WriteData.channels[WriteData.actchn].ChTxSignalType != 2)))
+            if (((curTxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_CDCSS) || (WriteData.channels[WriteData.actchn].ChTxSignalType != (int)TypeDefine.AVAILABLE_INV_CDCSS))
+            && ((curTxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_INV_CDCSS) || (WriteData.channels[WriteData.actchn].ChTxSignalType != (int)TypeDefine.AVAILABLE_CDCSS)))
             {
                 WriteData.channels[WriteData.actchn].ChTxSignal = 1;
             }
@@ -2027,9 +2027,9 @@ namespace IntercomProgramSoft
         private void changeTxAnaSignalType(Int32 TxAnaSignalTypeIndex)
         {
             this.TxAnaSignalNumComboBox.Items.Clear();
-            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != 0);
+            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (TxAnaSignalTypeIndex == 1)
+                if (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -2046,7 +2046,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((TxAnaSignalTypeIndex == 2) || (TxAnaSignalTypeIndex == 3))
+                else if ((TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
