@@ -488,39 +488,40 @@ namespace IntercomProgramSoft
             {
                 AddChannelButton.Enabled = false;
             }
-            int z = 0;
-            int k = 0;
-            // z becomes the first channel of the type being edited. If there is none, z stays 0.
+            int firstOfType = 0;
+            int lastOfType = 0;
+            // firstOfType becomes the first channel of the type being edited, or stays 0 if there
+            // is none.
             for (int i = 0; i < n; i++)
             {
                 if (WriteData.channels[i].ChType == WriteData.AddPriChType)
                 {
-                    z = i;
+                    firstOfType = i;
                     break;
                 }
             }
             // With only one such channel all navigation is disabled. Otherwise the first/previous
             // or next/last buttons are disabled at either end.
-            int mapNum = ChannelCount();
-            if (mapNum > 1)
+            int typeCount = ChannelCount();
+            if (typeCount > 1)
             {
-                k = getlastMix();
+                lastOfType = getlastMix();
             }
-            if (mapNum == 1)
+            if (typeCount == 1)
             {
                 button3.Enabled = false;
                 button4.Enabled = false;
                 button5.Enabled = false;
                 button6.Enabled = false;
             }
-            else if (WriteData.actchn == z)
+            else if (WriteData.actchn == firstOfType)
             {
                 button3.Enabled = false; 
                 button4.Enabled = false; 
                 button5.Enabled = true; 
                 button6.Enabled = true;
             }
-            else if (WriteData.actchn == k)
+            else if (WriteData.actchn == lastOfType)
             {
                 button3.Enabled = true; 
                 button4.Enabled = true;
@@ -1036,13 +1037,13 @@ namespace IntercomProgramSoft
 
         private void RxAnaSignalTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int part = RxAnaSignalTypeComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChRxSignalType = (Byte)part;
+            int signalType = RxAnaSignalTypeComboBox.SelectedIndex + 1;
+            WriteData.channels[WriteData.actchn].ChRxSignalType = (Byte)signalType;
 
-            changeRxAnaSignalType(part);
-            // part is SelectedIndex + 1, so it is 0 only when nothing is selected. In that case
-            // the tone-match polite options are dropped, and a stored 3 or 4 is reset to 0.
-            if (part == 0)
+            changeRxAnaSignalType(signalType);
+            // signalType is SelectedIndex + 1, so it is 0 only when nothing is selected. In that
+            // case the tone-match polite options are dropped, and a stored 3 or 4 is reset to 0.
+            if (signalType == 0)
             {
                 
                 PoliteComboBox.Items.Clear();
@@ -1148,9 +1149,9 @@ namespace IntercomProgramSoft
 
         private void TxAnaSignalTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int part = TxAnaSignalTypeComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChTxSignalType = (Byte)part;
-            changeTxAnaSignalType(part);
+            int signalType = TxAnaSignalTypeComboBox.SelectedIndex + 1;
+            WriteData.channels[WriteData.actchn].ChTxSignalType = (Byte)signalType;
+            changeTxAnaSignalType(signalType);
         }
 
 
@@ -1208,7 +1209,7 @@ namespace IntercomProgramSoft
         private void RxFreqTextBoxUI2Data()
         {
             double low = 400, up = 470;
-            string info = "400.125000";
+            string defaultText = "400.125000";
             // The model-based upper limit of 480 is overwritten by every FreqScope branch below,
             // including the else branch.
             if ((WriteData.IntercomModel == "D703") ||
@@ -1221,61 +1222,61 @@ namespace IntercomProgramSoft
             {
                 low = 136;
                 up = 174;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 2)
             {
                 low = 350;
                 up = 390;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 3)
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 4)
             {
                 low = 400;
                 up = 480;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 5)
             {
                 low = 400;
                 up = 520;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 6)
             {
                 low = 320;
                 up = 400;
-                info = "320.125000";
+                defaultText = "320.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 7)
             {
                 low = 350;
                 up = 400;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 8)
             {
                 low = 136;
                 up = 150;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 9)
             {
                 low = 150;
                 up = 174;
-                info = "150.125000";
+                defaultText = "150.125000";
             }
             else
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             if (RxFreqTextBox.Text == "")
             {
@@ -1284,7 +1285,7 @@ namespace IntercomProgramSoft
             double num = Convert.ToDouble(RxFreqTextBox.Text);
             if (num < low || num > up)
             {
-                RxFreqTextBox.Text = info;
+                RxFreqTextBox.Text = defaultText;
             }
 
             // The cast truncates toward zero, so a value like 400.1249999 MHz gives 400124999 Hz.
@@ -1554,9 +1555,9 @@ namespace IntercomProgramSoft
             {
                 offset = u;
             }
-            double temp = rx + offset;
+            double tx = rx + offset;
 
-            this.TxFreqTextBox.Text = temp.ToString("F6").PadRight(10, '0');
+            this.TxFreqTextBox.Text = tx.ToString("F6").PadRight(10, '0');
 
             UInt32 RXfreq;
             UInt32 TXfreq;
@@ -1584,7 +1585,7 @@ namespace IntercomProgramSoft
         private void TxFreqTextBoxUI2Data()
         {
             double low = 400, up = 470;
-            string info = "400.125000";
+            string defaultText = "400.125000";
             if ((WriteData.IntercomModel == "D703") ||
                 (WriteData.IntercomModel == "PD628S") ||
                 (WriteData.IntercomModel == "PD660"))
@@ -1595,61 +1596,61 @@ namespace IntercomProgramSoft
             {
                 low = 136;
                 up = 174;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 2)
             {
                 low = 350;
                 up = 390;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 3)
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 4)
             {
                 low = 400;
                 up = 480;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 5)
             {
                 low = 400;
                 up = 520;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 6)
             {
                 low = 320;
                 up = 400;
-                info = "320.125000";
+                defaultText = "320.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 7)
             {
                 low = 350;
                 up = 400;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 8)
             {
                 low = 136;
                 up = 150;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 9)
             {
                 low = 150;
                 up = 174;
-                info = "150.125000";
+                defaultText = "150.125000";
             }
             else
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             if (TxFreqTextBox.Text == "")
             {
@@ -1658,7 +1659,7 @@ namespace IntercomProgramSoft
             double num = Convert.ToDouble(TxFreqTextBox.Text);
             if (num < low || num > up)
             {
-                TxFreqTextBox.Text = info;
+                TxFreqTextBox.Text = defaultText;
             }
             WriteData.channels[WriteData.actchn].ChTxFreq = (UInt32)(Convert.ToDouble(this.TxFreqTextBox.Text) * 1000000);
             if (WriteData.channels[WriteData.actchn].ChDcdm == 1)
@@ -1934,15 +1935,15 @@ namespace IntercomProgramSoft
                 WriteData.channels[i] = WriteData.channels[i + 1];
             }
             clearDataOfChannel(num - 1);
-            int d;
-            // d is the other priority type (3 vs 4). After the shift, if actchn lands on an empty,
-            // type 1, type 2 or other-priority channel, it walks back to the nearest channel of
-            // this type.
+            int otherPriType;
+            // otherPriType is the other priority type (3 vs 4). After the shift, if actchn lands on
+            // an empty, type 1, type 2 or other-priority channel, it walks back to the nearest
+            // channel of this type.
             if (WriteData.AddPriChType == 3)
-                d = 4;
+                otherPriType = 4;
             else
-                d = 3;
-            if (WriteData.channels[WriteData.actchn].ChNum == 0 || WriteData.channels[WriteData.actchn].ChType == 1 || WriteData.channels[WriteData.actchn].ChType == 2 || WriteData.channels[WriteData.actchn].ChType == d)
+                otherPriType = 3;
+            if (WriteData.channels[WriteData.actchn].ChNum == 0 || WriteData.channels[WriteData.actchn].ChType == 1 || WriteData.channels[WriteData.actchn].ChType == 2 || WriteData.channels[WriteData.actchn].ChType == otherPriType)
             {
                 for (int i = WriteData.actchn; i >= 0; i--)
                 {
@@ -2069,7 +2070,7 @@ namespace IntercomProgramSoft
         {
             // A new channel goes into the first slot with ChNum 0. If the table is full, actchn is
             // set to n, one past the last index.
-            int digchacount = 0;
+            int freeIndex = 0;
             int n = 16;
             if(WriteData.chooseModel=="DMR有屏有键盘")
             {
@@ -2085,16 +2086,16 @@ namespace IntercomProgramSoft
             {
                 if (WriteData.channels[i].ChNum == 0)
                 {
-                    digchacount = i;
+                    freeIndex = i;
                     break;
                 }
 
             }
             if (WriteData.channels[n - 1].ChNum != 0)
             {
-                digchacount = n;
+                freeIndex = n;
             }
-            WriteData.actchn = digchacount;
+            WriteData.actchn = freeIndex;
             delChannelButton.Enabled = true;
             addNewChannelData();
 
@@ -2105,48 +2106,48 @@ namespace IntercomProgramSoft
 
         private UInt32 getResonFreq()
         {
-            UInt32 temp = 400125000;
+            UInt32 freq = 400125000;
             if (WriteData.sysInfo.FreqScope == 1)
             {
-                temp = 136125000;
+                freq = 136125000;
             }
             else if (WriteData.sysInfo.FreqScope == 2)
             {
-                temp = 350125000;
+                freq = 350125000;
             }
             else if (WriteData.sysInfo.FreqScope == 3)
             {
-                temp = 400125000;
+                freq = 400125000;
             }
             else if (WriteData.sysInfo.FreqScope == 4)
             {
-                temp = 400125000;
+                freq = 400125000;
             }
             else if (WriteData.sysInfo.FreqScope == 5)
             {
-                temp = 400125000;
+                freq = 400125000;
             }
             else if (WriteData.sysInfo.FreqScope == 6)
             {
-                temp = 320125000;
+                freq = 320125000;
             }
             else if (WriteData.sysInfo.FreqScope == 7)
             {
-                temp = 350125000;
+                freq = 350125000;
             }
             else if (WriteData.sysInfo.FreqScope == 8)
             {
-                temp = 136125000;
+                freq = 136125000;
             }
             else if (WriteData.sysInfo.FreqScope == 9)
             {
-                temp = 150125000;
+                freq = 150125000;
             }
             else
             {
-                temp = 400125000;
+                freq = 400125000;
             }
-            return temp;
+            return freq;
         }
 
         /// <summary>
@@ -2158,17 +2159,17 @@ namespace IntercomProgramSoft
         private void channelName()
         {
             int i = 1, k = 1;
-            string temp = "";
-            string way = "";
+            string chinesePrefix = "";
+            string englishPrefix = "";
             if (WriteData.AddPriChType == 3)
             {
-                temp = "数字优先";
-                way = "DCHP";
+                chinesePrefix = "数字优先";
+                englishPrefix = "DCHP";
             }
             else if (WriteData.AddPriChType == 4)
             {
-                temp = "模拟优先";
-                way = "ACHP";
+                chinesePrefix = "模拟优先";
+                englishPrefix = "ACHP";
             }
             // If AddPriChType is neither 3 nor 4, the prefix is empty and the name is just the
             // number.
@@ -2179,7 +2180,7 @@ namespace IntercomProgramSoft
                     k = 1;
                     for (int j = 0; j < WriteData.actchn; j++)
                     {
-                        if (temp + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
+                        if (chinesePrefix + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
                         {
                             k = 0;
                             break;
@@ -2187,7 +2188,7 @@ namespace IntercomProgramSoft
                     }
                     if (k == 1)
                     {
-                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((temp + i.ToString()).PadRight(8, '\0'));//取名 数字优先1或模拟优先1
+                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((chinesePrefix + i.ToString()).PadRight(8, '\0'));//取名 数字优先1或模拟优先1
                         i = -10;
                     }
                     i++;
@@ -2197,7 +2198,7 @@ namespace IntercomProgramSoft
                     k = 1;
                     for (int j = 0; j < WriteData.actchn; j++)
                     {
-                        if (way + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
+                        if (englishPrefix + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
                         {
                             k = 0;
                             break;
@@ -2205,7 +2206,7 @@ namespace IntercomProgramSoft
                     }
                     if (k == 1)
                     {
-                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((way + i.ToString()).PadRight(8, '\0'));
+                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((englishPrefix + i.ToString()).PadRight(8, '\0'));
                         i = -10;
                     }
                     i++;
@@ -2468,7 +2469,7 @@ namespace IntercomProgramSoft
         private int getlastMix()
         {
             int n = 16;
-            int temp = 0;
+            int last = 0;
             if(WriteData.chooseModel=="DMR有屏有键盘")
             {
                 n = 1024;
@@ -2483,30 +2484,30 @@ namespace IntercomProgramSoft
                 n = 32;
             }
             
-            temp = n - 1;
+            last = n - 1;
             for (int i = 0; i < n; i++)
             {
                 if (WriteData.channels[i].ChNum == 0)
                 {
-                    temp = i-1;
+                    last = i-1;
                     break;
                 }
             }
             int count = 0;
             while (count == 0)
             {
-                if (temp < 0 || WriteData.channels[temp].ChType == WriteData.AddPriChType)
+                if (last < 0 || WriteData.channels[last].ChType == WriteData.AddPriChType)
                 {
                     break;
                 }
                 else
                 {
 
-                    temp--;
+                    last--;
                 }
 
             }
-            return temp;
+            return last;
         }
 
         private void Button2_MouseEnter(object sender, EventArgs e)
