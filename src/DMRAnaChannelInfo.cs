@@ -949,34 +949,34 @@ namespace IntercomProgramSoft
             UInt32 resonableFreq = getResonFreq();
             UInt16 ChannelNumber = 0;
             Int32 num = AnaChannelCount();
-            Int32 k1 = 0;
-            Int32 k2 = 1;
-            Int32 k3 = 1;
+            Int32 found = 0;
+            Int32 searching = 1;
+            Int32 candidate = 1;
             Int32 maxs = 16;
             maxs = 1024;
             // Finds the smallest channel number from 1 up that no record uses and gives it to the
             // new slot. Example: if the numbers in use are 1, 2 and 4, the new channel gets 3.
-            while (k2 > 0)
+            while (searching > 0)
             {
                 for (int i = 0; i < maxs; i++)
                 {
-                    if (WriteData.channels[i].ChNum == k3)
+                    if (WriteData.channels[i].ChNum == candidate)
                     {
-                        k1 = 1;
+                        found = 1;
                         break;
                     }
                 }
-                if (k1 == 0)
+                if (found == 0)
                 {
-                    WriteData.channels[curZoneChannelIndex].ChNum = (UInt16)k3;
+                    WriteData.channels[curZoneChannelIndex].ChNum = (UInt16)candidate;
                     WriteData.channels[curZoneChannelIndex].ChType = 2;
-                    ChannelNumber = (UInt16)k3;
-                    k2 = -10;
+                    ChannelNumber = (UInt16)candidate;
+                    searching = -10;
                 }
                 else
                 {
-                    k3++;
-                    k1 = 0;
+                    candidate++;
+                    found = 0;
                 }
 
             }
@@ -1040,61 +1040,61 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Picks the lowest suffix j whose default name ("Ana" + j, or the Chinese name + j) is not
-        /// used by any channel before actchn. Setting j to -10 and then incrementing ends the loop,
-        /// since j becomes -9.
+        /// Picks the lowest suffix whose default name ("Ana" + suffix, or the Chinese name +
+        /// suffix) is not used by any channel before actchn. Setting suffix to -10 and then
+        /// incrementing ends the loop, since suffix becomes -9.
         /// </summary>
         private void channelName()
         {
-            Int32 j = 1;
-            Int32 l = 1;
-            while (j > 0)
+            Int32 suffix = 1;
+            Int32 unique = 1;
+            while (suffix > 0)
             {
                 if (WriteData.language == "English" || WriteData.language == "Russian")
                 {
                     {
-                        l = 1;
+                        unique = 1;
 
                         for (Int32 i = 0; i < WriteData.actchn; i++)
                         {
-                            if ("Ana" + j.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
+                            if ("Ana" + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
                             {
-                                l = 0;
+                                unique = 0;
                                 break;
 
                             }
                         }
-                        if (l == 1)
+                        if (unique == 1)
                         {
                             // Padded to 16 UTF-16 characters, or 32 bytes. The Chinese branch pads
                             // to 8 characters, so the byte length of the name depends on the
                             // language.
-                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("Ana" + j.ToString()).PadRight(16, '\0'));
-                            j = -10;
+                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("Ana" + suffix.ToString()).PadRight(16, '\0'));
+                            suffix = -10;
                         }
-                        j++;
+                        suffix++;
                     }
                 }
                 else
                 {
                     {
-                        l = 1;
+                        unique = 1;
 
                         for (Int32 i = 0; i < WriteData.actchn; i++)
                         {
-                            if ("模拟信道" + j.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
+                            if ("模拟信道" + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
                             {
-                                l = 0;
+                                unique = 0;
                                 break;
 
                             }
                         }
-                        if (l == 1)
+                        if (unique == 1)
                         {
-                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("模拟信道" + j.ToString()).PadRight(8, '\0'));
-                            j = -10;
+                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("模拟信道" + suffix.ToString()).PadRight(8, '\0'));
+                            suffix = -10;
                         }
-                        j++;
+                        suffix++;
                     }
                 }
 

@@ -2153,12 +2153,12 @@ namespace IntercomProgramSoft
         /// <summary>
         /// Picks the smallest positive number not already used. The name is the type label plus
         /// that number in Chinese (for example 数字优先1), or DCHP/ACHP plus the number in English.
-        /// Only channels before actchn are checked for clashes. Setting i to -10 ends the do-while
-        /// loop.
+        /// Only channels before actchn are checked for clashes. Setting suffix to -10 ends the
+        /// do-while loop.
         /// </summary>
         private void channelName()
         {
-            int i = 1, k = 1;
+            int suffix = 1, unique = 1;
             string chinesePrefix = "";
             string englishPrefix = "";
             if (WriteData.AddPriChType == 3)
@@ -2177,41 +2177,41 @@ namespace IntercomProgramSoft
             {
                 if (WriteData.language != "English")
                 {
-                    k = 1;
+                    unique = 1;
                     for (int j = 0; j < WriteData.actchn; j++)
                     {
-                        if (chinesePrefix + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
+                        if (chinesePrefix + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
                         {
-                            k = 0;
+                            unique = 0;
                             break;
                         }
                     }
-                    if (k == 1)
+                    if (unique == 1)
                     {
-                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((chinesePrefix + i.ToString()).PadRight(8, '\0'));//取名 数字优先1或模拟优先1
-                        i = -10;
+                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((chinesePrefix + suffix.ToString()).PadRight(8, '\0'));//取名 数字优先1或模拟优先1
+                        suffix = -10;
                     }
-                    i++;
+                    suffix++;
                 }
                 else
                 {
-                    k = 1;
+                    unique = 1;
                     for (int j = 0; j < WriteData.actchn; j++)
                     {
-                        if (englishPrefix + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
+                        if (englishPrefix + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
                         {
-                            k = 0;
+                            unique = 0;
                             break;
                         }
                     }
-                    if (k == 1)
+                    if (unique == 1)
                     {
-                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((englishPrefix + i.ToString()).PadRight(8, '\0'));
-                        i = -10;
+                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((englishPrefix + suffix.ToString()).PadRight(8, '\0'));
+                        suffix = -10;
                     }
-                    i++;
+                    suffix++;
                 }
-            } while (i > 0);
+            } while (suffix > 0);
         }
 
         private void addNewChannelData()
@@ -2220,8 +2220,8 @@ namespace IntercomProgramSoft
             UInt32 freq = getResonFreq();
             channelName();
             int flag = 0;
-            int j = 1;
-            int num = 1;
+            int candidate = 1;
+            int searching = 1;
             int n = 16;
             if(WriteData.chooseModel=="DMR有屏有键盘")
             {
@@ -2239,7 +2239,7 @@ namespace IntercomProgramSoft
             {
                 for (int i = 0; i < (n); i++)
                 {
-                    if (WriteData.channels[i].ChNum == j)
+                    if (WriteData.channels[i].ChNum == candidate)
                     {
                         flag = 1;
                         break;
@@ -2247,15 +2247,15 @@ namespace IntercomProgramSoft
                 }
                 if (flag == 0)
                 {
-                    WriteData.channels[index].ChNum = (UInt16)j;//设置当前信道编号
-                    num = -10;
+                    WriteData.channels[index].ChNum = (UInt16)candidate;//设置当前信道编号
+                    searching = -10;
                 }
                 else
                 {
-                    j++;
+                    candidate++;
                     flag = 0;
                 }
-            } while (num > 0);
+            } while (searching > 0);
             WriteData.channels[index].ChType = WriteData.AddPriChType;
             WriteData.channels[index].ChScanList = 0;//信道对应的扫描列表2中的扫描列表名
             WriteData.channels[index].ChAutoScan = 0;//自动扫描关闭
