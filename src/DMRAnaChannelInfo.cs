@@ -748,7 +748,7 @@ namespace IntercomProgramSoft
 
 
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             // Add stays usable while the last slot (1023) is still empty.
             if (WriteData.channels[(maxNum - 1)].ChNum == 0)
             {
@@ -838,7 +838,7 @@ namespace IntercomProgramSoft
         {
             Int32 curZoneChannelIndex = 0;
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             // The new channel goes in the first empty slot, the first record with ChNum 0. The
             // table is packed, so this is right after the last used channel.
             for (int i = 0; i < maxNum; i++)
@@ -953,7 +953,7 @@ namespace IntercomProgramSoft
             Int32 searching = 1;
             Int32 candidate = 1;
             Int32 maxs = 16;
-            maxs = 1024;
+            maxs = FrmMain.maxChannelNum;
             // Finds the smallest channel number from 1 up that no record uses and gives it to the
             // new slot. Example: if the numbers in use are 1, 2 and 4, the new channel gets 3.
             while (searching > 0)
@@ -1137,7 +1137,7 @@ namespace IntercomProgramSoft
         {
             Int32 count = 0;
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             for (int i = 0; i < maxNum; i++)
             {
                 if (WriteData.channels[i].ChType == 2)
@@ -1248,7 +1248,7 @@ namespace IntercomProgramSoft
 
             //遍历之后的信道数据，依次向前移动一位
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             Int32 curPosIndex = -1;
             Int32 i1 = WriteData.actchn;
             // Deleting shifts every later record one slot left until the first empty slot (ChNum
@@ -2598,7 +2598,7 @@ namespace IntercomProgramSoft
                 ChnameTextBox.Text = WriteData.channelname;
             }
             int maxChannel = 16;
-            maxChannel = 1024;
+            maxChannel = FrmMain.maxChannelNum;
             if (WriteData.language == "English")
             {
                 // Names must be unique across all 1024 slots; empty slots decode to "", which can
@@ -2687,7 +2687,7 @@ namespace IntercomProgramSoft
             try
             {
                 Int32 maxNum = 16;
-                maxNum = 1024;
+                maxNum = FrmMain.maxChannelNum;
                 for (int i = 0; i < maxNum; i++)
                 {
                     if (WriteData.channels[i].ChType == 2)
@@ -2771,7 +2771,7 @@ namespace IntercomProgramSoft
         private void button6_Click(object sender, EventArgs e)
         {
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             WriteData.actchn = maxNum - 1;
             for (Int32 i = 0; i < maxNum; i++)
             {
@@ -2801,7 +2801,7 @@ namespace IntercomProgramSoft
         {
             Int32 maxNum = 16;
             Int32 last = 0;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             last = maxNum - 1;
             for (Int32 i = 0; i < maxNum; i++)
             {

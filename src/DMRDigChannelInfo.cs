@@ -1544,7 +1544,7 @@ namespace IntercomProgramSoft
 		public void AddChannelButton_DIG()
 		{
 			int freeIndex = 0;
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			for (int i = 0; i < maxChannels; i++)
 			{
 				if (WriteData.channels[i].ChNum == 0)
@@ -1595,7 +1595,7 @@ namespace IntercomProgramSoft
 		private int AnaChannelCount()
 		{
 			int count = 0;
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			for (int i = 0; i < maxChannels; i++)
 			{
 				if (WriteData.channels[i].ChType == 2)
@@ -1690,7 +1690,7 @@ namespace IntercomProgramSoft
 			int found = 0;
 			int searching = 1;
 			int candidate = 1;
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			while (searching > 0)
 			{
 				for (int i = 0; i < maxChannels; i++)
@@ -1898,7 +1898,7 @@ namespace IntercomProgramSoft
 		private int DigChannelCount()
 		{
 			int count = 0;
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			for (int i = 0; i < maxChannels; i++)
 			{
 				if (WriteData.channels[i].ChType == 1)
@@ -2000,7 +2000,7 @@ namespace IntercomProgramSoft
 			catch
 			{
 			}
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			int nextDig = -1;
 			int last;
 			// The shift stops at the first empty slot after the deleted one. The slot it stops on
@@ -2671,7 +2671,7 @@ namespace IntercomProgramSoft
 				}
 				ChnameTextBox.Text = WriteData.channelname;
 			}
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			for (int i = 0; i < maxChannels; i++)
 			{
 				if (Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0') == ChnameTextBox.Text && i != WriteData.actchn)
@@ -2717,7 +2717,7 @@ namespace IntercomProgramSoft
 		private void button3_Click(object sender, EventArgs e)
 		{
 			FrmPage_Leave_SetChannelMode();
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			try
 			{
 				for (int i = 0; i < maxChannels; i++)
@@ -2804,7 +2804,7 @@ namespace IntercomProgramSoft
 		private void button6_Click(object sender, EventArgs e)
 		{
 			FrmPage_Leave_SetChannelMode();
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			WriteData.actchn = maxChannels - 1;
 			for (int i = 0; i < maxChannels; i++)
 			{
@@ -2833,7 +2833,7 @@ namespace IntercomProgramSoft
 		/// </summary>
 		private int getlastDig()
 		{
-			int maxChannels = 1024;
+			int maxChannels = FrmMain.maxChannelNum;
 			int last = maxChannels - 1;
 			for (int i = 0; i < maxChannels; i++)
 			{
