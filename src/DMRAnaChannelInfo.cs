@@ -2647,8 +2647,8 @@ namespace IntercomProgramSoft
             {
                 modifyfreqevent();
             }
-            Int32 s = WriteData.actchn + 1;
-            this.Text = "[" + s.ToString() +
+            Int32 displayIndex = WriteData.actchn + 1;
+            this.Text = "[" + displayIndex.ToString() +
             "]" + this.ChnameTextBox.Text;
         }
 
