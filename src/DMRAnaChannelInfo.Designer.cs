@@ -22,7 +22,7 @@ namespace IntercomProgramSoft
             this.IntervalComboBox = new System.Windows.Forms.ComboBox();
             this.label17 = new System.Windows.Forms.Label();
             this.AddChannelButton = new System.Windows.Forms.Button();
-            this.DigGroupBox = new System.Windows.Forms.GroupBox();
+            this.TxGroupBox = new System.Windows.Forms.GroupBox();
             this.label11 = new System.Windows.Forms.Label();
             this.TxAnaSignalNumComboBox = new System.Windows.Forms.ComboBox();
             this.label10 = new System.Windows.Forms.Label();
@@ -43,7 +43,7 @@ namespace IntercomProgramSoft
             this.PowerlevelComboBox = new System.Windows.Forms.ComboBox();
             this.comboBox3 = new System.Windows.Forms.ComboBox();
             this.label20 = new System.Windows.Forms.Label();
-            this.AnaGroupBox = new System.Windows.Forms.GroupBox();
+            this.RxGroupBox = new System.Windows.Forms.GroupBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label13 = new System.Windows.Forms.Label();
             this.RxAnaSignalTypeComboBox = new System.Windows.Forms.ComboBox();
@@ -76,12 +76,12 @@ namespace IntercomProgramSoft
             this.TailPhaseComboBox = new System.Windows.Forms.ComboBox();
             this.label19 = new System.Windows.Forms.Label();
             this.TxAuthortyCheckBox = new System.Windows.Forms.CheckBox();
-            this.DigGroupBox.SuspendLayout();
+            this.TxGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.TOTResetNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.TOTTimeNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.TOTRekeyDelayNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.PreTOTTimeNumericUpDown)).BeginInit();
-            this.AnaGroupBox.SuspendLayout();
+            this.RxGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // AutoScanCheckBox
@@ -150,32 +150,32 @@ namespace IntercomProgramSoft
             this.AddChannelButton.UseVisualStyleBackColor = true;
             this.AddChannelButton.Click += new System.EventHandler(this.AddChannelButton_Click);
             // 
-            // DigGroupBox
+            // TxGroupBox
             // 
-            this.DigGroupBox.Controls.Add(this.label11);
-            this.DigGroupBox.Controls.Add(this.TxAnaSignalNumComboBox);
-            this.DigGroupBox.Controls.Add(this.label10);
-            this.DigGroupBox.Controls.Add(this.label6);
-            this.DigGroupBox.Controls.Add(this.label12);
-            this.DigGroupBox.Controls.Add(this.label1);
-            this.DigGroupBox.Controls.Add(this.TxAnaSignalTypeComboBox);
-            this.DigGroupBox.Controls.Add(this.TOTResetNumericUpDown);
-            this.DigGroupBox.Controls.Add(this.label14);
-            this.DigGroupBox.Controls.Add(this.TOTTimeNumericUpDown);
-            this.DigGroupBox.Controls.Add(this.PoliteComboBox);
-            this.DigGroupBox.Controls.Add(this.TOTRekeyDelayNumericUpDown);
-            this.DigGroupBox.Controls.Add(this.label21);
-            this.DigGroupBox.Controls.Add(this.PreTOTTimeNumericUpDown);
-            this.DigGroupBox.Controls.Add(this.TxFreqTextBox);
-            this.DigGroupBox.Controls.Add(this.label7);
-            this.DigGroupBox.Controls.Add(this.label4);
-            this.DigGroupBox.Controls.Add(this.PowerlevelComboBox);
-            this.DigGroupBox.Location = new System.Drawing.Point(503, 153);
-            this.DigGroupBox.Name = "DigGroupBox";
-            this.DigGroupBox.Size = new System.Drawing.Size(401, 316);
-            this.DigGroupBox.TabIndex = 65;
-            this.DigGroupBox.TabStop = false;
-            this.DigGroupBox.Text = "发射";
+            this.TxGroupBox.Controls.Add(this.label11);
+            this.TxGroupBox.Controls.Add(this.TxAnaSignalNumComboBox);
+            this.TxGroupBox.Controls.Add(this.label10);
+            this.TxGroupBox.Controls.Add(this.label6);
+            this.TxGroupBox.Controls.Add(this.label12);
+            this.TxGroupBox.Controls.Add(this.label1);
+            this.TxGroupBox.Controls.Add(this.TxAnaSignalTypeComboBox);
+            this.TxGroupBox.Controls.Add(this.TOTResetNumericUpDown);
+            this.TxGroupBox.Controls.Add(this.label14);
+            this.TxGroupBox.Controls.Add(this.TOTTimeNumericUpDown);
+            this.TxGroupBox.Controls.Add(this.PoliteComboBox);
+            this.TxGroupBox.Controls.Add(this.TOTRekeyDelayNumericUpDown);
+            this.TxGroupBox.Controls.Add(this.label21);
+            this.TxGroupBox.Controls.Add(this.PreTOTTimeNumericUpDown);
+            this.TxGroupBox.Controls.Add(this.TxFreqTextBox);
+            this.TxGroupBox.Controls.Add(this.label7);
+            this.TxGroupBox.Controls.Add(this.label4);
+            this.TxGroupBox.Controls.Add(this.PowerlevelComboBox);
+            this.TxGroupBox.Location = new System.Drawing.Point(503, 153);
+            this.TxGroupBox.Name = "TxGroupBox";
+            this.TxGroupBox.Size = new System.Drawing.Size(401, 316);
+            this.TxGroupBox.TabIndex = 65;
+            this.TxGroupBox.TabStop = false;
+            this.TxGroupBox.Text = "发射";
             // 
             // label11
             // 
@@ -412,20 +412,20 @@ namespace IntercomProgramSoft
             this.label20.Text = "静噪级别";
             this.label20.Visible = false;
             // 
-            // AnaGroupBox
+            // RxGroupBox
             // 
-            this.AnaGroupBox.Controls.Add(this.label2);
-            this.AnaGroupBox.Controls.Add(this.label13);
-            this.AnaGroupBox.Controls.Add(this.RxAnaSignalTypeComboBox);
-            this.AnaGroupBox.Controls.Add(this.RxAnaSignalNumComboBox);
-            this.AnaGroupBox.Controls.Add(this.RxFreqTextBox);
-            this.AnaGroupBox.Controls.Add(this.label8);
-            this.AnaGroupBox.Location = new System.Drawing.Point(35, 153);
-            this.AnaGroupBox.Name = "AnaGroupBox";
-            this.AnaGroupBox.Size = new System.Drawing.Size(362, 316);
-            this.AnaGroupBox.TabIndex = 64;
-            this.AnaGroupBox.TabStop = false;
-            this.AnaGroupBox.Text = "接收";
+            this.RxGroupBox.Controls.Add(this.label2);
+            this.RxGroupBox.Controls.Add(this.label13);
+            this.RxGroupBox.Controls.Add(this.RxAnaSignalTypeComboBox);
+            this.RxGroupBox.Controls.Add(this.RxAnaSignalNumComboBox);
+            this.RxGroupBox.Controls.Add(this.RxFreqTextBox);
+            this.RxGroupBox.Controls.Add(this.label8);
+            this.RxGroupBox.Location = new System.Drawing.Point(35, 153);
+            this.RxGroupBox.Name = "RxGroupBox";
+            this.RxGroupBox.Size = new System.Drawing.Size(362, 316);
+            this.RxGroupBox.TabIndex = 64;
+            this.RxGroupBox.TabStop = false;
+            this.RxGroupBox.Text = "接收";
             // 
             // label2
             // 
@@ -828,8 +828,8 @@ namespace IntercomProgramSoft
             this.Controls.Add(this.IntervalComboBox);
             this.Controls.Add(this.label17);
             this.Controls.Add(this.AddChannelButton);
-            this.Controls.Add(this.DigGroupBox);
-            this.Controls.Add(this.AnaGroupBox);
+            this.Controls.Add(this.TxGroupBox);
+            this.Controls.Add(this.RxGroupBox);
             this.Controls.Add(this.TalkAroundCheckBox);
             this.Controls.Add(this.ChnameTextBox);
             this.Controls.Add(this.label9);
@@ -848,14 +848,14 @@ namespace IntercomProgramSoft
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.DMRAnaChannelInfo_FormClosing);
             this.Load += new System.EventHandler(this.DMRAnaChannelInfo_Load);
             this.Leave += new System.EventHandler(this.DMRAnaChannelInfo_Leave);
-            this.DigGroupBox.ResumeLayout(false);
-            this.DigGroupBox.PerformLayout();
+            this.TxGroupBox.ResumeLayout(false);
+            this.TxGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.TOTResetNumericUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.TOTTimeNumericUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.TOTRekeyDelayNumericUpDown)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.PreTOTTimeNumericUpDown)).EndInit();
-            this.AnaGroupBox.ResumeLayout(false);
-            this.AnaGroupBox.PerformLayout();
+            this.RxGroupBox.ResumeLayout(false);
+            this.RxGroupBox.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -866,7 +866,7 @@ namespace IntercomProgramSoft
         private System.Windows.Forms.Button delChannelButton;
         private System.Windows.Forms.ComboBox IntervalComboBox;
         private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.GroupBox DigGroupBox;
+        private System.Windows.Forms.GroupBox TxGroupBox;
         private System.Windows.Forms.NumericUpDown TOTResetNumericUpDown;
         private System.Windows.Forms.NumericUpDown TOTRekeyDelayNumericUpDown;
         private System.Windows.Forms.NumericUpDown PreTOTTimeNumericUpDown;
@@ -881,7 +881,7 @@ namespace IntercomProgramSoft
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ComboBox PowerlevelComboBox;
-        private System.Windows.Forms.GroupBox AnaGroupBox;
+        private System.Windows.Forms.GroupBox RxGroupBox;
         private System.Windows.Forms.TextBox RxFreqTextBox;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.CheckBox TalkAroundCheckBox;

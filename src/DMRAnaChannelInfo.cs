@@ -198,8 +198,8 @@ namespace IntercomProgramSoft
 
                 label15.Text = "Offset[MHz]";
 
-                AnaGroupBox.Text = "RX";
-                DigGroupBox.Text = "TX";
+                RxGroupBox.Text = "RX";
+                TxGroupBox.Text = "TX";
 
                 AddChannelButton.Text = "Add Channel";
                 delChannelButton.Text = "Del Channel";
@@ -261,8 +261,8 @@ namespace IntercomProgramSoft
                 label15.Text = "Смещение (МГц)";
                 label15.Location = new System.Drawing.Point(405, 143);
 
-                AnaGroupBox.Text = "RX";
-                DigGroupBox.Text = "TX";
+                RxGroupBox.Text = "RX";
+                TxGroupBox.Text = "TX";
 
                 AddChannelButton.Text = "Добавить канал\u00A0";
                 delChannelButton.Text = "Удалить канал\u00A0";
@@ -596,7 +596,7 @@ namespace IntercomProgramSoft
             // directly as the item index.
             comboBox3.Text = comboBox3.Items[(Int32)WriteData.channels[WriteData.actchn].ChSqlLevel].ToString();
 
-            DigGroupBox.Enabled = (WriteData.channels[curZoneChannelIndex].ChTxAuthorty == 1);
+            TxGroupBox.Enabled = (WriteData.channels[curZoneChannelIndex].ChTxAuthorty == 1);
             comboBox1.Text = comboBox1.Items[(Int32)WriteData.channels[WriteData.actchn].ChAnaSpeechEnhanceLevel].ToString();
             comboBox2.Text = comboBox2.Items[(Int32)WriteData.channels[curZoneChannelIndex].ChDigPoliteInCall].ToString();
 
@@ -1412,12 +1412,12 @@ namespace IntercomProgramSoft
             if (TxAuthortyCheckBox.CheckState == CheckState.Checked)
             {
                 WriteData.channels[WriteData.actchn].ChTxAuthorty = 0;
-                DigGroupBox.Enabled = false;
+                TxGroupBox.Enabled = false;
             }
             else
             {
                 WriteData.channels[WriteData.actchn].ChTxAuthorty = 1;
-                DigGroupBox.Enabled = true;
+                TxGroupBox.Enabled = true;
             }
         }
 

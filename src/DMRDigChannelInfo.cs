@@ -48,7 +48,7 @@ namespace IntercomProgramSoft
 
 		private Label label3;
 
-		private GroupBox DigGroupBox;
+		private GroupBox TxGroupBox;
 
 		private ComboBox DigCCIndexComboBox;
 
@@ -70,7 +70,7 @@ namespace IntercomProgramSoft
 
 		private ComboBox ResidComboBox;
 
-		private GroupBox AnaGroupBox;
+		private GroupBox RxGroupBox;
 
 		private Button delChannelButton;
 
@@ -432,8 +432,8 @@ namespace IntercomProgramSoft
 				label10.Text = "Timeout pre-alert";
 				label6.Text = "Timeout re-key";
 				label1.Text = "Timeout reset";
-				AnaGroupBox.Text = "RX";
-				DigGroupBox.Text = "TX";
+				RxGroupBox.Text = "RX";
+				TxGroupBox.Text = "TX";
 				groupBox1.Text = "Encryption";
 				label13.Text = "Offset[MHz]";
 				label19.Text = "Timeslot";
@@ -477,8 +477,8 @@ namespace IntercomProgramSoft
 				label6.Location = new Point(12, 234);
 				label1.Text = "Сброс тайм-аута";
 				label1.Location = new Point(50, 268);
-				AnaGroupBox.Text = "RX";
-				DigGroupBox.Text = "TX";
+				RxGroupBox.Text = "RX";
+				TxGroupBox.Text = "TX";
 				groupBox1.Text = "Шифрование";
 				label13.Text = "Смещение (МГц)";
 				label13.Location = new Point(390, 182);
@@ -567,7 +567,7 @@ namespace IntercomProgramSoft
 				delChannelButton.Enabled = true;
 			}
 			checkBox2.Checked = (WriteData.channels[WriteData.actchn].ChLoneWorked == 1);
-			DigGroupBox.Enabled = (WriteData.channels[index].ChTxAuthorty == 1);
+			TxGroupBox.Enabled = (WriteData.channels[index].ChTxAuthorty == 1);
 			TxAuthortyCheckBox.Checked = (WriteData.channels[index].ChTxAuthorty == 0);
 			try
 			{
@@ -919,12 +919,12 @@ namespace IntercomProgramSoft
 			if (TxAuthortyCheckBox.CheckState == CheckState.Checked)
 			{
 				WriteData.channels[WriteData.actchn].ChTxAuthorty = 0;
-				DigGroupBox.Enabled = false;
+				TxGroupBox.Enabled = false;
 			}
 			else
 			{
 				WriteData.channels[WriteData.actchn].ChTxAuthorty = 1;
-				DigGroupBox.Enabled = true;
+				TxGroupBox.Enabled = true;
 			}
 		}
 
@@ -2944,7 +2944,7 @@ namespace IntercomProgramSoft
 			label4 = new Label();
 			ScanlistcomboBox = new ComboBox();
 			label3 = new Label();
-			DigGroupBox = new GroupBox();
+			TxGroupBox = new GroupBox();
 			label11 = new Label();
 			label10 = new Label();
 			label6 = new Label();
@@ -2969,7 +2969,7 @@ namespace IntercomProgramSoft
 			label19 = new Label();
 			label20 = new Label();
 			RevGrpComboBox = new ComboBox();
-			AnaGroupBox = new GroupBox();
+			RxGroupBox = new GroupBox();
 			comboBox4 = new ComboBox();
 			AlarmACKCheckBox = new CheckBox();
 			EmgAlamIndCheckBox = new CheckBox();
@@ -2998,12 +2998,12 @@ namespace IntercomProgramSoft
 			toolTip1 = new ToolTip(components);
 			button7 = new Button();
 			checkBox2 = new CheckBox();
-			DigGroupBox.SuspendLayout();
+			TxGroupBox.SuspendLayout();
 			((ISupportInitialize)TOTResetNumericUpDown).BeginInit();
 			((ISupportInitialize)TOTTimeNumericUpDown).BeginInit();
 			((ISupportInitialize)PreTOTTimeNumericUpDown).BeginInit();
 			((ISupportInitialize)TOTRekeyDelayNumericUpDown).BeginInit();
-			AnaGroupBox.SuspendLayout();
+			RxGroupBox.SuspendLayout();
 			groupBox1.SuspendLayout();
 			SuspendLayout();
 			TalkAroundCheckBox.AutoSize = true;
@@ -3120,28 +3120,28 @@ namespace IntercomProgramSoft
 			label3.TabIndex = 25;
 			label3.Text = "扫描列表";
 			label3.TextAlign = ContentAlignment.MiddleRight;
-			DigGroupBox.Controls.Add(label11);
-			DigGroupBox.Controls.Add(label10);
-			DigGroupBox.Controls.Add(label6);
-			DigGroupBox.Controls.Add(label1);
-			DigGroupBox.Controls.Add(label18);
-			DigGroupBox.Controls.Add(TOTResetNumericUpDown);
-			DigGroupBox.Controls.Add(PoliteComboBox);
-			DigGroupBox.Controls.Add(TOTTimeNumericUpDown);
-			DigGroupBox.Controls.Add(label21);
-			DigGroupBox.Controls.Add(PreTOTTimeNumericUpDown);
-			DigGroupBox.Controls.Add(ResidComboBox);
-			DigGroupBox.Controls.Add(TOTRekeyDelayNumericUpDown);
-			DigGroupBox.Controls.Add(TxFreqTextBox);
-			DigGroupBox.Controls.Add(label7);
-			DigGroupBox.Controls.Add(label4);
-			DigGroupBox.Controls.Add(PowerlevelComboBox);
-			DigGroupBox.Location = new Point(501, 157);
-			DigGroupBox.Name = "DigGroupBox";
-			DigGroupBox.Size = new Size(357, 283);
-			DigGroupBox.TabIndex = 40;
-			DigGroupBox.TabStop = false;
-			DigGroupBox.Text = "发射";
+			TxGroupBox.Controls.Add(label11);
+			TxGroupBox.Controls.Add(label10);
+			TxGroupBox.Controls.Add(label6);
+			TxGroupBox.Controls.Add(label1);
+			TxGroupBox.Controls.Add(label18);
+			TxGroupBox.Controls.Add(TOTResetNumericUpDown);
+			TxGroupBox.Controls.Add(PoliteComboBox);
+			TxGroupBox.Controls.Add(TOTTimeNumericUpDown);
+			TxGroupBox.Controls.Add(label21);
+			TxGroupBox.Controls.Add(PreTOTTimeNumericUpDown);
+			TxGroupBox.Controls.Add(ResidComboBox);
+			TxGroupBox.Controls.Add(TOTRekeyDelayNumericUpDown);
+			TxGroupBox.Controls.Add(TxFreqTextBox);
+			TxGroupBox.Controls.Add(label7);
+			TxGroupBox.Controls.Add(label4);
+			TxGroupBox.Controls.Add(PowerlevelComboBox);
+			TxGroupBox.Location = new Point(501, 157);
+			TxGroupBox.Name = "TxGroupBox";
+			TxGroupBox.Size = new Size(357, 283);
+			TxGroupBox.TabIndex = 40;
+			TxGroupBox.TabStop = false;
+			TxGroupBox.Text = "发射";
 			label11.AutoEllipsis = true;
 			label11.Location = new Point(39, 160);
 			label11.Name = "label11";
@@ -3346,16 +3346,16 @@ namespace IntercomProgramSoft
 			RevGrpComboBox.TabIndex = 23;
 			RevGrpComboBox.DrawItem += RevGrpComboBox_DrawItem;
 			RevGrpComboBox.SelectionChangeCommitted += RevGrpComboBox_SelectionChangeCommitted;
-			AnaGroupBox.Controls.Add(RxFreqTextBox);
-			AnaGroupBox.Controls.Add(label8);
-			AnaGroupBox.Controls.Add(RevGrpComboBox);
-			AnaGroupBox.Controls.Add(label20);
-			AnaGroupBox.Location = new Point(32, 157);
-			AnaGroupBox.Name = "AnaGroupBox";
-			AnaGroupBox.Size = new Size(338, 184);
-			AnaGroupBox.TabIndex = 39;
-			AnaGroupBox.TabStop = false;
-			AnaGroupBox.Text = "接收";
+			RxGroupBox.Controls.Add(RxFreqTextBox);
+			RxGroupBox.Controls.Add(label8);
+			RxGroupBox.Controls.Add(RevGrpComboBox);
+			RxGroupBox.Controls.Add(label20);
+			RxGroupBox.Location = new Point(32, 157);
+			RxGroupBox.Name = "RxGroupBox";
+			RxGroupBox.Size = new Size(338, 184);
+			RxGroupBox.TabIndex = 39;
+			RxGroupBox.TabStop = false;
+			RxGroupBox.Text = "接收";
 			comboBox4.DrawMode = DrawMode.OwnerDrawVariable;
 			comboBox4.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBox4.FormattingEnabled = true;
@@ -3625,9 +3625,9 @@ namespace IntercomProgramSoft
 			base.Controls.Add(delChannelButton);
 			base.Controls.Add(AddChannelButton);
 			base.Controls.Add(DigSlotComboBox);
-			base.Controls.Add(DigGroupBox);
+			base.Controls.Add(TxGroupBox);
 			base.Controls.Add(label19);
-			base.Controls.Add(AnaGroupBox);
+			base.Controls.Add(RxGroupBox);
 			base.Controls.Add(TalkAroundCheckBox);
 			base.Controls.Add(ChnameTextBox);
 			base.Controls.Add(label9);
@@ -3646,14 +3646,14 @@ namespace IntercomProgramSoft
 			base.FormClosing += DMRDigChannelInfo_FormClosing;
 			base.Load += DMRDigChannelInfo_Load;
 			base.Leave += DMRDigChannelInfo_Leave;
-			DigGroupBox.ResumeLayout(false);
-			DigGroupBox.PerformLayout();
+			TxGroupBox.ResumeLayout(false);
+			TxGroupBox.PerformLayout();
 			((ISupportInitialize)TOTResetNumericUpDown).EndInit();
 			((ISupportInitialize)TOTTimeNumericUpDown).EndInit();
 			((ISupportInitialize)PreTOTTimeNumericUpDown).EndInit();
 			((ISupportInitialize)TOTRekeyDelayNumericUpDown).EndInit();
-			AnaGroupBox.ResumeLayout(false);
-			AnaGroupBox.PerformLayout();
+			RxGroupBox.ResumeLayout(false);
+			RxGroupBox.PerformLayout();
 			groupBox1.ResumeLayout(false);
 			groupBox1.PerformLayout();
 			ResumeLayout(false);
