@@ -1778,8 +1778,7 @@ namespace IntercomProgramSoft
         private void RxAnaSignalNumComboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             // The list is 0-based and storage is 1-based. Example: item 0 stores 1.
-            Int32 curRxAnaSignalNumIndex = RxAnaSignalNumComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChRxSignal = (byte)curRxAnaSignalNumIndex;
+            WriteData.channels[WriteData.actchn].ChRxSignal = (byte)(RxAnaSignalNumComboBox.SelectedIndex + 1);
         }
 
         private void RxAnaSignalNumComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -2081,8 +2080,7 @@ namespace IntercomProgramSoft
 
         private void TxAnaSignalNumComboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            Int32 curTxAnaSignalNumIndex = TxAnaSignalNumComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChTxSignal = (byte)curTxAnaSignalNumIndex;
+            WriteData.channels[WriteData.actchn].ChTxSignal = (byte)(TxAnaSignalNumComboBox.SelectedIndex + 1);
         }
 
         private void TxAnaSignalNumComboBox_SelectedIndexChanged(object sender, EventArgs e)
