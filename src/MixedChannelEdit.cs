@@ -1480,15 +1480,15 @@ namespace IntercomProgramSoft
             catch { }
             double rx = Convert.ToDouble(this.RxFreqTextBox.Text);
 
-            double u = up - rx;
-            double d = low - rx;
-            if (offset > u)
+            double maxOffset = up - rx;
+            double minOffset = low - rx;
+            if (offset > maxOffset)
             {
-                offset = u;
+                offset = maxOffset;
             }
-            if (offset < d)
+            if (offset < minOffset)
             {
-                offset = d;
+                offset = minOffset;
             }
             textBox1.Text = offset.ToString("F6").PadRight(8, '0');
         }
@@ -1549,11 +1549,11 @@ namespace IntercomProgramSoft
             double offset = Convert.ToDouble(this.textBox1.Text);
             double rx = Convert.ToDouble(this.RxFreqTextBox.Text);
 
-            double u = up - rx;
+            double maxOffset = up - rx;
 
-            if (offset > u)
+            if (offset > maxOffset)
             {
-                offset = u;
+                offset = maxOffset;
             }
             double tx = rx + offset;
 
