@@ -198,8 +198,8 @@ namespace IntercomProgramSoft
 
                 label15.Text = "Offset[MHz]";
 
-                AnaGroupBox.Text = "RX";
-                DigGroupBox.Text = "TX";
+                RxGroupBox.Text = "RX";
+                TxGroupBox.Text = "TX";
 
                 AddChannelButton.Text = "Add Channel";
                 delChannelButton.Text = "Del Channel";
@@ -261,8 +261,8 @@ namespace IntercomProgramSoft
                 label15.Text = "Смещение (МГц)";
                 label15.Location = new System.Drawing.Point(405, 143);
 
-                AnaGroupBox.Text = "RX";
-                DigGroupBox.Text = "TX";
+                RxGroupBox.Text = "RX";
+                TxGroupBox.Text = "TX";
 
                 AddChannelButton.Text = "Добавить канал\u00A0";
                 delChannelButton.Text = "Удалить канал\u00A0";
@@ -451,9 +451,9 @@ namespace IntercomProgramSoft
             this.RxAnaSignalNumComboBox.Items.Clear();
             //"行路通话" 和 “回叫音” 的signal值为0
             //此时RxAnaSignalNumComboBox并不使用，做禁用处理
-            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != 0);
+            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (RxAnaSignalTypeIndex == 1)
+                if (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     // These two models use their own tone and code tables.
                     if( WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
@@ -471,7 +471,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((RxAnaSignalTypeIndex == 2) || (RxAnaSignalTypeIndex == 3))
+                else if ((RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -521,9 +521,9 @@ namespace IntercomProgramSoft
             this.TxAnaSignalNumComboBox.Items.Clear();
             //"行路通话" 和 “回叫音” 的signal值为0
             //此时TxAnaSignalNumComboBox并不使用，做禁用处理
-            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != 0);
+            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (TxAnaSignalTypeIndex == 1)
+                if (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -540,7 +540,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((TxAnaSignalTypeIndex == 2) || (TxAnaSignalTypeIndex == 3))
+                else if ((TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -596,7 +596,7 @@ namespace IntercomProgramSoft
             // directly as the item index.
             comboBox3.Text = comboBox3.Items[(Int32)WriteData.channels[WriteData.actchn].ChSqlLevel].ToString();
 
-            DigGroupBox.Enabled = (WriteData.channels[curZoneChannelIndex].ChTxAuthorty == 1);
+            TxGroupBox.Enabled = (WriteData.channels[curZoneChannelIndex].ChTxAuthorty == 1);
             comboBox1.Text = comboBox1.Items[(Int32)WriteData.channels[WriteData.actchn].ChAnaSpeechEnhanceLevel].ToString();
             comboBox2.Text = comboBox2.Items[(Int32)WriteData.channels[curZoneChannelIndex].ChDigPoliteInCall].ToString();
 
@@ -748,7 +748,7 @@ namespace IntercomProgramSoft
 
 
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             // Add stays usable while the last slot (1023) is still empty.
             if (WriteData.channels[(maxNum - 1)].ChNum == 0)
             {
@@ -767,15 +767,15 @@ namespace IntercomProgramSoft
             {
                 AutoScanCheckBox.Enabled = true;
             }
-            int firstDigChannelIndex = 0;
-            int lsatDigChannelIndex = 0;
+            int firstAnaChannelIndex = 0;
+            int lastAnaChannelIndex = 0;
             // Only the first and the last analog channel are looked up; disabling the matching
             // buttons at either end stops the navigation loops from leaving the table.
             for (int i = 0; i < maxNum; i++)
             {
                 if (WriteData.channels[i].ChType == 2)
                 {
-                    firstDigChannelIndex = i;
+                    firstAnaChannelIndex = i;
                     break;
                 }
             }
@@ -783,7 +783,7 @@ namespace IntercomProgramSoft
 
             if (num > 1)
             {
-                lsatDigChannelIndex = getlastAna();
+                lastAnaChannelIndex = getlastAna();
             }
 
             // With one analog channel, first and last are the same, so all four navigation buttons
@@ -795,14 +795,14 @@ namespace IntercomProgramSoft
                 button5.Enabled = false;
                 button6.Enabled = false;
             }
-            else if (WriteData.actchn == firstDigChannelIndex)
+            else if (WriteData.actchn == firstAnaChannelIndex)
             {
                 button3.Enabled = false;
                 button4.Enabled = false;
                 button5.Enabled = true;
                 button6.Enabled = true;
             }
-            else if (WriteData.actchn == lsatDigChannelIndex)
+            else if (WriteData.actchn == lastAnaChannelIndex)
             {
                 button3.Enabled = true;
                 button4.Enabled = true;
@@ -838,7 +838,7 @@ namespace IntercomProgramSoft
         {
             Int32 curZoneChannelIndex = 0;
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             // The new channel goes in the first empty slot, the first record with ChNum 0. The
             // table is packed, so this is right after the last used channel.
             for (int i = 0; i < maxNum; i++)
@@ -945,38 +945,38 @@ namespace IntercomProgramSoft
         /// </summary>
         private void addNewChannelData()
         {
-            int curZoneChannelIndex = (Int32)WriteData.actchn;
+            int curZoneChannelIndex = WriteData.actchn;
             UInt32 resonableFreq = getResonFreq();
             UInt16 ChannelNumber = 0;
             Int32 num = AnaChannelCount();
-            Int32 k1 = 0;
-            Int32 k2 = 1;
-            Int32 k3 = 1;
+            Int32 found = 0;
+            Int32 searching = 1;
+            Int32 candidate = 1;
             Int32 maxs = 16;
-            maxs = 1024;
+            maxs = FrmMain.maxChannelNum;
             // Finds the smallest channel number from 1 up that no record uses and gives it to the
             // new slot. Example: if the numbers in use are 1, 2 and 4, the new channel gets 3.
-            while (k2 > 0)
+            while (searching > 0)
             {
                 for (int i = 0; i < maxs; i++)
                 {
-                    if (WriteData.channels[i].ChNum == k3)
+                    if (WriteData.channels[i].ChNum == candidate)
                     {
-                        k1 = 1;
+                        found = 1;
                         break;
                     }
                 }
-                if (k1 == 0)
+                if (found == 0)
                 {
-                    WriteData.channels[curZoneChannelIndex].ChNum = (UInt16)k3;
+                    WriteData.channels[curZoneChannelIndex].ChNum = (UInt16)candidate;
                     WriteData.channels[curZoneChannelIndex].ChType = 2;
-                    ChannelNumber = (UInt16)k3;
-                    k2 = -10;
+                    ChannelNumber = (UInt16)candidate;
+                    searching = -10;
                 }
                 else
                 {
-                    k3++;
-                    k1 = 0;
+                    candidate++;
+                    found = 0;
                 }
 
             }
@@ -1040,61 +1040,61 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Picks the lowest suffix j whose default name ("Ana" + j, or the Chinese name + j) is not
-        /// used by any channel before actchn. Setting j to -10 and then incrementing ends the loop,
-        /// since j becomes -9.
+        /// Picks the lowest suffix whose default name ("Ana" + suffix, or the Chinese name +
+        /// suffix) is not used by any channel before actchn. Setting suffix to -10 and then
+        /// incrementing ends the loop, since suffix becomes -9.
         /// </summary>
         private void channelName()
         {
-            Int32 j = 1;
-            Int32 l = 1;
-            while (j > 0)
+            Int32 suffix = 1;
+            Int32 unique = 1;
+            while (suffix > 0)
             {
                 if (WriteData.language == "English" || WriteData.language == "Russian")
                 {
                     {
-                        l = 1;
+                        unique = 1;
 
                         for (Int32 i = 0; i < WriteData.actchn; i++)
                         {
-                            if ("Ana" + j.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
+                            if ("Ana" + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
                             {
-                                l = 0;
+                                unique = 0;
                                 break;
 
                             }
                         }
-                        if (l == 1)
+                        if (unique == 1)
                         {
                             // Padded to 16 UTF-16 characters, or 32 bytes. The Chinese branch pads
                             // to 8 characters, so the byte length of the name depends on the
                             // language.
-                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("Ana" + j.ToString()).PadRight(16, '\0'));
-                            j = -10;
+                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("Ana" + suffix.ToString()).PadRight(16, '\0'));
+                            suffix = -10;
                         }
-                        j++;
+                        suffix++;
                     }
                 }
                 else
                 {
                     {
-                        l = 1;
+                        unique = 1;
 
                         for (Int32 i = 0; i < WriteData.actchn; i++)
                         {
-                            if ("模拟信道" + j.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
+                            if ("模拟信道" + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[i].ChName).TrimEnd('\0'))
                             {
-                                l = 0;
+                                unique = 0;
                                 break;
 
                             }
                         }
-                        if (l == 1)
+                        if (unique == 1)
                         {
-                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("模拟信道" + j.ToString()).PadRight(8, '\0'));
-                            j = -10;
+                            WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes(("模拟信道" + suffix.ToString()).PadRight(8, '\0'));
+                            suffix = -10;
                         }
-                        j++;
+                        suffix++;
                     }
                 }
 
@@ -1135,17 +1135,17 @@ namespace IntercomProgramSoft
         /// </summary>
         private Int32 AnaChannelCount()
         {
-            Int32 MaxNum = 0;
+            Int32 count = 0;
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             for (int i = 0; i < maxNum; i++)
             {
                 if (WriteData.channels[i].ChType == 2)
                 {
-                    MaxNum++;
+                    count++;
                 }
             }
-            return (MaxNum);
+            return (count);
         }
 
         /// <summary>
@@ -1175,10 +1175,10 @@ namespace IntercomProgramSoft
         {
 
 
-            // Both counts are taken before any record moves; chanalslAmount is the analog count
+            // Both counts are taken before any record moves; anaAmount is the analog count
             // including the channel being deleted.
             int chanelAmount = ChannelCountInZone();
-            int chanalslAmount = AnaChannelCount();
+            int anaAmount = AnaChannelCount();
             int num = WriteData.channels[WriteData.actchn].ChNum;
             // Scan lists hold channel numbers as two bytes, high byte first, packed at the front
             // with 255 255 after. As in the zones below, the deleted number is dropped (and the
@@ -1248,9 +1248,9 @@ namespace IntercomProgramSoft
 
             //遍历之后的信道数据，依次向前移动一位
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             Int32 curPosIndex = -1;
-            Int32 i1 = (Int32)WriteData.actchn;
+            Int32 i1 = WriteData.actchn;
             // Deleting shifts every later record one slot left until the first empty slot (ChNum
             // 0); i1 ends on the last filled slot, which is then cleared so the table stays packed
             // with no gaps before the first empty entry.
@@ -1277,13 +1277,13 @@ namespace IntercomProgramSoft
             clearDataOfChannel(i1);
             // With only one analog channel before the delete, actchn is left alone; the caller
             // then closes the form when the count reaches zero.
-            if (1 != chanalslAmount)
+            if (1 != anaAmount)
             {
                 // No analog channel followed the deleted one, so the search walks back from the
                 // old position to the nearest earlier analog channel.
                 if (-1 == curPosIndex)
                 {
-                    for (Int32 i = (Int32)WriteData.actchn; i >= 0; i--)
+                    for (Int32 i = WriteData.actchn; i >= 0; i--)
                     {
                         if (WriteData.channels[i].ChType == 2)
                         {
@@ -1412,12 +1412,12 @@ namespace IntercomProgramSoft
             if (TxAuthortyCheckBox.CheckState == CheckState.Checked)
             {
                 WriteData.channels[WriteData.actchn].ChTxAuthorty = 0;
-                DigGroupBox.Enabled = false;
+                TxGroupBox.Enabled = false;
             }
             else
             {
                 WriteData.channels[WriteData.actchn].ChTxAuthorty = 1;
-                DigGroupBox.Enabled = true;
+                TxGroupBox.Enabled = true;
             }
         }
 
@@ -1708,8 +1708,8 @@ namespace IntercomProgramSoft
 
             // The stored number is reset to 1 except when switching between normal and inverted
             // DCS, where both use the same code list and the chosen code can stay.
-            if (((curRxAnaSignalTypeIndex != 2) || (WriteData.channels[WriteData.actchn].ChRxSignalType != 3))
-            && ((curRxAnaSignalTypeIndex != 3) || (WriteData.channels[WriteData.actchn].ChRxSignalType != 2)))
+            if (((curRxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_CDCSS) || (WriteData.channels[WriteData.actchn].ChRxSignalType != (int)TypeDefine.AVAILABLE_INV_CDCSS))
+            && ((curRxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_INV_CDCSS) || (WriteData.channels[WriteData.actchn].ChRxSignalType != (int)TypeDefine.AVAILABLE_CDCSS)))
             {
                 WriteData.channels[WriteData.actchn].ChRxSignal = 1;
             }
@@ -1722,9 +1722,9 @@ namespace IntercomProgramSoft
             this.RxAnaSignalNumComboBox.Items.Clear();
             //"行路通话" 和 “回叫音” 的signal值为0
             //此时RxAnaSignalNumComboBox并不使用，做禁用处理
-            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != 0);
+            this.RxAnaSignalNumComboBox.Enabled = (RxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (RxAnaSignalTypeIndex == 1)
+                if (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -1741,7 +1741,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((RxAnaSignalTypeIndex == 2) || (RxAnaSignalTypeIndex == 3))
+                else if ((RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (RxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -1778,8 +1778,7 @@ namespace IntercomProgramSoft
         private void RxAnaSignalNumComboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
             // The list is 0-based and storage is 1-based. Example: item 0 stores 1.
-            Int32 curRxAnaSignalNumIndex = RxAnaSignalNumComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChRxSignal = (byte)curRxAnaSignalNumIndex;
+            WriteData.channels[WriteData.actchn].ChRxSignal = (byte)(RxAnaSignalNumComboBox.SelectedIndex + 1);
         }
 
         private void RxAnaSignalNumComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -2015,8 +2014,8 @@ namespace IntercomProgramSoft
         {
             Int32 curTxAnaSignalTypeIndex = TxAnaSignalTypeComboBox.SelectedIndex;
 
-            if (((curTxAnaSignalTypeIndex != 2) || (WriteData.channels[WriteData.actchn].ChTxSignalType != 3))
-            && ((curTxAnaSignalTypeIndex != 3) || (WriteData.channels[WriteData.actchn].ChTxSignalType != 2)))
+            if (((curTxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_CDCSS) || (WriteData.channels[WriteData.actchn].ChTxSignalType != (int)TypeDefine.AVAILABLE_INV_CDCSS))
+            && ((curTxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_INV_CDCSS) || (WriteData.channels[WriteData.actchn].ChTxSignalType != (int)TypeDefine.AVAILABLE_CDCSS)))
             {
                 WriteData.channels[WriteData.actchn].ChTxSignal = 1;
             }
@@ -2027,9 +2026,9 @@ namespace IntercomProgramSoft
         private void changeTxAnaSignalType(Int32 TxAnaSignalTypeIndex)
         {
             this.TxAnaSignalNumComboBox.Items.Clear();
-            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != 0);
+            this.TxAnaSignalNumComboBox.Enabled = (TxAnaSignalTypeIndex != (int)TypeDefine.AVAILABLE_NONE);
             {
-                if (TxAnaSignalTypeIndex == 1)
+                if (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CTCSS)
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -2046,7 +2045,7 @@ namespace IntercomProgramSoft
                         }
                     }
                 }
-                else if ((TxAnaSignalTypeIndex == 2) || (TxAnaSignalTypeIndex == 3))
+                else if ((TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_CDCSS) || (TxAnaSignalTypeIndex == (int)TypeDefine.AVAILABLE_INV_CDCSS))
                 {
                     if (WriteData.IntercomModel == "D640" || WriteData.IntercomModel == "D645")
                     {
@@ -2081,8 +2080,7 @@ namespace IntercomProgramSoft
 
         private void TxAnaSignalNumComboBox_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            Int32 curTxAnaSignalNumIndex = TxAnaSignalNumComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChTxSignal = (byte)curTxAnaSignalNumIndex;
+            WriteData.channels[WriteData.actchn].ChTxSignal = (byte)(TxAnaSignalNumComboBox.SelectedIndex + 1);
         }
 
         private void TxAnaSignalNumComboBox_SelectedIndexChanged(object sender, EventArgs e)
@@ -2468,64 +2466,64 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Clamps the offset so that receive frequency plus offset stays inside [contentstart,
-        /// innerend]. Example: RX 465, limits 400-470: an offset of 10 becomes 5, and an offset of
+        /// Clamps the offset so that receive frequency plus offset stays inside [start, end].
+        /// Example: RX 465, limits 400-470: an offset of 10 becomes 5, and an offset of
         /// -70 becomes -65.
         /// </summary>
         private void textBox2_Leave(object sender, EventArgs e)
         {
-            double innerend = 470.0;
-            double contentstart = 400.0;
+            double end = 470.0;
+            double start = 400.0;
             if ((WriteData.IntercomModel == "D703") || (WriteData.IntercomModel == "PD628S") || (WriteData.IntercomModel == "C1200") || (WriteData.IntercomModel == "PD660") || (WriteData.IntercomModel == "D709"))
             {
-                innerend = 480.0;
+                end = 480.0;
             }
             if (WriteData.sysInfo.FreqScope == 0x05 || WriteData.sysInfo.FreqScope == 0x0A || WriteData.freqrange == 10)
             {
-                innerend = 520.0;
+                end = 520.0;
             }
             else if( WriteData.sysInfo.FreqScope == 0x0B )
             {
-                innerend = 1120.0;
+                end = 1120.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x0C)
             {
-                innerend = 260.0;
-                contentstart = 200.0;
+                end = 260.0;
+                start = 200.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x06)
             {
-                innerend = 400.0;
-                contentstart = 320.0;
+                end = 400.0;
+                start = 320.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x01)
             {
-                innerend = 174.0;
-                contentstart = 136.0;
+                end = 174.0;
+                start = 136.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x02)
             {
-                innerend = 390.0;
-                contentstart = 350.0;
+                end = 390.0;
+                start = 350.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x07)
             {
-                innerend = 400.0;
-                contentstart = 350.0;
+                end = 400.0;
+                start = 350.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x08)
             {
-                innerend = 150.0;
-                contentstart = 136.0;
+                end = 150.0;
+                start = 136.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x09)
             {
-                innerend = 174.0;
-                contentstart = 150.0;
+                end = 174.0;
+                start = 150.0;
             }
             else if (WriteData.sysInfo.FreqScope == 0x04)
             {
-                innerend = 480.0;
+                end = 480.0;
             }
 
             if (textBox2.Text == "" || textBox2.Text == "-")
@@ -2534,8 +2532,8 @@ namespace IntercomProgramSoft
             }
             double txrxoff = Convert.ToDouble(textBox2.Text);
             double curFreq = Convert.ToDouble(RxFreqTextBox.Text);
-            double max = innerend - curFreq;
-            double min = contentstart - curFreq;
+            double max = end - curFreq;
+            double min = start - curFreq;
 
             if (txrxoff < min)
             {
@@ -2598,7 +2596,7 @@ namespace IntercomProgramSoft
                 ChnameTextBox.Text = WriteData.channelname;
             }
             int maxChannel = 16;
-            maxChannel = 1024;
+            maxChannel = FrmMain.maxChannelNum;
             if (WriteData.language == "English")
             {
                 // Names must be unique across all 1024 slots; empty slots decode to "", which can
@@ -2647,8 +2645,8 @@ namespace IntercomProgramSoft
             {
                 modifyfreqevent();
             }
-            Int32 s = (Int32)WriteData.actchn + 1;
-            this.Text = "[" + s.ToString() +
+            Int32 displayIndex = WriteData.actchn + 1;
+            this.Text = "[" + displayIndex.ToString() +
             "]" + this.ChnameTextBox.Text;
         }
 
@@ -2687,7 +2685,7 @@ namespace IntercomProgramSoft
             try
             {
                 Int32 maxNum = 16;
-                maxNum = 1024;
+                maxNum = FrmMain.maxChannelNum;
                 for (int i = 0; i < maxNum; i++)
                 {
                     if (WriteData.channels[i].ChType == 2)
@@ -2704,10 +2702,9 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Moves back to the previous analog channel. The first step moves one slot; after a
-        /// non-analog slot, each further pass moves twice (once at the loop's end, once because k
-        /// stays 1), which can skip an analog slot. The button is disabled on the first analog
-        /// channel so the index cannot go negative.
+        /// Moves back to the previous analog channel, checking each slot in turn: k skips the
+        /// step at the top of the loop once the end of the loop has already stepped. The button
+        /// is disabled on the first analog channel so the index cannot go negative.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
@@ -2772,7 +2769,7 @@ namespace IntercomProgramSoft
         private void button6_Click(object sender, EventArgs e)
         {
             Int32 maxNum = 16;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             WriteData.actchn = maxNum - 1;
             for (Int32 i = 0; i < maxNum; i++)
             {
@@ -2802,7 +2799,7 @@ namespace IntercomProgramSoft
         {
             Int32 maxNum = 16;
             Int32 last = 0;
-            maxNum = 1024;
+            maxNum = FrmMain.maxChannelNum;
             last = maxNum - 1;
             for (Int32 i = 0; i < maxNum; i++)
             {

@@ -488,39 +488,40 @@ namespace IntercomProgramSoft
             {
                 AddChannelButton.Enabled = false;
             }
-            int z = 0;
-            int k = 0;
-            // z becomes the first channel of the type being edited. If there is none, z stays 0.
+            int firstOfType = 0;
+            int lastOfType = 0;
+            // firstOfType becomes the first channel of the type being edited, or stays 0 if there
+            // is none.
             for (int i = 0; i < n; i++)
             {
                 if (WriteData.channels[i].ChType == WriteData.AddPriChType)
                 {
-                    z = i;
+                    firstOfType = i;
                     break;
                 }
             }
             // With only one such channel all navigation is disabled. Otherwise the first/previous
             // or next/last buttons are disabled at either end.
-            int mapNum = ChannelCount();
-            if (mapNum > 1)
+            int typeCount = ChannelCount();
+            if (typeCount > 1)
             {
-                k = getlastMix();
+                lastOfType = getlastMix();
             }
-            if (mapNum == 1)
+            if (typeCount == 1)
             {
                 button3.Enabled = false;
                 button4.Enabled = false;
                 button5.Enabled = false;
                 button6.Enabled = false;
             }
-            else if (WriteData.actchn == z)
+            else if (WriteData.actchn == firstOfType)
             {
                 button3.Enabled = false; 
                 button4.Enabled = false; 
                 button5.Enabled = true; 
                 button6.Enabled = true;
             }
-            else if (WriteData.actchn == k)
+            else if (WriteData.actchn == lastOfType)
             {
                 button3.Enabled = true; 
                 button4.Enabled = true;
@@ -1036,13 +1037,13 @@ namespace IntercomProgramSoft
 
         private void RxAnaSignalTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int part = RxAnaSignalTypeComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChRxSignalType = (Byte)part;
+            int signalType = RxAnaSignalTypeComboBox.SelectedIndex + 1;
+            WriteData.channels[WriteData.actchn].ChRxSignalType = (Byte)signalType;
 
-            changeRxAnaSignalType(part);
-            // part is SelectedIndex + 1, so it is 0 only when nothing is selected. In that case
-            // the tone-match polite options are dropped, and a stored 3 or 4 is reset to 0.
-            if (part == 0)
+            changeRxAnaSignalType(signalType);
+            // signalType is SelectedIndex + 1, so it is 0 only when nothing is selected. In that
+            // case the tone-match polite options are dropped, and a stored 3 or 4 is reset to 0.
+            if (signalType == 0)
             {
                 
                 PoliteComboBox.Items.Clear();
@@ -1148,9 +1149,9 @@ namespace IntercomProgramSoft
 
         private void TxAnaSignalTypeComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int part = TxAnaSignalTypeComboBox.SelectedIndex + 1;
-            WriteData.channels[WriteData.actchn].ChTxSignalType = (Byte)part;
-            changeTxAnaSignalType(part);
+            int signalType = TxAnaSignalTypeComboBox.SelectedIndex + 1;
+            WriteData.channels[WriteData.actchn].ChTxSignalType = (Byte)signalType;
+            changeTxAnaSignalType(signalType);
         }
 
 
@@ -1208,7 +1209,7 @@ namespace IntercomProgramSoft
         private void RxFreqTextBoxUI2Data()
         {
             double low = 400, up = 470;
-            string info = "400.125000";
+            string defaultText = "400.125000";
             // The model-based upper limit of 480 is overwritten by every FreqScope branch below,
             // including the else branch.
             if ((WriteData.IntercomModel == "D703") ||
@@ -1221,61 +1222,61 @@ namespace IntercomProgramSoft
             {
                 low = 136;
                 up = 174;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 2)
             {
                 low = 350;
                 up = 390;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 3)
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 4)
             {
                 low = 400;
                 up = 480;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 5)
             {
                 low = 400;
                 up = 520;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 6)
             {
                 low = 320;
                 up = 400;
-                info = "320.125000";
+                defaultText = "320.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 7)
             {
                 low = 350;
                 up = 400;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 8)
             {
                 low = 136;
                 up = 150;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 9)
             {
                 low = 150;
                 up = 174;
-                info = "150.125000";
+                defaultText = "150.125000";
             }
             else
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             if (RxFreqTextBox.Text == "")
             {
@@ -1284,7 +1285,7 @@ namespace IntercomProgramSoft
             double num = Convert.ToDouble(RxFreqTextBox.Text);
             if (num < low || num > up)
             {
-                RxFreqTextBox.Text = info;
+                RxFreqTextBox.Text = defaultText;
             }
 
             // The cast truncates toward zero, so a value like 400.1249999 MHz gives 400124999 Hz.
@@ -1479,15 +1480,15 @@ namespace IntercomProgramSoft
             catch { }
             double rx = Convert.ToDouble(this.RxFreqTextBox.Text);
 
-            double u = up - rx;
-            double d = low - rx;
-            if (offset > u)
+            double maxOffset = up - rx;
+            double minOffset = low - rx;
+            if (offset > maxOffset)
             {
-                offset = u;
+                offset = maxOffset;
             }
-            if (offset < d)
+            if (offset < minOffset)
             {
-                offset = d;
+                offset = minOffset;
             }
             textBox1.Text = offset.ToString("F6").PadRight(8, '0');
         }
@@ -1548,15 +1549,15 @@ namespace IntercomProgramSoft
             double offset = Convert.ToDouble(this.textBox1.Text);
             double rx = Convert.ToDouble(this.RxFreqTextBox.Text);
 
-            double u = up - rx;
+            double maxOffset = up - rx;
 
-            if (offset > u)
+            if (offset > maxOffset)
             {
-                offset = u;
+                offset = maxOffset;
             }
-            double temp = rx + offset;
+            double tx = rx + offset;
 
-            this.TxFreqTextBox.Text = temp.ToString("F6").PadRight(10, '0');
+            this.TxFreqTextBox.Text = tx.ToString("F6").PadRight(10, '0');
 
             UInt32 RXfreq;
             UInt32 TXfreq;
@@ -1584,7 +1585,7 @@ namespace IntercomProgramSoft
         private void TxFreqTextBoxUI2Data()
         {
             double low = 400, up = 470;
-            string info = "400.125000";
+            string defaultText = "400.125000";
             if ((WriteData.IntercomModel == "D703") ||
                 (WriteData.IntercomModel == "PD628S") ||
                 (WriteData.IntercomModel == "PD660"))
@@ -1595,61 +1596,61 @@ namespace IntercomProgramSoft
             {
                 low = 136;
                 up = 174;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 2)
             {
                 low = 350;
                 up = 390;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 3)
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 4)
             {
                 low = 400;
                 up = 480;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 5)
             {
                 low = 400;
                 up = 520;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 6)
             {
                 low = 320;
                 up = 400;
-                info = "320.125000";
+                defaultText = "320.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 7)
             {
                 low = 350;
                 up = 400;
-                info = "350.125000";
+                defaultText = "350.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 8)
             {
                 low = 136;
                 up = 150;
-                info = "136.125000";
+                defaultText = "136.125000";
             }
             else if (WriteData.sysInfo.FreqScope == 9)
             {
                 low = 150;
                 up = 174;
-                info = "150.125000";
+                defaultText = "150.125000";
             }
             else
             {
                 low = 400;
                 up = 470;
-                info = "400.125000";
+                defaultText = "400.125000";
             }
             if (TxFreqTextBox.Text == "")
             {
@@ -1658,7 +1659,7 @@ namespace IntercomProgramSoft
             double num = Convert.ToDouble(TxFreqTextBox.Text);
             if (num < low || num > up)
             {
-                TxFreqTextBox.Text = info;
+                TxFreqTextBox.Text = defaultText;
             }
             WriteData.channels[WriteData.actchn].ChTxFreq = (UInt32)(Convert.ToDouble(this.TxFreqTextBox.Text) * 1000000);
             if (WriteData.channels[WriteData.actchn].ChDcdm == 1)
@@ -1934,15 +1935,15 @@ namespace IntercomProgramSoft
                 WriteData.channels[i] = WriteData.channels[i + 1];
             }
             clearDataOfChannel(num - 1);
-            int d;
-            // d is the other priority type (3 vs 4). After the shift, if actchn lands on an empty,
-            // type 1, type 2 or other-priority channel, it walks back to the nearest channel of
-            // this type.
+            int otherPriType;
+            // otherPriType is the other priority type (3 vs 4). After the shift, if actchn lands on
+            // an empty, type 1, type 2 or other-priority channel, it walks back to the nearest
+            // channel of this type.
             if (WriteData.AddPriChType == 3)
-                d = 4;
+                otherPriType = 4;
             else
-                d = 3;
-            if (WriteData.channels[WriteData.actchn].ChNum == 0 || WriteData.channels[WriteData.actchn].ChType == 1 || WriteData.channels[WriteData.actchn].ChType == 2 || WriteData.channels[WriteData.actchn].ChType == d)
+                otherPriType = 3;
+            if (WriteData.channels[WriteData.actchn].ChNum == 0 || WriteData.channels[WriteData.actchn].ChType == 1 || WriteData.channels[WriteData.actchn].ChType == 2 || WriteData.channels[WriteData.actchn].ChType == otherPriType)
             {
                 for (int i = WriteData.actchn; i >= 0; i--)
                 {
@@ -2069,7 +2070,7 @@ namespace IntercomProgramSoft
         {
             // A new channel goes into the first slot with ChNum 0. If the table is full, actchn is
             // set to n, one past the last index.
-            int digchacount = 0;
+            int freeIndex = 0;
             int n = 16;
             if(WriteData.chooseModel=="DMR有屏有键盘")
             {
@@ -2085,16 +2086,16 @@ namespace IntercomProgramSoft
             {
                 if (WriteData.channels[i].ChNum == 0)
                 {
-                    digchacount = i;
+                    freeIndex = i;
                     break;
                 }
 
             }
             if (WriteData.channels[n - 1].ChNum != 0)
             {
-                digchacount = n;
+                freeIndex = n;
             }
-            WriteData.actchn = digchacount;
+            WriteData.actchn = freeIndex;
             delChannelButton.Enabled = true;
             addNewChannelData();
 
@@ -2105,70 +2106,70 @@ namespace IntercomProgramSoft
 
         private UInt32 getResonFreq()
         {
-            UInt32 temp = 400125000;
+            UInt32 freq = 400125000;
             if (WriteData.sysInfo.FreqScope == 1)
             {
-                temp = 136125000;
+                freq = 136125000;
             }
             else if (WriteData.sysInfo.FreqScope == 2)
             {
-                temp = 350125000;
+                freq = 350125000;
             }
             else if (WriteData.sysInfo.FreqScope == 3)
             {
-                temp = 400125000;
+                freq = 400125000;
             }
             else if (WriteData.sysInfo.FreqScope == 4)
             {
-                temp = 400125000;
+                freq = 400125000;
             }
             else if (WriteData.sysInfo.FreqScope == 5)
             {
-                temp = 400125000;
+                freq = 400125000;
             }
             else if (WriteData.sysInfo.FreqScope == 6)
             {
-                temp = 320125000;
+                freq = 320125000;
             }
             else if (WriteData.sysInfo.FreqScope == 7)
             {
-                temp = 350125000;
+                freq = 350125000;
             }
             else if (WriteData.sysInfo.FreqScope == 8)
             {
-                temp = 136125000;
+                freq = 136125000;
             }
             else if (WriteData.sysInfo.FreqScope == 9)
             {
-                temp = 150125000;
+                freq = 150125000;
             }
             else
             {
-                temp = 400125000;
+                freq = 400125000;
             }
-            return temp;
+            return freq;
         }
 
         /// <summary>
         /// Picks the smallest positive number not already used. The name is the type label plus
         /// that number in Chinese (for example 数字优先1), or DCHP/ACHP plus the number in English.
-        /// Only channels before actchn are checked for clashes. Setting i to -10 ends the do-while
-        /// loop.
+        /// Only channels before actchn are checked for clashes. Setting suffix to -10 ends the
+        /// do-while loop.
         /// </summary>
         private void channelName()
         {
-            int i = 1, k = 1;
-            string temp = "";
-            string way = "";
+            int suffix = 1, unique = 1;
+            string chinesePrefix = "";
+            string englishPrefix = "";
             if (WriteData.AddPriChType == 3)
             {
-                temp = "数字优先";
-                way = "DCHP";
+                chinesePrefix = "数字优先";
+                englishPrefix = "DCHP";
             }
             else if (WriteData.AddPriChType == 4)
             {
-                temp = "模拟优先";
-                way = "ACHP";
+                chinesePrefix = "模拟优先";
+                englishPrefix = "ACHP";
             }
             // If AddPriChType is neither 3 nor 4, the prefix is empty and the name is just the
             // number.
@@ -2176,41 +2177,41 @@ namespace IntercomProgramSoft
             {
                 if (WriteData.language != "English")
                 {
-                    k = 1;
+                    unique = 1;
                     for (int j = 0; j < WriteData.actchn; j++)
                     {
-                        if (temp + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
+                        if (chinesePrefix + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
                         {
-                            k = 0;
+                            unique = 0;
                             break;
                         }
                     }
-                    if (k == 1)
+                    if (unique == 1)
                     {
-                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((temp + i.ToString()).PadRight(8, '\0'));//取名 数字优先1或模拟优先1
-                        i = -10;
+                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((chinesePrefix + suffix.ToString()).PadRight(8, '\0'));//取名 数字优先1或模拟优先1
+                        suffix = -10;
                     }
-                    i++;
+                    suffix++;
                 }
                 else
                 {
-                    k = 1;
+                    unique = 1;
                     for (int j = 0; j < WriteData.actchn; j++)
                     {
-                        if (way + i.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
+                        if (englishPrefix + suffix.ToString() == Encoding.Unicode.GetString(WriteData.channels[j].ChName).TrimEnd('\0'))
                         {
-                            k = 0;
+                            unique = 0;
                             break;
                         }
                     }
-                    if (k == 1)
+                    if (unique == 1)
                     {
-                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((way + i.ToString()).PadRight(8, '\0'));
-                        i = -10;
+                        WriteData.channels[WriteData.actchn].ChName = Encoding.Unicode.GetBytes((englishPrefix + suffix.ToString()).PadRight(8, '\0'));
+                        suffix = -10;
                     }
-                    i++;
+                    suffix++;
                 }
-            } while (i > 0);
+            } while (suffix > 0);
         }
 
         private void addNewChannelData()
@@ -2219,8 +2220,8 @@ namespace IntercomProgramSoft
             UInt32 freq = getResonFreq();
             channelName();
             int flag = 0;
-            int j = 1;
-            int num = 1;
+            int candidate = 1;
+            int searching = 1;
             int n = 16;
             if(WriteData.chooseModel=="DMR有屏有键盘")
             {
@@ -2238,7 +2239,7 @@ namespace IntercomProgramSoft
             {
                 for (int i = 0; i < (n); i++)
                 {
-                    if (WriteData.channels[i].ChNum == j)
+                    if (WriteData.channels[i].ChNum == candidate)
                     {
                         flag = 1;
                         break;
@@ -2246,15 +2247,15 @@ namespace IntercomProgramSoft
                 }
                 if (flag == 0)
                 {
-                    WriteData.channels[index].ChNum = (UInt16)j;//设置当前信道编号
-                    num = -10;
+                    WriteData.channels[index].ChNum = (UInt16)candidate;//设置当前信道编号
+                    searching = -10;
                 }
                 else
                 {
-                    j++;
+                    candidate++;
                     flag = 0;
                 }
-            } while (num > 0);
+            } while (searching > 0);
             WriteData.channels[index].ChType = WriteData.AddPriChType;
             WriteData.channels[index].ChScanList = 0;//信道对应的扫描列表2中的扫描列表名
             WriteData.channels[index].ChAutoScan = 0;//自动扫描关闭
@@ -2355,9 +2356,10 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Steps back to the previous channel of the same type. After the first miss, actchn drops
-        /// by 2 per loop pass. Running below 0 throws, and the catch then puts actchn back on the
-        /// channel it started from.
+        /// Steps back to the previous channel of the same type, checking each slot in turn:
+        /// firstflag skips the step at the top of the loop once a miss has already stepped.
+        /// Running below 0 throws, and the catch then puts actchn back on the channel it started
+        /// from.
         /// </summary>
         private void button4_Click(object sender, EventArgs e)
         {
@@ -2386,8 +2388,8 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Steps forward the same way as button4_Click, with the same double step after a miss and
-        /// the same exception behaviour past the end.
+        /// Steps forward the same way as button4_Click, one slot at a time, with the same exception
+        /// behaviour past the end.
         /// </summary>
         private void button5_Click(object sender, EventArgs e)
         {
@@ -2432,7 +2434,7 @@ namespace IntercomProgramSoft
             {
                 counts = 32;
             }
-            WriteData.actchn = (int)(counts - 1);
+            WriteData.actchn = counts - 1;
             for (int i = 0; i < counts; i++)
             {
                 if (WriteData.channels[i].ChNum == 0)
@@ -2467,7 +2469,7 @@ namespace IntercomProgramSoft
         private int getlastMix()
         {
             int n = 16;
-            int temp = 0;
+            int last = 0;
             if(WriteData.chooseModel=="DMR有屏有键盘")
             {
                 n = 1024;
@@ -2482,30 +2484,30 @@ namespace IntercomProgramSoft
                 n = 32;
             }
             
-            temp = n - 1;
+            last = n - 1;
             for (int i = 0; i < n; i++)
             {
                 if (WriteData.channels[i].ChNum == 0)
                 {
-                    temp = i-1;
+                    last = i-1;
                     break;
                 }
             }
             int count = 0;
             while (count == 0)
             {
-                if (temp < 0 || WriteData.channels[temp].ChType == WriteData.AddPriChType)
+                if (last < 0 || WriteData.channels[last].ChType == WriteData.AddPriChType)
                 {
                     break;
                 }
                 else
                 {
 
-                    temp--;
+                    last--;
                 }
 
             }
-            return temp;
+            return last;
         }
 
         private void Button2_MouseEnter(object sender, EventArgs e)
