@@ -1,7 +1,7 @@
 namespace IntercomProgramSoft
 {
     /// <summary>
-    /// The texts FrmMain looks up through rm.GetString before a write (FrmMain.3.cs): the
+    /// The texts FrmMain looks up through rm.GetString before a write (FrmMain.ReadWrite.cs): the
     /// project has no resource file, so the three keys are held here in the three UI languages.
     /// </summary>
     public class ResourceText

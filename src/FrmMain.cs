@@ -144,7 +144,7 @@ namespace IntercomProgramSoft
         private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
         // Raised by the tree's context menu, by Save/Open, by closing and after a write. They use
-        // the nested no-argument EventHandler (FrmMain.8.cs).
+        // the nested no-argument EventHandler (FrmMain.Types.cs).
         public event EventHandler AddDigChannelData;
         public event EventHandler AddAnaChannelData;
         public event EventHandler AddPriChannelData;
