@@ -35,8 +35,8 @@ namespace IntercomProgramSoft
         LoneWork lonework = new LoneWork();
         string NodeStr = "";
         XmlFile file = new XmlFile();
-        // Dialogs and helper objects FrmMain uses (class names fixed in /tmp/spec.md). They are
-        // built here, before the constructor runs, like the editor forms above.
+        // Dialogs and helper objects FrmMain uses. They are built here, before the constructor
+        // runs, like the editor forms above.
         ProgessbarForm notifyForm = new ProgessbarForm();
         ProgessbarFormbywrite notifyFormbywrite = new ProgessbarFormbywrite();
         MessageBox_RW MessageBox_RW = new MessageBox_RW();
