@@ -45,8 +45,8 @@ namespace IntercomProgramSoft
                 sendPackData(bytesReq, 0, 24);//说明参数的含义
                 bkWorker.ReportProgress(100);//报告进度更新
 
-                // Gives the device 500 ms to answer before the received data is analysed for the
-                // frequency band.
+                // Gives the device 500 ms to answer, then adds the receive-frequency offset back to
+                // the analog channels just read.
                 System.Threading.Thread.Sleep(500);
                 ReadDataAnaFreqReq();
 
@@ -199,7 +199,7 @@ namespace IntercomProgramSoft
             // Rounds up to whole groups of 16. For example, 17 channels give (17+15)/16 = 2
             // groups, and 0 channels give 0.
             WriteData.sysInfo.ChannelGroupNum = (byte)((num + 15) / 16);
-            #region 编译D750B D950B
+            #region D320, DM322, DM322T, DM322R
             if (WriteData.IntercomModel == "D320" || WriteData.IntercomModel == "DM322" || WriteData.IntercomModel == "DM322T" ||
                        WriteData.IntercomModel == "DM322R")
             {
@@ -934,7 +934,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// 服务端:打开
+        /// 打开
         /// </summary>
         private void ToolStripButton1_Click(object sender, EventArgs e)
         {
@@ -943,7 +943,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// 打开
+        /// 保存
         /// </summary>
         private void ToolStripButton2_Click(object sender, EventArgs e)
         {

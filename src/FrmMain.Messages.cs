@@ -165,11 +165,8 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region RecPCSPSCANSETCnf
+        #region RecPCSPSYSSETCnf
 
-        /// <summary>
-        /// The region name says scan set, but this parses system settings at offset 24.
-        /// </summary>
         private void acceptSPPCSYSSETCnf(byte[] buffer)
         {
             object sPPCSYSSET = new sSYSSet(1);
@@ -319,7 +316,7 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region Send SCANSETReq
+        #region Send SCANSETWrite
 
         /// <summary>
         /// Sends scan settings as DataAddr 8, with a fixed CRC length of 22.
@@ -347,7 +344,7 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region Send EMGReq
+        #region Send EMGWrite
 
         /// <summary>
         /// Sends emergency settings as DataAddr 7, with a fixed CRC length of 44.
@@ -649,7 +646,7 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region PCSPCONTACT
+        #region Send CONTACTWrite
 
         /// <summary>
         /// Writes all 200 contacts as DataAddr 5, with a fixed CRC length of 4418.
