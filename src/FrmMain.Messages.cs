@@ -128,7 +128,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(Marshal.SizeOf(WriteData.sysInfo) + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(Marshal.SizeOf(WriteData.sysInfo) + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 1;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SYSINFO;
             WriteData.pcWriteReq.DataLength = (ushort)m;
             WriteData.PCCPWriteReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] SYSINFO = StructureToByteArray(WriteData.sysInfo);
@@ -270,7 +270,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 2;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SYSSET;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -299,7 +299,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 3;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.BUTTON;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -328,7 +328,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 8;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SCANSET;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -356,7 +356,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 7;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.EMG;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -425,7 +425,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 10;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.ZONE;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -544,7 +544,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * 16 + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * 16 + 8);
             WriteData.pcWriteReq.ItemNum = 16;
-            WriteData.pcWriteReq.DataAddr = 11;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.CHANNEL;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -659,7 +659,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 5;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.CONTACT;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -758,7 +758,7 @@ namespace IntercomProgramSoft
                 WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
                 WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
                 WriteData.pcWriteReq.ItemNum = (ushort)num;
-                WriteData.pcWriteReq.DataAddr = 4;
+                WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.VOCKEY;
                 WriteData.pcWriteReq.DataLength = (ushort)dataLen;
                 byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
                 byte[] cache;
@@ -787,7 +787,7 @@ namespace IntercomProgramSoft
                 WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
                 WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
                 WriteData.pcWriteReq.ItemNum = (ushort)num;
-                WriteData.pcWriteReq.DataAddr = 4;
+                WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.VOCKEY;
                 WriteData.pcWriteReq.DataLength = (ushort)dataLen;
                 byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
                 byte[] cache;
@@ -828,7 +828,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 6;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.GROUP;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] cache;
@@ -868,7 +868,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 12;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.TEXT;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] cache;
@@ -908,7 +908,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 9;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SCANLIST;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] cache;
