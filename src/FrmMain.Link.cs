@@ -102,7 +102,6 @@ namespace IntercomProgramSoft
                 // depends only on the link still being open afterwards.
                 System.Threading.Thread.Sleep(1000);
 
-                byte[] buffer=new byte[128];
                 if(isDeviceConnect())  //判断连接是否打开
                 {
                     if (WriteData.language == "English")
@@ -161,19 +160,11 @@ namespace IntercomProgramSoft
 
         public static void getcurrenttime() {
 
-            var currentTime = new System.DateTime();
-            currentTime = DateTime.Now;
-            int currentYear = currentTime.Year;
-            int currentMonth = currentTime.Month;
-            int currentDay = currentTime.Day;
-            int currentHour = currentTime.Hour;
-            int currentMinute = currentTime.Minute;
-            int currentSecond = currentTime.Second;
+            var currentTime = DateTime.Now;
 
             // Year is stored as ushort and the other parts as bytes. The values come straight from
             // the local clock, with no time zone conversion.
             WriteData.sysInfo.CPYear = (ushort)currentTime.Year;
-            string sdeYear = currentTime.Year.ToString();
             WriteData.sysInfo.CPMonth = (byte)currentTime.Month;
             WriteData.sysInfo.CPDay = (byte)currentTime.Day;
 
@@ -448,8 +439,7 @@ namespace IntercomProgramSoft
         /// <returns></returns>
         private string GetCurTimeInfo()
         {
-            var currentTime = new System.DateTime();
-            currentTime = DateTime.Now;
+            var currentTime = DateTime.Now;
             string currentYear = currentTime.Year.ToString();
             string Year = jugetimelenth(currentYear);
             string currentMonth = currentTime.Month.ToString();

@@ -123,13 +123,12 @@ namespace IntercomProgramSoft
             // in the shared data is in place before it goes out.
             getcurrenttime();
             getWChannelAr();
-            int m = Marshal.SizeOf(WriteData.sysInfo);
 
             WriteData.pcWriteReq.msgHead.len = (ushort)(Marshal.SizeOf(WriteData.sysInfo) + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(Marshal.SizeOf(WriteData.sysInfo) + 8);
             WriteData.pcWriteReq.ItemNum = 1;
             WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SYSINFO;
-            WriteData.pcWriteReq.DataLength = (ushort)m;
+            WriteData.pcWriteReq.DataLength = (ushort)Marshal.SizeOf(WriteData.sysInfo);
             WriteData.PCCPWriteReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] SYSINFO = StructureToByteArray(WriteData.sysInfo);
             byte[] msgtail = StructureToByteArray(WriteData.msgTail);
@@ -466,7 +465,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void sendCHANNELReq()
         {
-            int i = (int)WriteData.readModel - 2;
+            int i = WriteData.readModel - 2;
             WriteData.psWTChannelReqs[i].msgHead.len = 1426;
             WriteData.psWTChannelReqs[i].msgHead.receiverMID = 0x0300;
             WriteData.psWTChannelReqs[i].msgHead.senderMID = 0x2B00;

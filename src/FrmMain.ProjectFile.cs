@@ -79,8 +79,6 @@ namespace IntercomProgramSoft
                 WriteData.PassWord = WriteData.sysSet.CPWriteKey;
                 //读取button
                 byte[] databutton = pReader.ReadBytes(Marshal.SizeOf(WriteData.button));
-                int dl = 0;
-                dl = Marshal.SizeOf(WriteData.button);
                 object Pbutton = new sButton(1);
                 ByteArrayToStructure(databutton, ref Pbutton, 0);
                 WriteData.button = (sButton)Pbutton;
@@ -442,7 +440,6 @@ namespace IntercomProgramSoft
             // the trailing bytes holding the CRC and tail are excluded; a buffer shorter than 8
             // bytes gives a negative length.
             WriteData.Crc = BLCrc16CcittEncode(reData, 4, bufferlength - 8);//4包头 4-6crc其余为数据
-            byte[] crcvalue = System.BitConverter.GetBytes(WriteData.Crc);
             sendReadReq(moduleID, items);
 
         }

@@ -469,7 +469,7 @@ namespace IntercomProgramSoft
             {
                 // Only the low byte of the running value XOR the data byte indexes the table, so
                 // the table must hold 256 entries.
-                num = (ushort)((int)(num >> 8) ^ (int)WriteData.gDllCrc16ccittTable[(int)((num ^ (ushort)data[offset]) & 255)]);
+                num = (ushort)((num >> 8) ^ WriteData.gDllCrc16ccittTable[(num ^ data[offset]) & 255]);
                 datalength--;
                 offset++;
             }
@@ -642,7 +642,7 @@ namespace IntercomProgramSoft
                     // Attributes are reset first so that a read-only file can still be opened for
                     // writing and deleted.
                     File.SetAttributes(filename, FileAttributes.Normal);
-                    double num = Math.Ceiling((double)new FileInfo(filename).Length / 512.0);
+                    double num = Math.Ceiling(new FileInfo(filename).Length / 512.0);
                     byte[] array = new byte[512];
                     RNGCryptoServiceProvider rNGCryptoServiceProvider = new RNGCryptoServiceProvider();
                     // The file is shared for reading and writing so it can be opened while other
@@ -651,7 +651,7 @@ namespace IntercomProgramSoft
                     for (int i = 0; i < timesToWrite; i++)
                     {
                         fileStream.Position = 0L;
-                        for (int j = 0; (double)j < num; j++)
+                        for (int j = 0; j < num; j++)
                         {
                             rNGCryptoServiceProvider.GetBytes(array);
                             fileStream.Write(array, 0, array.Length);

@@ -213,11 +213,11 @@ namespace IntercomProgramSoft
 				{
 					if(WriteData.readModel==11)
 					{					
-						bkWorker.ReportProgress((int)WriteData.channelModel);
+						bkWorker.ReportProgress(WriteData.channelModel);
 					}
 					else
 					{
-						int itemp=(int)WriteData.readModel*84/12;
+						int itemp=WriteData.readModel*84/12;
 						if(itemp<7)
 						{
 							itemp=6;
@@ -498,11 +498,11 @@ namespace IntercomProgramSoft
 				{
 					if(WriteData.readModel==11)
 					{					
-						bkWorkerbywrite.ReportProgress((int)WriteData.channelModel);
+						bkWorkerbywrite.ReportProgress(WriteData.channelModel);
 					}
 					else
 					{
-						int itemp=(int)WriteData.readModel*84/11;
+						int itemp=WriteData.readModel*84/11;
 						if(itemp<7)
 						{
 							itemp=6;

@@ -55,10 +55,10 @@ namespace IntercomProgramSoft
 		private void Form1_Activated(object sender, EventArgs e)
 		{
 			GetPrivateProfileString("SingleCallVisible", "SingleCall", WriteData.SingleCall, temp, 256, FileName);
-			WriteData.SingleCall = (string)temp.ToString();
+			WriteData.SingleCall = temp.ToString();
 
 			int nodenum = 3;
-			if (WriteData.LoneWorkVisible == (string)"OPEN")
+			if (WriteData.LoneWorkVisible == "OPEN")
 			{
 				nodenum = 4;
 			}
