@@ -519,7 +519,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void 机型选择ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            t2.ShowDialog();
+            modelChoose.ShowDialog();
             // Mono raises no Activated here when a modal dialog closes: the title follows the choice now.
             Form1_Activated(this, EventArgs.Empty);
         }
@@ -928,7 +928,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void ToolStripButton1_Click(object sender, EventArgs e)
         {
-            Opendata_Save();
+            OpenProjectFile();
 
         }
 
@@ -937,7 +937,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void ToolStripButton2_Click(object sender, EventArgs e)
         {
-            Savedata_Open();
+            SaveProjectFile();
         }
 
         /// <summary>

@@ -14,7 +14,7 @@ namespace IntercomProgramSoft
 {
     public partial class FrmMain : System.Windows.Forms.Form
     {
-        public void Opendata_Save()
+        public void OpenProjectFile()
         {
             Byte[] FileBuff = new Byte[10000]; //初始化字符串缓存区大小
             OpenFileDialog Open = new OpenFileDialog();
@@ -203,7 +203,7 @@ namespace IntercomProgramSoft
             }
         }
 
-        public void Savedata_Open()
+        public void SaveProjectFile()
         {
             // Pending edits in the text boxes are committed first so the values being saved are
             // current.
@@ -249,11 +249,11 @@ namespace IntercomProgramSoft
         }
         private void 打开ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            Opendata_Save();
+            OpenProjectFile();
         }
         private void 保存ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            Savedata_Open();
+            SaveProjectFile();
             
         }
 

@@ -23,7 +23,7 @@ namespace IntercomProgramSoft
 				bkWorkerbywrite.CancelAsync();
 			}
 			byte[] buffer1=new byte[18000];
-			bool falgmsg=false;
+			bool flagmsg=false;
 			Thread.Sleep(400);
 			if (isDeviceConnect())
 			{
@@ -102,7 +102,7 @@ namespace IntercomProgramSoft
 									WriteData.bufferOffset=0;
 									WriteData.serialFlag=1;
 									WriteData.panduan =1;
-									falgmsg=true;
+									flagmsg=true;
 									readCount=readCount-i;
 									Array.Copy(buffer,i,buffer1,0,readCount);
 									buffer=buffer1;
@@ -118,7 +118,7 @@ namespace IntercomProgramSoft
 										WriteData.bufferOffset=0;
 										WriteData.serialFlag=1;
 										WriteData.panduan =1;
-										falgmsg=true;
+										flagmsg=true;
 										readCount=readCount-i;
 										Array.Copy(buffer,i,buffer1,0,readCount);
 										for(int j=readCount;j>0;j--)
@@ -148,7 +148,7 @@ namespace IntercomProgramSoft
 								WriteData.bufferOffset=0;
 								WriteData.serialFlag=1;
 								WriteData.panduan =1;
-								falgmsg=true;
+								flagmsg=true;
 								readCount=readCount-i;
 								Array.Copy(buffer,i,buffer1,0,readCount);
 								buffer1[readCount++]=170;
@@ -163,7 +163,7 @@ namespace IntercomProgramSoft
 									WriteData.bufferOffset=0;
 									WriteData.serialFlag=1;
 									WriteData.panduan =1;
-									falgmsg=true;
+									flagmsg=true;
 									readCount=readCount-i;
 									Array.Copy(buffer,i,buffer1,0,readCount);
 									for(int j=readCount;j>0;j--)
@@ -206,7 +206,7 @@ namespace IntercomProgramSoft
 					}
 				}
 			}                   
-			if(falgmsg)
+			if(flagmsg)
 			{
 				ushort msg_id=(ushort)((buffer[11]<<8)|buffer[10]);
 				if(bkWorker.IsBusy)
@@ -276,24 +276,24 @@ namespace IntercomProgramSoft
 								{
 									byte softwareversion=buffer[24];
 									byte hardwareversion=buffer[25];
-									string maiorversion=hardwareversion.ToString();
+									string majorversion=hardwareversion.ToString();
 									string version=Convert.ToString(softwareversion, 16).PadLeft(2, '0');
 									
 									string nostr=version.Substring(0,1);
 									string onestr=version.Substring(1,1);
 									if(WriteData.language == "English")
 									{
-										MessageBox_show("Software version does not match，Please use V" + maiorversion+ "."
+										MessageBox_show("Software version does not match，Please use V" + majorversion+ "."
 										                + nostr + "."+ onestr + " Cpsc.exe", "Error");
 									}
 									else if(WriteData.language == "Russian")
 									{
-										MessageBox_show("Версии не совпадают, используйте V" + maiorversion+ "."
+										MessageBox_show("Версии не совпадают, используйте V" + majorversion+ "."
 										                + nostr + "."+ onestr + " Cpsc.exe", "11");
 									}
 									else
 									{
-										MessageBox_show("版本不匹配，请使用 V" + maiorversion+ "."+ nostr + "."
+										MessageBox_show("版本不匹配，请使用 V" + majorversion+ "."+ nostr + "."
 										                + onestr + " 写频软件" ,"错误");
 									}
 									exitRW();
@@ -561,24 +561,24 @@ namespace IntercomProgramSoft
 									{
 										byte softwareversion=buffer[24];
 										byte hardwareversion=buffer[25];
-										string maiorversion=hardwareversion.ToString();
+										string majorversion=hardwareversion.ToString();
 										string version=Convert.ToString(softwareversion, 16).PadLeft(2, '0');
 										
 										string nostr=version.Substring(0,1);
 										string onestr=version.Substring(1,1);
 										if(WriteData.language == "English")
 										{
-											MessageBox_show("Software version does not match，Please use V" + maiorversion+ "." 
+											MessageBox_show("Software version does not match，Please use V" + majorversion+ "." 
 											                + nostr + "."+ onestr + " Cpsc.exe", "Error");
 										}
 										else if(WriteData.language == "Russian")
 										{
-											MessageBox_show("Версии не совпадают, используйте V" + maiorversion+ "." 
+											MessageBox_show("Версии не совпадают, используйте V" + majorversion+ "." 
 											                + nostr + "."+ onestr + " Cpsc.exe", "Error");
 										}
 										else
 										{
-											MessageBox_show("版本不匹配，请使用 V" + maiorversion+ "."+ nostr + "."
+											MessageBox_show("版本不匹配，请使用 V" + majorversion+ "."+ nostr + "."
 											                + onestr +" 写频软件","错误");
 										}
 										exitRW();

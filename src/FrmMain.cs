@@ -42,7 +42,7 @@ namespace IntercomProgramSoft
         MessageBox_RW MessageBox_RW = new MessageBox_RW();
         InputPassWord inputPW = new InputPassWord();
         ChoosePort chooseform = new ChoosePort();
-        ModelChoose t2 = new ModelChoose();
+        ModelChoose modelChoose = new ModelChoose();
         TestMode testMode = new TestMode();
         ChangePassWord changePassWord = new ChangePassWord();
         SetMicSpkForm setmicspkform = new SetMicSpkForm();

@@ -169,7 +169,7 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// Marks zone slot index (0-based) as in use in the zone list, under its name. Opendata_Save
+        /// Marks zone slot index (0-based) as in use in the zone list, under its name. OpenProjectFile
         /// calls it for each zone in use after a file is opened.
         /// </summary>
         public void CheckZonelistItems(int index)

@@ -38,13 +38,13 @@ namespace IntercomProgramSoft.Tests
                 Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 byte[] saved = Snapshot();
                 string path = Path.Combine(dir, "radio.dat");
-                Answer(main, "Savedata_Open", path);
+                Answer(main, "SaveProjectFile", path);
                 Assert.Equal(34 + 50 + Marshal.SizeOf(WriteData.sysSet) + 14 + 26 + 4 + 64 * 50 + 1024 * Marshal.SizeOf(WriteData.channel)
                     + 200 * 22 + 32 * 34 + 32 * Marshal.SizeOf(WriteData.scanlist1_210) + 30 * 50 + 20 * Marshal.SizeOf(WriteData.text),
                     new FileInfo(path).Length);
 
                 ClearData();
-                List<string> shown = Answer(main, "Opendata_Save", path);
+                List<string> shown = Answer(main, "OpenProjectFile", path);
 
                 Assert.Equal(saved, Snapshot());
                 Assert.Equal(new[] { "prompt: Open successfully" }, shown);
@@ -68,12 +68,12 @@ namespace IntercomProgramSoft.Tests
                 byte[] saved = Snapshot();
                 string path = Path.Combine(dir, "old.dat"), fresh = Path.Combine(dir, "new.dat");
                 File.WriteAllBytes(path, Enumerable.Repeat((byte)0xA5, 200000).ToArray());
-                Answer(main, "Savedata_Open", fresh);
-                Answer(main, "Savedata_Open", path);
+                Answer(main, "SaveProjectFile", fresh);
+                Answer(main, "SaveProjectFile", path);
                 Assert.Equal(File.ReadAllBytes(fresh), File.ReadAllBytes(path));   // no old bytes left after the data
 
                 ClearData();
-                List<string> shown = Answer(main, "Opendata_Save", path);
+                List<string> shown = Answer(main, "OpenProjectFile", path);
 
                 Assert.Equal(saved, Snapshot());
                 Assert.Equal(new[] { "prompt: Open successfully" }, shown);
@@ -90,7 +90,7 @@ namespace IntercomProgramSoft.Tests
                 MakeData();
                 Ui.Get<frmWriteProgress>(main, "frm3").ShowPassWord();   // Settings shows the password, as after an open
                 string path = Path.Combine(dir, "other.dat");
-                Answer(main, "Savedata_Open", path);
+                Answer(main, "SaveProjectFile", path);
                 byte[] file = File.ReadAllBytes(path);
                 Encoding.Unicode.GetBytes("V1.0.6").CopyTo(file, 0);
                 file[20] = 0x5A;   // in the version block's reserved bytes, which a save writes back
@@ -99,7 +99,7 @@ namespace IntercomProgramSoft.Tests
                 byte[] before = Snapshot();
                 string title = main.Text;
 
-                List<string> shown = Answer(main, "Opendata_Save", path);
+                List<string> shown = Answer(main, "OpenProjectFile", path);
 
                 Assert.Equal(new[] { "error: save the data version error" }, shown);
                 Assert.Equal(before, Snapshot());
