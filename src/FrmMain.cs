@@ -35,14 +35,14 @@ namespace IntercomProgramSoft
         LoneWork lonework = new LoneWork();
         string NodeStr = "";
         XmlFile file = new XmlFile();
-        // Dialogs and helper objects FrmMain uses (class names fixed in /tmp/spec.md). They are
-        // built here, before the constructor runs, like the editor forms above.
+        // Dialogs and helper objects FrmMain uses. They are built here, before the constructor
+        // runs, like the editor forms above.
         ProgessbarForm notifyForm = new ProgessbarForm();
         ProgessbarFormbywrite notifyFormbywrite = new ProgessbarFormbywrite();
         MessageBox_RW MessageBox_RW = new MessageBox_RW();
         InputPassWord inputPW = new InputPassWord();
         ChoosePort chooseform = new ChoosePort();
-        ModelChoose t2 = new ModelChoose();
+        ModelChoose modelChoose = new ModelChoose();
         TestMode testMode = new TestMode();
         ChangePassWord changePassWord = new ChangePassWord();
         SetMicSpkForm setmicspkform = new SetMicSpkForm();
@@ -144,7 +144,7 @@ namespace IntercomProgramSoft
         private static extern long GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
         // Raised by the tree's context menu, by Save/Open, by closing and after a write. They use
-        // the nested no-argument EventHandler (FrmMain.8.cs).
+        // the nested no-argument EventHandler (FrmMain.Types.cs).
         public event EventHandler AddDigChannelData;
         public event EventHandler AddAnaChannelData;
         public event EventHandler AddPriChannelData;

@@ -123,13 +123,12 @@ namespace IntercomProgramSoft
             // in the shared data is in place before it goes out.
             getcurrenttime();
             getWChannelAr();
-            int m = Marshal.SizeOf(WriteData.sysInfo);
 
             WriteData.pcWriteReq.msgHead.len = (ushort)(Marshal.SizeOf(WriteData.sysInfo) + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(Marshal.SizeOf(WriteData.sysInfo) + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 1;
-            WriteData.pcWriteReq.DataLength = (ushort)m;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SYSINFO;
+            WriteData.pcWriteReq.DataLength = (ushort)Marshal.SizeOf(WriteData.sysInfo);
             WriteData.PCCPWriteReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] SYSINFO = StructureToByteArray(WriteData.sysInfo);
             byte[] msgtail = StructureToByteArray(WriteData.msgTail);
@@ -165,11 +164,8 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region RecPCSPSCANSETCnf
+        #region RecPCSPSYSSETCnf
 
-        /// <summary>
-        /// The region name says scan set, but this parses system settings at offset 24.
-        /// </summary>
         private void acceptSPPCSYSSETCnf(byte[] buffer)
         {
             object sPPCSYSSET = new sSYSSet(1);
@@ -273,7 +269,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 2;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SYSSET;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -302,7 +298,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 3;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.BUTTON;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -319,7 +315,7 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region Send SCANSETReq
+        #region Send SCANSETWrite
 
         /// <summary>
         /// Sends scan settings as DataAddr 8, with a fixed CRC length of 22.
@@ -331,7 +327,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 8;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SCANSET;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -347,7 +343,7 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region Send EMGReq
+        #region Send EMGWrite
 
         /// <summary>
         /// Sends emergency settings as DataAddr 7, with a fixed CRC length of 44.
@@ -359,7 +355,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen + 8);
             WriteData.pcWriteReq.ItemNum = 1;
-            WriteData.pcWriteReq.DataAddr = 7;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.EMG;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -428,7 +424,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 10;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.ZONE;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -469,7 +465,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void sendCHANNELReq()
         {
-            int i = (int)WriteData.readModel - 2;
+            int i = WriteData.readModel - 2;
             WriteData.psWTChannelReqs[i].msgHead.len = 1426;
             WriteData.psWTChannelReqs[i].msgHead.receiverMID = 0x0300;
             WriteData.psWTChannelReqs[i].msgHead.senderMID = 0x2B00;
@@ -547,7 +543,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * 16 + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * 16 + 8);
             WriteData.pcWriteReq.ItemNum = 16;
-            WriteData.pcWriteReq.DataAddr = 11;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.CHANNEL;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -649,7 +645,7 @@ namespace IntercomProgramSoft
 
         #endregion
 
-        #region PCSPCONTACT
+        #region Send CONTACTWrite
 
         /// <summary>
         /// Writes all 200 contacts as DataAddr 5, with a fixed CRC length of 4418.
@@ -662,7 +658,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 5;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.CONTACT;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
 
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
@@ -761,7 +757,7 @@ namespace IntercomProgramSoft
                 WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
                 WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
                 WriteData.pcWriteReq.ItemNum = (ushort)num;
-                WriteData.pcWriteReq.DataAddr = 4;
+                WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.VOCKEY;
                 WriteData.pcWriteReq.DataLength = (ushort)dataLen;
                 byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
                 byte[] cache;
@@ -790,7 +786,7 @@ namespace IntercomProgramSoft
                 WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
                 WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
                 WriteData.pcWriteReq.ItemNum = (ushort)num;
-                WriteData.pcWriteReq.DataAddr = 4;
+                WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.VOCKEY;
                 WriteData.pcWriteReq.DataLength = (ushort)dataLen;
                 byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
                 byte[] cache;
@@ -831,7 +827,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 6;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.GROUP;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] cache;
@@ -871,7 +867,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 12;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.TEXT;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] cache;
@@ -911,7 +907,7 @@ namespace IntercomProgramSoft
             WriteData.pcWriteReq.msgHead.len = (ushort)(dataLen * num + 20);
             WriteData.pcWriteReq.msgHead.msgLen = (ushort)(dataLen * num + 8);
             WriteData.pcWriteReq.ItemNum = (ushort)num;
-            WriteData.pcWriteReq.DataAddr = 9;
+            WriteData.pcWriteReq.DataAddr = (ushort)SetModuleName.SCANLIST;
             WriteData.pcWriteReq.DataLength = (ushort)dataLen;
             byte[] pCReq = StructureToByteArray(WriteData.pcWriteReq);
             byte[] cache;

@@ -45,8 +45,8 @@ namespace IntercomProgramSoft
                 sendPackData(bytesReq, 0, 24);//说明参数的含义
                 bkWorker.ReportProgress(100);//报告进度更新
 
-                // Gives the device 500 ms to answer before the received data is analysed for the
-                // frequency band.
+                // Gives the device 500 ms to answer, then adds the receive-frequency offset back to
+                // the analog channels just read.
                 System.Threading.Thread.Sleep(500);
                 ReadDataAnaFreqReq();
 
@@ -102,7 +102,6 @@ namespace IntercomProgramSoft
                 // depends only on the link still being open afterwards.
                 System.Threading.Thread.Sleep(1000);
 
-                byte[] buffer=new byte[128];
                 if(isDeviceConnect())  //判断连接是否打开
                 {
                     if (WriteData.language == "English")
@@ -161,19 +160,11 @@ namespace IntercomProgramSoft
 
         public static void getcurrenttime() {
 
-            var currentTime = new System.DateTime();
-            currentTime = DateTime.Now;
-            int currentYear = currentTime.Year;
-            int currentMonth = currentTime.Month;
-            int currentDay = currentTime.Day;
-            int currentHour = currentTime.Hour;
-            int currentMinute = currentTime.Minute;
-            int currentSecond = currentTime.Second;
+            var currentTime = DateTime.Now;
 
             // Year is stored as ushort and the other parts as bytes. The values come straight from
             // the local clock, with no time zone conversion.
             WriteData.sysInfo.CPYear = (ushort)currentTime.Year;
-            string sdeYear = currentTime.Year.ToString();
             WriteData.sysInfo.CPMonth = (byte)currentTime.Month;
             WriteData.sysInfo.CPDay = (byte)currentTime.Day;
 
@@ -199,7 +190,7 @@ namespace IntercomProgramSoft
             // Rounds up to whole groups of 16. For example, 17 channels give (17+15)/16 = 2
             // groups, and 0 channels give 0.
             WriteData.sysInfo.ChannelGroupNum = (byte)((num + 15) / 16);
-            #region 编译D750B D950B
+            #region D320, DM322, DM322T, DM322R
             if (WriteData.IntercomModel == "D320" || WriteData.IntercomModel == "DM322" || WriteData.IntercomModel == "DM322T" ||
                        WriteData.IntercomModel == "DM322R")
             {
@@ -448,8 +439,7 @@ namespace IntercomProgramSoft
         /// <returns></returns>
         private string GetCurTimeInfo()
         {
-            var currentTime = new System.DateTime();
-            currentTime = DateTime.Now;
+            var currentTime = DateTime.Now;
             string currentYear = currentTime.Year.ToString();
             string Year = jugetimelenth(currentYear);
             string currentMonth = currentTime.Month.ToString();
@@ -529,7 +519,7 @@ namespace IntercomProgramSoft
         /// </summary>
         private void 机型选择ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            t2.ShowDialog();
+            modelChoose.ShowDialog();
             // Mono raises no Activated here when a modal dialog closes: the title follows the choice now.
             Form1_Activated(this, EventArgs.Empty);
         }
@@ -934,20 +924,20 @@ namespace IntercomProgramSoft
         }
 
         /// <summary>
-        /// 服务端:打开
+        /// 打开
         /// </summary>
         private void ToolStripButton1_Click(object sender, EventArgs e)
         {
-            Opendata_Save();
+            OpenProjectFile();
 
         }
 
         /// <summary>
-        /// 打开
+        /// 保存
         /// </summary>
         private void ToolStripButton2_Click(object sender, EventArgs e)
         {
-            Savedata_Open();
+            SaveProjectFile();
         }
 
         /// <summary>

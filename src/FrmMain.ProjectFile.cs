@@ -14,7 +14,7 @@ namespace IntercomProgramSoft
 {
     public partial class FrmMain : System.Windows.Forms.Form
     {
-        public void Opendata_Save()
+        public void OpenProjectFile()
         {
             Byte[] FileBuff = new Byte[10000]; //初始化字符串缓存区大小
             OpenFileDialog Open = new OpenFileDialog();
@@ -79,8 +79,6 @@ namespace IntercomProgramSoft
                 WriteData.PassWord = WriteData.sysSet.CPWriteKey;
                 //读取button
                 byte[] databutton = pReader.ReadBytes(Marshal.SizeOf(WriteData.button));
-                int dl = 0;
-                dl = Marshal.SizeOf(WriteData.button);
                 object Pbutton = new sButton(1);
                 ByteArrayToStructure(databutton, ref Pbutton, 0);
                 WriteData.button = (sButton)Pbutton;
@@ -205,7 +203,7 @@ namespace IntercomProgramSoft
             }
         }
 
-        public void Savedata_Open()
+        public void SaveProjectFile()
         {
             // Pending edits in the text boxes are committed first so the values being saved are
             // current.
@@ -251,11 +249,11 @@ namespace IntercomProgramSoft
         }
         private void 打开ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            Opendata_Save();
+            OpenProjectFile();
         }
         private void 保存ToolStripMenuItem_Click(object sender, System.EventArgs e)
         {
-            Savedata_Open();
+            SaveProjectFile();
             
         }
 
@@ -442,7 +440,6 @@ namespace IntercomProgramSoft
             // the trailing bytes holding the CRC and tail are excluded; a buffer shorter than 8
             // bytes gives a negative length.
             WriteData.Crc = BLCrc16CcittEncode(reData, 4, bufferlength - 8);//4包头 4-6crc其余为数据
-            byte[] crcvalue = System.BitConverter.GetBytes(WriteData.Crc);
             sendReadReq(moduleID, items);
 
         }
